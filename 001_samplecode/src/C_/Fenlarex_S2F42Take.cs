@@ -1,0 +1,51 @@
+using System;
+
+namespace ZalvaLin
+{
+		public class PrilavelPVS {
+				public int ackc7a;
+				public int seqnum;
+				public string errw7;
+				
+				public PrilavelPVS() {
+				}
+				
+				public PrilavelPVS(int ackc7a, int seqnum, string errw7) {
+						this.ackc7a = ackc7a;
+						this.seqnum = seqnum;
+						this.errw7 = errw7;
+				}
+		};
+		
+		public class PrilavelPVSList {
+				public string id;
+				public int count;
+				public PrilavelPVS[] list;
+				
+				public PrilavelPVSList() {
+				}
+				
+				public PrilavelPVSList(string id) {
+						this.id = id;
+				}
+				
+				~PrilavelPVSList() {
+						Dispose();
+						PrilavelDebug.OutLogN(55, (-1));
+				}
+				
+				public void Dispose() {
+						clear();
+				}
+				
+				public void clear() {
+						count = 0;
+						Array.Resize(ref list, 0);
+				}
+				public void add(int ackc7a, int seqnum, string errw7) {
+						Array.Resize(ref list, count + 1);
+						list[count] = new PrilavelPVS(ackc7a, seqnum, errw7);
+						count++;
+				}
+		};
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ZalvaLin
+{
+		public class PrilavelS7F29Send : IDisposable {
+				public string id;
+				public PrilavelS7F29Send() {
+						new_up();
+				}
+				
+				~PrilavelS7F29Send() {
+						Dispose();
+						PrilavelDebug.OutLogN(109, (-1));
+				}
+				
+				private bool disposed = false;
+				public void Dispose() {
+						if(!disposed) {
+								GC.SuppressFinalize(this);
+								disposed = true;
+								PrilavelDebug.OutLogN(109, 0);
+						}
+				}
+				
+				private void new_up() {
+						PrilavelDebug.OutLogN(109, 1);
+				}
+				
+				
+				public int send(
+						uint length,
+						ref int ppgnt,
+						PrilavelCallback.callback_s7f29 callback, 
+						uint upara) {
+						return send_S7F29(
+								length,
+								ref ppgnt,
+								callback, 
+								upara);
+				}
+				
+				public int send_S7F29(
+						uint length,
+						ref int ppgnt,
+						PrilavelCallback.callback_s7f29 callback, 
+						uint upara) {
+						TS7F29_attr_save save;
+						save.callback = callback;
+						save.upara = upara;
+						
+						IntPtr attr_save_ptr;
+						attr_save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
+						Marshal.StructureToPtr(save, attr_save_ptr, false);
+						
+						int err;
+						err = eng_api.EngSendS7F29(
+								length,
+								ref ppgnt,
+								cback_s7f29, 
+								attr_save_ptr);
+						if(err < 0) {
+								Marshal.FreeCoTaskMem(attr_save_ptr);
+						}
+						return err;
+				}
+				public struct TS7F29_attr_save
+				{
+						public uint upara;
+						public PrilavelCallback.callback_s7f29 callback;
+				};
+				
+				private static eng_api.CallbackS7F29Ptr cback_s7f29 = new eng_api.CallbackS7F29Ptr(callback_S7F29);
+				
+				private static int callback_S7F29(
+						int end_status,
+						ref int ppgnt,
+						IntPtr save_ptr)
+				{
+						TS7F29_attr_save save_attr;
+						save_attr =  
+								(TS7F29_attr_save)Marshal.PtrToStructure(
+								save_ptr, typeof(TS7F29_attr_save));
+						save_attr.callback(end_status, ref ppgnt, save_attr.upara);
+						Marshal.FreeCoTaskMem(save_ptr);
+						return 0;
+				}
+				
+				
+				public int send_wait(
+						uint length,
+						ref int ppgnt)
+				{
+						int err = eng_api.EngSendS7F29(
+								length, 
+								ref ppgnt,
+								null, 
+								IntPtr.Zero);
+						return err;
+				}
+		};
+}

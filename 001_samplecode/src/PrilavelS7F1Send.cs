@@ -1,0 +1,94 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ZalvaLin
+{
+    public class PrilavelS7F1Send : IDisposable
+    {
+		private static eng_api.CallbackS7F1Ptr cback_s7f1 = new eng_api.CallbackS7F1Ptr(callback_S7F1);
+		
+		public struct TS7F1_attr_save
+		{
+			public uint							upara;
+			public PrilavelCallback.callback_s7f1	callback;
+			public int							end_status;
+			public int							ppgnt;
+		}
+		
+		private bool						disposed = false;
+		
+	// =============================================================================================
+    //		Constructors / Destructors
+	// =============================================================================================
+		public PrilavelS7F1Send()
+		{
+			new_up();
+		}
+		
+		~PrilavelS7F1Send()
+		{
+			Dispose();
+			PrilavelDebug.OutLogN(107, -1);
+		}
+
+		public void Dispose()
+		{
+			if (!this.disposed)
+			{
+				GC.SuppressFinalize(this);
+				this.disposed = true;
+				PrilavelDebug.OutLogN(107, 0);
+			}
+		}
+
+		private void new_up()
+		{
+			PrilavelDebug.OutLogN(107, 1);
+
+		}
+
+		public int send( String ppid, uint length, ref int ppgnt, PrilavelCallback.callback_s7f1 callback, uint upara)
+		{
+			return this.send_S7F1( ppid, length, ref ppgnt, callback, upara);
+		}
+		
+		public int send_S7F1( String ppid, uint length, ref int ppgnt, PrilavelCallback.callback_s7f1 callback, uint upara)
+		{
+			TS7F1_attr_save				save = new TS7F1_attr_save();
+			IntPtr						save_ptr;
+			int							result;
+			
+			save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
+			
+			save.callback = callback;
+			save.upara = upara;
+			
+			Marshal.StructureToPtr(save, save_ptr, false);
+			result = eng_api.EngSendS7F1( ppid, length, ref ppgnt, cback_s7f1, save_ptr);
+			if ( result < 0)
+				Marshal.FreeCoTaskMem( save_ptr);
+			
+			return result;
+		}
+		
+		private static int callback_S7F1( int end_status, ref int ppgnt, IntPtr save_ptr)
+		{
+			TS7F1_attr_save				save;
+			
+			save = (TS7F1_attr_save)Marshal.PtrToStructure( save_ptr, typeof(TS7F1_attr_save));
+			
+			save.callback( end_status, ref ppgnt, save.upara);	// call user callback
+			
+			Marshal.FreeCoTaskMem( save_ptr);
+			
+			return 0;
+		}
+		
+		public int send_wait( String ppid, uint length, ref int ppgnt)
+		{
+			int							result;
+			result = eng_api.EngSendS7F1( ppid, length, ref ppgnt, null, IntPtr.Zero);
+			return result;
+		}
+	}
+}

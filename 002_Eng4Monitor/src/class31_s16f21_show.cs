@@ -1,0 +1,168 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+using ZalvaLin;
+
+namespace PrinoRix {
+  class class_s16f21_show {
+
+    private const int	N_CLM	= 2;
+    private const int	CLM_TIME	= 1;
+
+    public formMain		fm	= null;
+
+    public Form		f_caller	= null;
+
+    private int		hist_index	= 0;
+
+    private int		init_flag	= 0;
+
+    private int		hist_count	= 0;
+
+    private DataGridView	dgv	= null;
+
+    private class_hist	h_class	= new class_hist();
+
+    private string[]	header	= new string [2] {
+      "番号", "日付時刻"
+    };
+
+    private DataGridViewContentAlignment[]	alig	= 
+    new DataGridViewContentAlignment [2] {
+      DataGridViewContentAlignment.MiddleCenter,
+      DataGridViewContentAlignment.MiddleCenter
+    };
+
+    private int[]	clm_size	= new int [4] {
+      5, 18, 8, 24
+    };
+
+    private int		row_count	= 0;
+
+    public string[]	dt_list;
+
+    private Color HBG_CL;
+    private Color DBG_CL_DEFAULT;
+
+
+    private int		max_height	= 0;
+    private int		max_width	= 0;
+
+    public int show_s16f21_hist(
+      Form form,
+      DataGridView dgv,
+      int hx
+    ) {
+      f_caller   = form;
+      hist_index = hx;
+
+      this.dgv = dgv;
+      DBG_CL_DEFAULT = Color.FromArgb(255, 255, 255);
+      HBG_CL         = class_dgv.get_title_color(hx, 0);
+
+      hist_count = get_hist_list();
+
+      show_s16f21_dgv();
+
+      return(hist_count);
+    }
+
+    private int	get_hist_list()
+    {
+      row_count = 0;
+
+      hist_count = h_class.get_hist_count(hist_index);
+
+      if (hist_count <= 0) {
+	return(0);
+      }
+
+      dt_list   = new string [hist_count];
+
+      string[]  param = new string [4];
+
+      h_class.lock_hist("class_s16f21_show.get_hist_list");
+      for (int i = 0; i < hist_count; i++) {
+        int ret = h_class.get_hist_data(hist_index, i, 4, param);
+        if (ret < 0) {
+          break;
+        }
+        row_count++;
+        dt_list[i] = param[0];
+      }
+      h_class.unlock_hist("class_s16f21_show.get_hist_list");
+
+      return(hist_count);
+    }
+    private void set_color()
+    {
+      HBG_CL         = class_dgv.get_title_color(hist_index, 0);
+      DBG_CL_DEFAULT = Color.FromArgb(255, 255, 255);
+    }
+    private void show_s16f21_dgv() {
+      int no_hist = 0;
+
+      dgv.Top = 0;
+
+      get_hist_list();
+
+      if (hist_count <= 0) {
+        hist_count = row_count = 1;
+        no_hist = 1;
+      }
+
+      if (init_flag == 0) {
+        class_dgv.setup_dgv_width(
+	    dgv, N_CLM, clm_size, row_count, class_dgv.DEFAULT_ROWS );
+        class_dgv.setup_datagridview(
+	    dgv,
+            N_CLM,
+            class_dgv.DEFAULT_ROWS,
+            8,
+            class_dgv.ROW_HEIGHT,
+            false,
+            clm_size,
+            header,
+            alig,
+            HBG_CL,
+            DBG_CL_DEFAULT
+        );
+        init_flag = 1;
+      }
+      class_dgv.setup_dgv_height(
+            dgv, row_count, 
+            class_dgv.DEFAULT_ROWS,
+	    class_dgv.ROW_HEIGHT);
+
+      if (no_hist != 0)	dgv[0, 0].Value = "---";
+      else		show_list(row_count);
+
+      class_dgv.adjust_form_size_by_dgv(
+	f_caller,
+	ref max_width,
+        ref max_height,
+	dgv,
+	class_dgv.DEFAULT_ROWS,
+	class_control_constant.FORM_H_MENU_OFFSET
+      );
+    }
+    private void show_list(int row_count)
+    {
+      dgv.RowCount = row_count;
+
+      class_dgv.setup_dgv_align(dgv, row_count, alig, N_CLM);
+
+      int	cur = 0;
+
+      for (int i = 0; i < hist_count; i++) {
+        dgv.Rows[cur].Height = class_dgv.ROW_HEIGHT;
+        dgv[0, cur].Value = (i + 1).ToString();
+        dgv[0, cur].Selected = false;
+        dgv[1, cur].Value = dt_list[i];
+        cur++;
+      }
+      dgv[0, 0].Selected = true;
+    }
+
+  }  // class class_s16f21_show
+} // namespace PrinoRix
