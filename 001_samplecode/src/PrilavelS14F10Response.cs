@@ -2,7 +2,7 @@ using System;
 
 namespace ZalvaLin
 {
-    public class PrilavelS14F10Response : IDisposable
+    public class DshS14F10Response : IDisposable
     {
 		private		DSHMSG			prmsg = new DSHMSG();
 		private byte[]				text_ptr = new byte[4096];
@@ -12,15 +12,15 @@ namespace ZalvaLin
 	// =============================================================================================
     //		Constructors / Destructors
 	// =============================================================================================
-		public PrilavelS14F10Response()
+		public DshS14F10Response()
 		{
 			new_up();
 		}
 		
-		~PrilavelS14F10Response()
+		~DshS14F10Response()
 		{
 			Dispose();
-			PrilavelDebug.OutLogN(71, -1);
+			DshDebug.OutLogN(71, -1);
 		}
 
 		public void Dispose()
@@ -29,36 +29,36 @@ namespace ZalvaLin
 			{
 				GC.SuppressFinalize(this);
 				this.disposed = true;
-				PrilavelDebug.OutLogN(71, 0);
+				DshDebug.OutLogN(71, 0);
 			}
 		}
 
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN(71, 1);
+			DshDebug.OutLogN(71, 1);
 		}
 		
 
-        public int response( uint trid, ref PrilavelS14Rsp rsp_class)
+        public int response( uint trid, ref DshS14Rsp rsp_class)
 		{
 			TOBJ_INFO				objinfo = new TOBJ_INFO();
 			TOBJ_ERR_INFO		rsp_info = new TOBJ_ERR_INFO();
 			int					result;
 			
-			eng_lib.PrilavelSetupMsgForSend( ref prmsg, 14, 10, 0, text_ptr, 4096);
+			eng_lib.DshSetupMsgForSend( ref prmsg, 14, 10, 0, text_ptr, 4096);
 			
 			rsp_class.cj_class.prepare_set( ref objinfo);
 			
-			eng_lib.PrilavelInitTOBJ_ERR_INFO( ref rsp_info, rsp_class.objack, rsp_class.count);
+			eng_lib.DshInitTOBJ_ERR_INFO( ref rsp_info, rsp_class.objack, rsp_class.count);
 			for ( int i=0; i<rsp_class.count; i++)
 			{
-				eng_lib.PrilavelPutTOBJ_ERR_INFO( ref rsp_info, rsp_class.list[i].errcode, rsp_class.list[i].errtext);
+				eng_lib.DshPutTOBJ_ERR_INFO( ref rsp_info, rsp_class.list[i].errcode, rsp_class.list[i].errtext);
 			}
-			eng_lib.PrilavelMakeS14F9Response( ref objinfo, ref rsp_info, ref prmsg, text_ptr, 4096);
-			result = eng_lib.PrilavelResponseSxFy( trid, ref prmsg, callback_def.cback_rsp);
-			PrilavelEngine.wait_rsp_sent( trid);
-			eng_lib.PrilavelFreeTOBJ_INFO( ref objinfo);
-			eng_lib.PrilavelFreeTOBJ_ERR_INFO( ref rsp_info);
+			eng_lib.DshMakeS14F9Response( ref objinfo, ref rsp_info, ref prmsg, text_ptr, 4096);
+			result = eng_lib.DshResponseSxFy( trid, ref prmsg, callback_def.cback_rsp);
+			DshEngine.wait_rsp_sent( trid);
+			eng_lib.DshFreeTOBJ_INFO( ref objinfo);
+			eng_lib.DshFreeTOBJ_ERR_INFO( ref rsp_info);
 
 			return result;
 	

@@ -3,17 +3,17 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-    public class PrilavelS15F17Send : IDisposable
+    public class DshS15F17Send : IDisposable
     {
 		private static eng_api.CallbackS15F17Ptr cback_s15f17 = new eng_api.CallbackS15F17Ptr(callback_S15F17);
 		
 		public struct TS15F17_attr_save
 		{
-			public PrilavelRcpS15F18Rsp				rsp_info;
+			public DshRcpS15F18Rsp				rsp_info;
 			
 			public uint							upara;
 			public IntPtr						erptr;
-			public PrilavelCallback.callback_s15f17	callback;
+			public DshCallback.callback_s15f17	callback;
 		}
 		
 		public string					rcpid;
@@ -24,16 +24,16 @@ namespace ZalvaLin
 	// =============================================================================================
     //		Constructors / Destructors
 	// =============================================================================================
-		public PrilavelS15F17Send()
+		public DshS15F17Send()
 		{
 			new_up();
 			new_up();
 		}
 		
-		~PrilavelS15F17Send()
+		~DshS15F17Send()
 		{
 			Dispose();
-			PrilavelDebug.OutLogN(76, -1);
+			DshDebug.OutLogN(76, -1);
 		}
 
 		public void Dispose()
@@ -42,13 +42,13 @@ namespace ZalvaLin
 			{
 				GC.SuppressFinalize(this);
 				this.disposed = true;
-				PrilavelDebug.OutLogN(76, 0);
+				DshDebug.OutLogN(76, 0);
 			}
 		}
 
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN(76, 1);
+			DshDebug.OutLogN(76, 1);
 
 		}
 
@@ -58,24 +58,24 @@ namespace ZalvaLin
 			this.rcpseccode = rcpseccode;
 		}
 
-		public int send( String rcpid, int rcpseccode, ref PrilavelRcpS15F18Rsp rsp_info, PrilavelCallback.callback_s15f17 callback, uint upara)
+		public int send( String rcpid, int rcpseccode, ref DshRcpS15F18Rsp rsp_info, DshCallback.callback_s15f17 callback, uint upara)
 		{
 			return this.send_S15F17( rcpid, rcpseccode, ref rsp_info, callback, upara);
 		}
 		
-		public int send_S15F17( String rcpid, int rcpseccode, ref PrilavelRcpS15F18Rsp rsp_info, PrilavelCallback.callback_s15f17 callback, uint upara)
+		public int send_S15F17( String rcpid, int rcpseccode, ref DshRcpS15F18Rsp rsp_info, DshCallback.callback_s15f17 callback, uint upara)
 		{
 			this.rcpid = rcpid;
 			this.rcpseccode = rcpseccode;
 			return this.send_S15F17( ref rsp_info, callback, upara);
 		}
 
-		public int send( ref PrilavelRcpS15F18Rsp rsp_info, PrilavelCallback.callback_s15f17 callback, uint upara)
+		public int send( ref DshRcpS15F18Rsp rsp_info, DshCallback.callback_s15f17 callback, uint upara)
 		{
 			return this.send_S15F17( ref rsp_info, callback, upara);
 		}
 		
-		public int send_S15F17( ref PrilavelRcpS15F18Rsp rsp_info, PrilavelCallback.callback_s15f17 callback, uint upara)
+		public int send_S15F17( ref DshRcpS15F18Rsp rsp_info, DshCallback.callback_s15f17 callback, uint upara)
 		{
 			TS15F17_attr_save			save = new TS15F17_attr_save();
 			
@@ -119,7 +119,7 @@ namespace ZalvaLin
 				save.callback( end_status, ref save.rsp_info, save.upara);	// call user callback
 				
 				if ( end_status == 0)
-					eng_lib.PrilavelFreeTRCP_S15F18_INFO( ref einfo);
+					eng_lib.DshFreeTRCP_S15F18_INFO( ref einfo);
 
                 Marshal.FreeCoTaskMem( save.erptr);
                 Marshal.FreeCoTaskMem( save_ptr);
@@ -128,14 +128,14 @@ namespace ZalvaLin
 			return 0;
 		}
 		
-		public int send_wait( String rcpid, int rcpseccode, ref PrilavelRcpS15F18Rsp rsp_info)
+		public int send_wait( String rcpid, int rcpseccode, ref DshRcpS15F18Rsp rsp_info)
 		{
 			this.rcpid = rcpid;
 			this.rcpseccode = rcpseccode;
 			return this.send_wait( ref rsp_info);
 		}
 
-		public int send_wait( ref PrilavelRcpS15F18Rsp rsp_info)
+		public int send_wait( ref DshRcpS15F18Rsp rsp_info)
 		{
 			TRCP_S15F18_INFO			rsp_info_s15f18 = new TRCP_S15F18_INFO();
 
@@ -147,13 +147,13 @@ namespace ZalvaLin
 			if ( result == 0)
 			{
 				decode_response( ref rsp_info_s15f18, ref rsp_info);
-				eng_lib.PrilavelFreeTRCP_S15F18_INFO( ref rsp_info_s15f18);
+				eng_lib.DshFreeTRCP_S15F18_INFO( ref rsp_info_s15f18);
 			}
 			
 			return result;
 		}
 		
-		private static void decode_response( ref TRCP_S15F18_INFO info, ref PrilavelRcpS15F18Rsp rsp_info)
+		private static void decode_response( ref TRCP_S15F18_INFO info, ref DshRcpS15F18Rsp rsp_info)
 		{
 			IntPtr[]			ptr_list;
 			string				tmp_rcpsecnm;

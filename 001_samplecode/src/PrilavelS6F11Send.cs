@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-    public class PrilavelS6F11Send : IDisposable
+    public class DshS6F11Send : IDisposable
     {
 		private static eng_api.CallbackNotifyEventPtr cback_s6f11 = new eng_api.CallbackNotifyEventPtr(callback_NotifyEvent);
 		
@@ -15,27 +15,27 @@ namespace ZalvaLin
 		{
 			public uint						ceid;
 			public uint						upara;
-			public PrilavelCallback.callback_s6f11	callback;
+			public DshCallback.callback_s6f11	callback;
 		}
 		
 	// =============================================================================================
     //		Constructors / Destructors
 	// =============================================================================================
-		public PrilavelS6F11Send()
+		public DshS6F11Send()
 		{
 			new_up();
 		}
 		
-		public PrilavelS6F11Send( uint ceid)
+		public DshS6F11Send( uint ceid)
 		{
 			this.ceid = ceid;
 			new_up();
 		}
 		
-		~PrilavelS6F11Send()
+		~DshS6F11Send()
 		{
 			Dispose();
-			PrilavelDebug.OutLogN(106, -1);
+			DshDebug.OutLogN(106, -1);
 		}
 
 		public void Dispose()
@@ -44,13 +44,13 @@ namespace ZalvaLin
 			{
 				GC.SuppressFinalize(this);
 				this.disposed = true;
-				PrilavelDebug.OutLogN(106, 0);
+				DshDebug.OutLogN(106, 0);
 			}
 		}
 
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN(106, 1);
+			DshDebug.OutLogN(106, 1);
 
 		}
 
@@ -59,23 +59,23 @@ namespace ZalvaLin
 			this.ceid = ceid;
 		}
 
-		public int send( uint ceid, PrilavelCallback.callback_s6f11 callback, uint upara)
+		public int send( uint ceid, DshCallback.callback_s6f11 callback, uint upara)
 		{
 			return this.send_s6f11( ceid, callback, upara);
 		}
 		
-		public int send_s6f11( uint ceid, PrilavelCallback.callback_s6f11 callback, uint upara)
+		public int send_s6f11( uint ceid, DshCallback.callback_s6f11 callback, uint upara)
 		{
 			this.ceid = ceid;
 			return this.send_s6f11( callback, upara);
 		}
 
-		public int send( PrilavelCallback.callback_s6f11 callback, uint upara)
+		public int send( DshCallback.callback_s6f11 callback, uint upara)
 		{
 			return this.send_s6f11( callback, upara);
 		}
 		
-		public int send_s6f11( PrilavelCallback.callback_s6f11 callback, uint upara)
+		public int send_s6f11( DshCallback.callback_s6f11 callback, uint upara)
 		{
 			TS6F11_attr_save			save = new TS6F11_attr_save();
 			

@@ -3,14 +3,14 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-    public class PrilavelS7F1Send : IDisposable
+    public class DshS7F1Send : IDisposable
     {
 		private static eng_api.CallbackS7F1Ptr cback_s7f1 = new eng_api.CallbackS7F1Ptr(callback_S7F1);
 		
 		public struct TS7F1_attr_save
 		{
 			public uint							upara;
-			public PrilavelCallback.callback_s7f1	callback;
+			public DshCallback.callback_s7f1	callback;
 			public int							end_status;
 			public int							ppgnt;
 		}
@@ -20,15 +20,15 @@ namespace ZalvaLin
 	// =============================================================================================
     //		Constructors / Destructors
 	// =============================================================================================
-		public PrilavelS7F1Send()
+		public DshS7F1Send()
 		{
 			new_up();
 		}
 		
-		~PrilavelS7F1Send()
+		~DshS7F1Send()
 		{
 			Dispose();
-			PrilavelDebug.OutLogN(107, -1);
+			DshDebug.OutLogN(107, -1);
 		}
 
 		public void Dispose()
@@ -37,22 +37,22 @@ namespace ZalvaLin
 			{
 				GC.SuppressFinalize(this);
 				this.disposed = true;
-				PrilavelDebug.OutLogN(107, 0);
+				DshDebug.OutLogN(107, 0);
 			}
 		}
 
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN(107, 1);
+			DshDebug.OutLogN(107, 1);
 
 		}
 
-		public int send( String ppid, uint length, ref int ppgnt, PrilavelCallback.callback_s7f1 callback, uint upara)
+		public int send( String ppid, uint length, ref int ppgnt, DshCallback.callback_s7f1 callback, uint upara)
 		{
 			return this.send_S7F1( ppid, length, ref ppgnt, callback, upara);
 		}
 		
-		public int send_S7F1( String ppid, uint length, ref int ppgnt, PrilavelCallback.callback_s7f1 callback, uint upara)
+		public int send_S7F1( String ppid, uint length, ref int ppgnt, DshCallback.callback_s7f1 callback, uint upara)
 		{
 			TS7F1_attr_save				save = new TS7F1_attr_save();
 			IntPtr						save_ptr;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-    public class PrilavelTrace : IDisposable
+    public class DshTrace : IDisposable
     {
 		public String traceid = "";
 		public string					name;
@@ -22,21 +22,21 @@ namespace ZalvaLin
 	// =============================================================================================
     //		Constructors / Destructors
 	// =============================================================================================
-		public PrilavelTrace()
+		public DshTrace()
 		{
 			new_up();
 		}
 		
-		public PrilavelTrace( String traceid)
+		public DshTrace( String traceid)
 		{
 			this.traceid = traceid;
 			new_up();
 		}
 		
-		~PrilavelTrace()
+		~DshTrace()
 		{
 			Dispose();
-			PrilavelDebug.OutLogN(131, -1);
+			DshDebug.OutLogN(131, -1);
 		}
 
 		public void Dispose()
@@ -46,13 +46,13 @@ namespace ZalvaLin
 				this.clear();
 				GC.SuppressFinalize(this);
 				this.disposed = true;
-				PrilavelDebug.OutLogN(131, 0);
+				DshDebug.OutLogN(131, 0);
 			}
 		}
 
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN(131, 1);
+			DshDebug.OutLogN(131, 1);
 
 		}
 		public void clear()
@@ -91,7 +91,7 @@ namespace ZalvaLin
 		public void set_parameter( String dsper, int total_sample, int group_size)
 		{
 			this.dsper = dsper;
-			this.dsper_time = eng_lib.PrilavelDsperToBin( dsper);
+			this.dsper_time = eng_lib.DshDsperToBin( dsper);
 			this.total_sample = total_sample;
 			this.group_size = group_size;
 		}
@@ -135,7 +135,7 @@ namespace ZalvaLin
 				return result;
 			
 			result = eng_api.EngSetTrInfo( ref info);
-			eng_lib.PrilavelFreeTTRACE_INFO( ref info);
+			eng_lib.DshFreeTTRACE_INFO( ref info);
 			
 			if ( result < 0)
 				return result;
@@ -148,15 +148,15 @@ namespace ZalvaLin
             if (this.traceid.Trim() == "" || this.svid_count == 0 || this.total_sample == 0 || this.group_size == 0)
                 return -1;
 				
-			eng_lib.PrilavelInitTTRACE_INFO( ref info, this.traceid, this.dsper, this.total_sample, this.group_size, this.svid_count);
+			eng_lib.DshInitTTRACE_INFO( ref info, this.traceid, this.dsper, this.total_sample, this.group_size, this.svid_count);
 
 			for ( int i=0; i<this.svid_count; i++)
 			{
-				if ( eng_lib.PrilavelPutTTRACE_INFO( ref info, i, this.svid_list[i]) < 0)
+				if ( eng_lib.DshPutTTRACE_INFO( ref info, i, this.svid_list[i]) < 0)
 					return -1;
 			}
 			
-			info.dsper_time = eng_lib.PrilavelDsperToBin( this.dsper);
+			info.dsper_time = eng_lib.DshDsperToBin( this.dsper);
 			
 			return 0;
 		}
@@ -187,7 +187,7 @@ namespace ZalvaLin
 				return -1;
 
 			result = this.set_info( ref info);
-			eng_lib.PrilavelFreeTTRACE_INFO( ref info);
+			eng_lib.DshFreeTTRACE_INFO( ref info);
 
 			return result;
 		}
@@ -237,12 +237,12 @@ namespace ZalvaLin
 			int						result;
 			TTRACE_INFO				info = new TTRACE_INFO();
 			
-			result = eng_lib.PrilavelDecodeS2F23( ref smsg, ref info);
+			result = eng_lib.DshDecodeS2F23( ref smsg, ref info);
 			if ( result < 0)
 				return -1;
 
 			result = this.set_info( ref info);
-			eng_lib.PrilavelFreeTTRACE_INFO( ref info);
+			eng_lib.DshFreeTTRACE_INFO( ref info);
 			
 			return result;
 		}
@@ -262,12 +262,12 @@ namespace ZalvaLin
 			
 			count = eng_api.EngGetTrList( ref ptr);
 			if ( count == 0)
-				count = PrilavelIdList.StoreText_DLIST( ptr, id_list, name_list, list_size);
+				count = DshIdList.StoreText_DLIST( ptr, id_list, name_list, list_size);
 			
 			return count;
 		}
 		
-		public void copy( ref PrilavelTrace dst)
+		public void copy( ref DshTrace dst)
 		{
 			dst.traceid	= this.traceid;
 			dst.state = this.state;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;   // DLL support
 
 namespace ZalvaLin
 {
-public class PrilavelCarSlot: IDisposable
+public class DshCarSlot: IDisposable
 {
     private int             e;
     public int state
@@ -42,12 +42,12 @@ public class PrilavelCarSlot: IDisposable
 
     private bool                disposed = false;
 
-    public PrilavelCarSlot()
+    public DshCarSlot()
     {
         new_up();
     }
 
-    public PrilavelCarSlot(int slotid, string substid, string mid,string loc)
+    public DshCarSlot(int slotid, string substid, string mid,string loc)
     {   state       = 0;
         id          = slotid;
 	    this.substid = substid ;
@@ -56,10 +56,10 @@ public class PrilavelCarSlot: IDisposable
 		new_up();
     }
 
-    ~PrilavelCarSlot()
+    ~DshCarSlot()
     {
         Dispose();
-        PrilavelDebug.OutLogN(8 , -1 );
+        DshDebug.OutLogN(8 , -1 );
     }
 
     public void Dispose()
@@ -69,13 +69,13 @@ public class PrilavelCarSlot: IDisposable
             clear();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(8 , 0 );
+            DshDebug.OutLogN(8 , 0 );
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(8 , 1 );
+        DshDebug.OutLogN(8 , 1 );
     }
 
     //** delete material info at slot
@@ -88,7 +88,7 @@ public class PrilavelCarSlot: IDisposable
 } 
 
 
-public class PrilavelSV:IDisposable
+public class DshSV:IDisposable
 {
     public  uint    id = 0;
     public  bool    valid = false ;
@@ -106,7 +106,7 @@ public class PrilavelSV:IDisposable
     public  int     lmt_state = 0;
     public  int     c_limitid = 0;
     public  int     lmt_dir   = 0;
-    private PrilavelLimit    limit;      // リミット情報
+    private DshLimit    limit;      // リミット情報
 
     public  int                 ce_count;
     public  string[]            cename_list;
@@ -118,20 +118,20 @@ public class PrilavelSV:IDisposable
 
     private bool                disposed = false;
 
-    public PrilavelSV()
+    public DshSV()
     {
         new_up();
     }
 
-    public PrilavelSV(uint vid)
+    public DshSV(uint vid)
     {   init_info(vid);
         new_up();
     }
 
-    ~PrilavelSV()
+    ~DshSV()
     {
         Dispose();
-        PrilavelDebug.OutLogN(125 , -1 );
+        DshDebug.OutLogN(125 , -1 );
     }
 
     public void Dispose()
@@ -141,13 +141,13 @@ public class PrilavelSV:IDisposable
             free();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(125 , 0 );
+            DshDebug.OutLogN(125 , 0 );
         }
     }
     
     private void new_up()
     {
-        PrilavelDebug.OutLogN(125 , 1 );
+        DshDebug.OutLogN(125 , 1 );
     }
 
     public void clear()
@@ -172,14 +172,14 @@ public class PrilavelSV:IDisposable
             max_size = vinfo.max_asize;
             min_size = vinfo.min_asize;
 
-            value       = PrilavelLib.PtrToFormatData(vinfo.val, format, size);
-            nominal     = PrilavelLib.PtrToFormatData(vinfo.nominal, format, size);
-            max_value   = PrilavelLib.PtrToFormatData(vinfo.max, format, size);
-            min_value   = PrilavelLib.PtrToFormatData(vinfo.min, format, size);
+            value       = DshLib.PtrToFormatData(vinfo.val, format, size);
+            nominal     = DshLib.PtrToFormatData(vinfo.nominal, format, size);
+            max_value   = DshLib.PtrToFormatData(vinfo.max, format, size);
+            min_value   = DshLib.PtrToFormatData(vinfo.min, format, size);
             
             if(format != 0)
             {   if(vinfo.limitid_count >0)
-                {   limit = new PrilavelLimit(id);
+                {   limit = new DshLimit(id);
                 }
                 else
                 {limit = null;
@@ -196,7 +196,7 @@ public class PrilavelSV:IDisposable
 
                     for ( int i = 0 ; i < stat ; i++)
                     {   list_vid_list[i] = tmp[i];
-                        PrilavelV    v2   = new PrilavelV(list_vid_list[i])   ;
+                        DshV    v2   = new DshV(list_vid_list[i])   ;
                         list_vname_list[i]= v2 . name;
                         v2 . Dispose() ;
                     }
@@ -218,7 +218,7 @@ public class PrilavelSV:IDisposable
             }
             units = Marshal.PtrToStringAnsi( vinfo.units );
 
-            eng_lib.PrilavelFreeTV_INFO ( ref vinfo ) ;
+            eng_lib.DshFreeTV_INFO ( ref vinfo ) ;
             valid = true ;
         }
         else valid = false;
@@ -286,20 +286,20 @@ public class PrilavelSV:IDisposable
                 tmp = Marshal.PtrToStringAnsi(val);
                 strlen = tmp.Length ;
             }
-            return set_value( PrilavelLib.PtrToFormatData( val , format , strlen ), strlen );
+            return set_value( DshLib.PtrToFormatData( val , format , strlen ), strlen );
         }
     }
 
     //*** SVデータ設定（String on C# to machin)
     public int set_value(sbyte val)
     {
-        if(PrilavelLib.num_format_check(format,1) != 0)  return -1;
-        else return set_value(PrilavelLib.DataToPtr((short)val),1);
+        if(DshLib.num_format_check(format,1) != 0)  return -1;
+        else return set_value(DshLib.DataToPtr((short)val),1);
     }
     public int set_value(byte val)
     {
-        if(PrilavelLib.num_format_check(format,1) != 0) return -1;
-        else return set_value ( PrilavelLib.DataToPtr(val),1);
+        if(DshLib.num_format_check(format,1) != 0) return -1;
+        else return set_value ( DshLib.DataToPtr(val),1);
     }
     public int set_value(bool val)
     {
@@ -313,43 +313,43 @@ public class PrilavelSV:IDisposable
     }
     public int set_value(short val)
     {
-        if(PrilavelLib.num_format_check(format,2) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr(val), 1);
+        if(DshLib.num_format_check(format,2) != 0) return -1;
+        else return set_value(DshLib.DataToPtr(val), 1);
     }
     public int set_value(ushort val)
     {
-        if(PrilavelLib.num_format_check(format,2) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr((int)val), 1);
+        if(DshLib.num_format_check(format,2) != 0) return -1;
+        else return set_value(DshLib.DataToPtr((int)val), 1);
     }
     public int set_value(int val)
     {
-        if(PrilavelLib.num_format_check(format,4) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr(val), 1);
+        if(DshLib.num_format_check(format,4) != 0) return -1;
+        else return set_value(DshLib.DataToPtr(val), 1);
     }
     public int set_value(uint val)
     {
-        if(PrilavelLib.num_format_check(format,4) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr((long)val), 1);
+        if(DshLib.num_format_check(format,4) != 0) return -1;
+        else return set_value(DshLib.DataToPtr((long)val), 1);
     }
     public int set_value(long val)
     {
-        if(PrilavelLib.num_format_check(format,8) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr(val), 1);
+        if(DshLib.num_format_check(format,8) != 0) return -1;
+        else return set_value(DshLib.DataToPtr(val), 1);
     }
     public int set_value(ulong val)
     {
-        if(PrilavelLib.num_format_check(format,8) != 0) return -1;
-        else return set_value(PrilavelLib.DataToPtr((float)val), 1);        
+        if(DshLib.num_format_check(format,8) != 0) return -1;
+        else return set_value(DshLib.DataToPtr((float)val), 1);        
     }
     public int set_value(float val)
     {
         if (format != 36) return -1;
-        else return set_value(PrilavelLib.DataToPtr(val), 1);
+        else return set_value(DshLib.DataToPtr(val), 1);
     }
     public int set_value(double val)
     {
         if (format != 32) return -1;
-        else return set_value(PrilavelLib.DataToPtr(val), 1);
+        else return set_value(DshLib.DataToPtr(val), 1);
     }
     public int set_value(string val)
     {   if((format != 16)  &&
@@ -381,12 +381,12 @@ public class PrilavelSV:IDisposable
     public int check_value(sbyte val)
     {
         if(!valid || format != 25) return -1;
-        else return do_check_value(PrilavelLib.DataToPtr((short)val));
+        else return do_check_value(DshLib.DataToPtr((short)val));
     }
     public int check_value(byte val)
     {
         if(!valid || format != 41) return -1;
-        else  return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else  return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(bool val)
     {
@@ -401,42 +401,42 @@ public class PrilavelSV:IDisposable
     public int check_value(short val)
     {
         if(!valid || format != 26) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(ushort val)
     {
         if(!valid || format != 42 && format != 26) return -1;
-        else    return do_check_value(PrilavelLib.DataToPtr((int)val));
+        else    return do_check_value(DshLib.DataToPtr((int)val));
     }
     public int check_value(int val)
     {
         if(!valid || format != 28) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(uint val)
     {
         if(!valid || format != 44) return -1;
-        else     return do_check_value ( PrilavelLib.DataToPtr((long)val) ) ;
+        else     return do_check_value ( DshLib.DataToPtr((long)val) ) ;
     }
     public int check_value(long val)
     {
         if(!valid || format != 24) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(ulong val)
     {
         if(!valid || format != 40) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr((float)val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr((float)val) ) ;
     }
     public int check_value(float val)
     {
         if(!valid || format != 36) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(double val)
     {
         if(!valid || format != 32) return -1;
-        else    return do_check_value ( PrilavelLib.DataToPtr(val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr(val) ) ;
     }
     public int check_value(string val)
     {   int     stat;
@@ -453,11 +453,13 @@ public class PrilavelSV:IDisposable
     }
 
     //*** SVのID個数取得 ***
-    public int get_id_count()
-    {   int stat;
-        stat = eng_api.EngGetSvCount();
-        if(stat < 0) stat = 0;
-        return stat;
+    public int id_count
+    {   get
+        {   int stat;
+            stat = eng_api.EngGetSvCount();
+            if(stat < 0) stat = 0;
+            return stat;
+        }
     }
 
     //**リスト取得
@@ -469,12 +471,12 @@ public class PrilavelSV:IDisposable
         dlist_ptr = new IntPtr();               //top of list to receive SV ID et al.
         stat =  eng_api.EngGetSvList(ref dlist_ptr);
         if(stat == 0)
-        {   stat = PrilavelIdList.StoreBIN_DLIST(dlist_ptr, id_list, name_list, list_size);
+        {   stat = DshIdList.StoreBIN_DLIST(dlist_ptr, id_list, name_list, list_size);
         }
         return stat;
     }
 
-}   // class PrilavelSV
+}   // class DshSV
 
     //** S1F3デコードクラス
     public class class_s1f3_decoder
@@ -531,8 +533,8 @@ public class PrilavelSV:IDisposable
     }   // class s1f11_decoder
 
     //**STR  S7F3送信クラス
-    public class PrilavelS7F3Send:IDisposable
-    {   public   PrilavelPP               pp_class;
+    public class DshS7F3Send:IDisposable
+    {   public   DshPP               pp_class;
         private     bool                disposed = false;
 
         static  eng_api.CallbackS7F3Ptr cback_s7f3 = new eng_api.CallbackS7F3Ptr ( callback_S7F3 ) ;   // STATIC!!
@@ -540,25 +542,25 @@ public class PrilavelSV:IDisposable
         public struct TS7F3_para_save
         {
             public UInt32                               upara;
-            public PrilavelCallback.callback_s7f3            callback;
+            public DshCallback.callback_s7f3            callback;
         }
         private TS7F3_para_save     save = new TS7F3_para_save();
 
-        public PrilavelS7F3Send()
+        public DshS7F3Send()
         {
-            pp_class = new PrilavelPP() ;
+            pp_class = new DshPP() ;
             new_up();
         }
 
-        public PrilavelS7F3Send (ref PrilavelPP pclass)
-        {   pp_class = new PrilavelPP() ;
+        public DshS7F3Send (ref DshPP pclass)
+        {   pp_class = new DshPP() ;
             pclass . copy ( ref pp_class ) ;
             new_up();
         }
 
-        ~PrilavelS7F3Send()
+        ~DshS7F3Send()
         {   Dispose();
-            PrilavelDebug.OutLogN(111, -1);
+            DshDebug.OutLogN(111, -1);
         }
 
         public void Dispose()
@@ -568,17 +570,17 @@ public class PrilavelSV:IDisposable
                 pp_class = null;
                 GC.SuppressFinalize(this);
                 disposed = true;
-                PrilavelDebug.OutLogN(111, 0);
+                DshDebug.OutLogN(111, 0);
             }
         }
 
         private void new_up()
-        {   PrilavelDebug.OutLogN(111, 1);
+        {   DshDebug.OutLogN(111, 1);
         }
 
         //***PP情報設定
         //* PPID, PP-ECSインデックスを設定する
-        public void set_ppinfo(ref PrilavelPP info)
+        public void set_ppinfo(ref DshPP info)
         {
             pp_class . ppid = info . ppid ;
             pp_class . ppbody = info . ppbody ;
@@ -586,21 +588,21 @@ public class PrilavelSV:IDisposable
 
         //***S7F3 送信
         //** PPID文字列指定
-        public int send(string ppid, ref int ackc7, PrilavelCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
-        {   PrilavelPP   pp2 = new PrilavelPP(ppid);
+        public int send(string ppid, ref int ackc7, DshCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
+        {   DshPP   pp2 = new DshPP(ppid);
             if  ( pp2 . ppid == "" ) return -1 ;
             set_ppinfo ( ref pp2 );
             pp2.Dispose();
             return send_S7F3(ref ackc7, callback, upara);   //REFFLAGS!!;
         }
         //** PPID指定無し
-        public int send(ref int ackc7, PrilavelCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
+        public int send(ref int ackc7, DshCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
         {
             return send_S7F3(ref ackc7 , callback , upara);   //REFFLAGS!!
         }
 
         // for internal use
-        public int send_S7F3(ref int ackc7, PrilavelCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
+        public int send_S7F3(ref int ackc7, DshCallback.callback_s7f3 callback , uint upara)//REFFLAGS!!
         {   int                 stat;
 
             if(pp_class == null) return -1;
@@ -621,7 +623,7 @@ public class PrilavelSV:IDisposable
 
             // send S7F3
             stat = eng_api.EngSendS7F3 ( ref pmsg, ref ackc7 , cback_s7f3 , save_ptr ) ;
-            eng_lib.PrilavelFreeTPP_INFO ( ref pmsg ) ;
+            eng_lib.DshFreeTPP_INFO ( ref pmsg ) ;
 
             if ( stat < 0 ) Marshal.FreeCoTaskMem ( save_ptr ) ;
             return stat;
@@ -638,7 +640,7 @@ public class PrilavelSV:IDisposable
         //*** S7F3 同期送信
         //** PPID指定有り
         public int send_wait(string ppid, ref int ackc7)
-        {   PrilavelPP   pp2 = new PrilavelPP(ppid)   ;
+        {   DshPP   pp2 = new DshPP(ppid)   ;
             if ( pp2 . ppid == "" ) return -1 ;
             set_ppinfo ( ref pp2 );
             pp2.Dispose();
@@ -656,26 +658,26 @@ public class PrilavelSV:IDisposable
             
             // send S7F3
             stat = eng_api.EngSendS7F3 ( ref pmsg, ref ackc7 , null , IntPtr.Zero ) ;
-            eng_lib.PrilavelFreeTPP_INFO ( ref pmsg ) ;
+            eng_lib.DshFreeTPP_INFO ( ref pmsg ) ;
 
             return stat;
         }
-    }   // class PrilavelS7F3Send
+    }   // class DshS7F3Send
 
-    public class PrilavelS16F28Response:IDisposable
+    public class DshS16F28Response:IDisposable
     {
         private DSHMSG              prmsg = new DSHMSG () ;       //response message
         private byte[]              text_ptr = new byte [ 4096 ];
         private bool                disposed = false;
 
-        public PrilavelS16F28Response()
+        public DshS16F28Response()
         {
             new_up();
         }
 
-        ~PrilavelS16F28Response()
+        ~DshS16F28Response()
         {   Dispose();
-            PrilavelDebug.OutLogN(89, -1);
+            DshDebug.OutLogN(89, -1);
         }
 
         public void Dispose()
@@ -683,39 +685,39 @@ public class PrilavelSV:IDisposable
             if(!disposed)
             {   GC.SuppressFinalize(this);
                 disposed = true;
-                PrilavelDebug.OutLogN(89, 0);
+                DshDebug.OutLogN(89, 0);
             }
         }
 
         private void new_up()
-        {   PrilavelDebug.OutLogN(89, 1);
+        {   DshDebug.OutLogN(89, 1);
         }
 
         //* response with response parameters
-        public int response(uint trid, ref PrilavelS16F27Rsp rsp_class)
+        public int response(uint trid, ref DshS16F27Rsp rsp_class)
         {
             // HSMS Send message preparation
-            eng_lib.PrilavelSetupMsgForSend ( ref(prmsg) , 16, 28 , 0,
+            eng_lib.DshSetupMsgForSend ( ref(prmsg) , 16, 28 , 0,
                            text_ptr , 4096 );
             // Error Info." initialization
             TCJ_CMD_ERR_INFO    ei = new TCJ_CMD_ERR_INFO();
-            eng_lib.PrilavelInitTCJ_CMD_ERR_INFO ( ref(ei), rsp_class.acka, rsp_class.err_flag ,
+            eng_lib.DshInitTCJ_CMD_ERR_INFO ( ref(ei), rsp_class.acka, rsp_class.err_flag ,
                            rsp_class.errcode ,  rsp_class.errtext);
             // CJ Command' response message structure preparation
-            eng_lib.PrilavelMakeS16F27Response ( ref(ei) ,  ref(prmsg) ,
+            eng_lib.DshMakeS16F27Response ( ref(ei) ,  ref(prmsg) ,
                           text_ptr , 4096 );
 
             //Send response
-            int ret = eng_lib.PrilavelResponseSxFy ( trid, ref(prmsg) , callback_def.cback_rsp );
-            PrilavelEngine . wait_rsp_sent ( trid ) ;
-            eng_lib . PrilavelFreeTCJ_CMD_ERR_INFO ( ref ei ) ;
+            int ret = eng_lib.DshResponseSxFy ( trid, ref(prmsg) , callback_def.cback_rsp );
+            DshEngine . wait_rsp_sent ( trid ) ;
+            eng_lib . DshFreeTCJ_CMD_ERR_INFO ( ref ei ) ;
 
             return ret;
         }
-    }   // PrilavelS16F28Response
+    }   // DshS16F28Response
 
     //*** CJ Commandクラス
-    public class PrilavelCjAttr:IDisposable
+    public class DshCjAttr:IDisposable
     {
         public  string                      attrid;
         public  int                         attr_index;
@@ -724,36 +726,36 @@ public class PrilavelSV:IDisposable
 
         // RecipeSpec
         public  int                         status_count;
-        public  PrilavelMaterialOutStatus[]      mtrl_out_status;
+        public  DshMaterialOutStatus[]      mtrl_out_status;
 
         // PauseEvent
         public  int                         spec_count;
-        public  PrilavelMaterialOutSpec[]        mtrl_out_spec;
+        public  DshMaterialOutSpec[]        mtrl_out_spec;
 
         // ProcessingControlSpec
         public  int                         proc_count;
-        public  PrilavelProcControlSpec[]        proc_control_spec;
+        public  DshProcControlSpec[]        proc_control_spec;
 
-        public  PrilavelPrjStateList             prj_state_list = null;
-        public  PrilavelPauseEvent               pause_event = null;
-        public  PrilavelTextList                 text_list = null;
+        public  DshPrjStateList             prj_state_list = null;
+        public  DshPauseEvent               pause_event = null;
+        public  DshTextList                 text_list = null;
 
         private bool                        disposed = false;
 
-        public PrilavelCjAttr()
+        public DshCjAttr()
         {   make() ;
             new_up();
         }
 
-        public PrilavelCjAttr(string attrid)
+        public DshCjAttr(string attrid)
         {   make() ;
             this.attrid = attrid;
-            attr_index = eng_lib.PrilavelGetCjObjAttrIdIndex(attrid);
+            attr_index = eng_lib.DshGetCjObjAttrIdIndex(attrid);
             create_obj(attr_index);
             new_up();
         }
 
-        public PrilavelCjAttr(int attr_index)
+        public DshCjAttr(int attr_index)
         {   make() ;
             this.attr_index = attr_index;
             attrid = get_attrid_from_index(attr_index);
@@ -762,15 +764,15 @@ public class PrilavelSV:IDisposable
         }
 
         private void make ()
-        {   prj_state_list = new PrilavelPrjStateList()  ;
-            pause_event = new PrilavelPauseEvent()   ;
-            text_list = new PrilavelTextList()  ;
+        {   prj_state_list = new DshPrjStateList()  ;
+            pause_event = new DshPauseEvent()   ;
+            text_list = new DshTextList()  ;
         }
 
-        ~PrilavelCjAttr()
+        ~DshCjAttr()
         {
             Dispose();
-            PrilavelDebug.OutLogN(13, -1) ;
+            DshDebug.OutLogN(13, -1) ;
         }
 
         public void Dispose()
@@ -781,17 +783,17 @@ public class PrilavelSV:IDisposable
                 {   mtrl_out_status[i].Dispose();
                 }
                 status_count = 0;
-                Array.Resize<PrilavelMaterialOutStatus>(ref mtrl_out_status , 0 );
+                Array.Resize<DshMaterialOutStatus>(ref mtrl_out_status , 0 );
 
                 for(i = 0; i < spec_count; i++)
                 {   mtrl_out_spec[i].Dispose();
                 }
                 spec_count = 0;
-                Array.Resize<PrilavelMaterialOutSpec>(ref mtrl_out_spec , 0 );
+                Array.Resize<DshMaterialOutSpec>(ref mtrl_out_spec , 0 );
 
                 for(i = 0; i < proc_count; i++) proc_control_spec[i].Dispose();
                 proc_count = 0;
-                Array.Resize<PrilavelProcControlSpec>(ref proc_control_spec , 0 );
+                Array.Resize<DshProcControlSpec>(ref proc_control_spec , 0 );
 
                 if(prj_state_list != null)
                 {   prj_state_list = null ;
@@ -805,12 +807,12 @@ public class PrilavelSV:IDisposable
 
                 GC.SuppressFinalize(this);
                 disposed = true;
-                PrilavelDebug.OutLogN(13, 0) ;
+                DshDebug.OutLogN(13, 0) ;
             }
         }
 
         private void new_up()
-        {   PrilavelDebug.OutLogN(13, 1) ;
+        {   DshDebug.OutLogN(13, 1) ;
         }
 
         private void free()
@@ -819,17 +821,17 @@ public class PrilavelSV:IDisposable
             {   mtrl_out_status[i].free();
             }
             status_count = 0;
-            Array.Resize<PrilavelMaterialOutStatus>(ref mtrl_out_status , 0 );
+            Array.Resize<DshMaterialOutStatus>(ref mtrl_out_status , 0 );
 
             for(i = 0; i < spec_count; i++)
             {   mtrl_out_spec[i].free();
             }
             spec_count = 0;
-            Array.Resize<PrilavelMaterialOutSpec>(ref mtrl_out_spec , 0 );
+            Array.Resize<DshMaterialOutSpec>(ref mtrl_out_spec , 0 );
 
             for(i = 0; i < proc_count; i++) proc_control_spec[i].clear();
             proc_count = 0;
-            Array.Resize<PrilavelProcControlSpec>(ref proc_control_spec , 0 );
+            Array.Resize<DshProcControlSpec>(ref proc_control_spec , 0 );
 
             if(prj_state_list != null)	
             {   prj_state_list = null ;
@@ -858,20 +860,20 @@ public class PrilavelSV:IDisposable
                 case 1:
                 case 2:
                             text_list = null ;
-                            text_list = new PrilavelTextList()   ;
+                            text_list = new DshTextList()   ;
                             break;
                 case 4:
-                            mtrl_out_status = new PrilavelMaterialOutStatus[1];
+                            mtrl_out_status = new DshMaterialOutStatus[1];
                             break;
                 case 5:
-                            mtrl_out_spec = new PrilavelMaterialOutSpec[1];
+                            mtrl_out_spec = new DshMaterialOutSpec[1];
                             break;
                 case 6:
                             if(pause_event != null) pause_event = null;
-                            pause_event = new PrilavelPauseEvent()   ;
+                            pause_event = new DshPauseEvent()   ;
                             break;
                 case 7:
-                            proc_control_spec = new PrilavelProcControlSpec[1];
+                            proc_control_spec = new DshProcControlSpec[1];
                             break;
                 case 8:
                 case 10:
@@ -879,7 +881,7 @@ public class PrilavelSV:IDisposable
             			    break ;
                 case 9:
                             prj_state_list = null ;
-                            prj_state_list = new PrilavelPrjStateList()  ;
+                            prj_state_list = new DshPrjStateList()  ;
                             break;
                 default:
                  			break;
@@ -901,11 +903,11 @@ public class PrilavelSV:IDisposable
         //* status count,搬送先キャリアIDの設定
         public void add_MaterialOutStatus(string carid, int status)
         {   // expand
-            Array.Resize<PrilavelMaterialOutStatus> ( ref mtrl_out_status , status_count + 1 ) ;
-            mtrl_out_status[status_count] = new PrilavelMaterialOutStatus();
+            Array.Resize<DshMaterialOutStatus> ( ref mtrl_out_status , status_count + 1 ) ;
+            mtrl_out_status[status_count] = new DshMaterialOutStatus();
             mtrl_out_status[status_count].set_status(status);
             if(mtrl_out_status[status_count].car_slot == null)
-            {   mtrl_out_status[status_count].car_slot = new PrilavelCjCarSlotList() ;
+            {   mtrl_out_status[status_count].car_slot = new DshCjCarSlotList() ;
             }
             mtrl_out_status[status_count].car_slot.set_carid(carid);
             status_count++;
@@ -914,7 +916,7 @@ public class PrilavelSV:IDisposable
         public int add_slot(int index, int slotid)    // carslot count is hard
         {   if(index >= status_count ) return -1;
             if(mtrl_out_status[index].car_slot == null)
-            {   mtrl_out_status[index].car_slot = new PrilavelCjCarSlotList() ;
+            {   mtrl_out_status[index].car_slot = new DshCjCarSlotList() ;
             }
             mtrl_out_status[index].car_slot.add_slotid (slotid);
             return 0;
@@ -925,14 +927,14 @@ public class PrilavelSV:IDisposable
         //* 搬送元キャリアIDと搬送先キャリアIDの設定
         public void add_MaterialOutSpec(string src_carid, string dst_carid)
         {   // expand
-            Array.Resize<PrilavelMaterialOutSpec> ( ref mtrl_out_spec , spec_count+1 ) ;
-            mtrl_out_spec[spec_count] = new PrilavelMaterialOutSpec();
+            Array.Resize<DshMaterialOutSpec> ( ref mtrl_out_spec , spec_count+1 ) ;
+            mtrl_out_spec[spec_count] = new DshMaterialOutSpec();
             if ( mtrl_out_spec[spec_count].src_car_slot == null )
-            {	mtrl_out_spec[spec_count].src_car_slot = new PrilavelCjCarSlotList();
+            {	mtrl_out_spec[spec_count].src_car_slot = new DshCjCarSlotList();
             }
             mtrl_out_spec[spec_count].src_car_slot.set_carid(src_carid);
             if ( mtrl_out_spec[spec_count].dst_car_slot == null )
-            {	mtrl_out_spec[spec_count].dst_car_slot = new PrilavelCjCarSlotList();
+            {	mtrl_out_spec[spec_count].dst_car_slot = new DshCjCarSlotList();
             }
             mtrl_out_spec[spec_count].dst_car_slot.set_carid(dst_carid);
             spec_count++;
@@ -941,7 +943,7 @@ public class PrilavelSV:IDisposable
         public int add_src_slot(int index, int slotid)    // carslot count is hard
         {   if(index >= spec_count) return -1 ;
             if ( mtrl_out_spec[index].src_car_slot == null )
-            {   mtrl_out_spec[index].src_car_slot = new PrilavelCjCarSlotList() ;
+            {   mtrl_out_spec[index].src_car_slot = new DshCjCarSlotList() ;
             }
             mtrl_out_spec[index].src_car_slot.add_slotid( slotid ) ;
             return 0;
@@ -950,7 +952,7 @@ public class PrilavelSV:IDisposable
         {
             if(index >= spec_count) return -1;
             if ( mtrl_out_spec[index].dst_car_slot == null )
-            {   mtrl_out_spec[index].dst_car_slot = new PrilavelCjCarSlotList() ;
+            {   mtrl_out_spec[index].dst_car_slot = new DshCjCarSlotList() ;
             }
             mtrl_out_spec[index].dst_car_slot.add_slotid( slotid ) ;
             return 0;
@@ -960,14 +962,14 @@ public class PrilavelSV:IDisposable
         //**PC_Spec設定関数***
         //* プロセスジョブオブジェクト-ID設定
         public void add_prj_proc(string prjid)
-        {   Array.Resize<PrilavelProcControlSpec> (ref proc_control_spec , proc_count+1);
-            proc_control_spec[proc_count++] = new PrilavelProcControlSpec(prjid);
+        {   Array.Resize<DshProcControlSpec> (ref proc_control_spec , proc_count+1);
+            proc_control_spec[proc_count++] = new DshProcControlSpec(prjid);
         }
         //Force initialization of ProcessingControlSpec
         //* プロセスジョブオブジェクト-ID初期化
         public int init_prj_proc(int index, string prjid)
         {   if(index >= proc_count) return -1 ;
-            proc_control_spec[index] = new PrilavelProcControlSpec( prjid );
+            proc_control_spec[index] = new DshProcControlSpec( prjid );
             return 0;
         }
 
@@ -976,17 +978,17 @@ public class PrilavelSV:IDisposable
         //* ProcessJobStateList Class生成
         public void init_PrjStateList()
         {   prj_state_list = null     ;
-            prj_state_list  = new PrilavelPrjStateList() ;
+            prj_state_list  = new DshPrjStateList() ;
         }
         //* ProcessJobPauseEvent Class生成
         public void init_PauseEvent()
         {   if(pause_event != null) pause_event = null   ;
-            pause_event  = new PrilavelPauseEvent()   ;
+            pause_event  = new DshPauseEvent()   ;
         }
         //* Text Class生成
         public void init_Text()
         {   if(text_list != null) text_list.Dispose();
-            text_list = new PrilavelTextList() ;
+            text_list = new DshTextList() ;
         }
 
 
@@ -1025,13 +1027,13 @@ public class PrilavelSV:IDisposable
         //* 属性インデックスから属性IDを獲得する
         public static string get_attrid_from_index(int index)
         {   IntPtr      res;
-            res = eng_lib.PrilavelGetCjObjAttrIdByIndex(index);
+            res = eng_lib.DshGetCjObjAttrIdByIndex(index);
             return Marshal.PtrToStringAnsi (  res ) ;
         }  
         
         
         //* 内容をコピーする
-        public void copy(ref PrilavelCjAttr dst)
+        public void copy(ref DshCjAttr dst)
         {   int     i, j, k;         // temporal index
 
             dst.clear();
@@ -1043,15 +1045,15 @@ public class PrilavelSV:IDisposable
             dst.str_data   = str_data;
 
             dst.attrid     = attrid;
-            dst.mtrl_out_status     = new PrilavelMaterialOutStatus[status_count];
-            dst.mtrl_out_spec       = new PrilavelMaterialOutSpec[spec_count];
-            dst.proc_control_spec   = new PrilavelProcControlSpec[proc_count];
+            dst.mtrl_out_status     = new DshMaterialOutStatus[status_count];
+            dst.mtrl_out_spec       = new DshMaterialOutSpec[spec_count];
+            dst.proc_control_spec   = new DshProcControlSpec[proc_count];
 
             ///// copy class type data
             // copy recipe_spec class array
             for(i = 0; i < status_count; i++)
-            {   dst.mtrl_out_status[i] = new PrilavelMaterialOutStatus();
-                if ( mtrl_out_status[i].car_slot == null ) mtrl_out_status[i].car_slot = new PrilavelCjCarSlotList() ;
+            {   dst.mtrl_out_status[i] = new DshMaterialOutStatus();
+                if ( mtrl_out_status[i].car_slot == null ) mtrl_out_status[i].car_slot = new DshCjCarSlotList() ;
                 dst.add_MaterialOutStatus(mtrl_out_status[i].car_slot.carid, mtrl_out_status[i].status);
 
                 for(j = 0; j < mtrl_out_status[i].car_slot.slot_count; j++)
@@ -1062,8 +1064,8 @@ public class PrilavelSV:IDisposable
 
             // copy pause_spec class array
             for(i = 0; i < spec_count; i++)
-            {   dst.mtrl_out_spec[i] = new PrilavelMaterialOutSpec() ;
-                if ( mtrl_out_spec[i].src_car_slot == null ) mtrl_out_spec[i].src_car_slot = new PrilavelCjCarSlotList() ;
+            {   dst.mtrl_out_spec[i] = new DshMaterialOutSpec() ;
+                if ( mtrl_out_spec[i].src_car_slot == null ) mtrl_out_spec[i].src_car_slot = new DshCjCarSlotList() ;
                 dst.add_MaterialOutSpec(mtrl_out_spec[i].src_car_slot.carid, 
                                         mtrl_out_spec[i].dst_car_slot.carid);
 
@@ -1078,10 +1080,10 @@ public class PrilavelSV:IDisposable
 
             // copy pc_spec class array
             for(j = 0; j < proc_count; j++)
-            {   dst.proc_control_spec[j] = new PrilavelProcControlSpec(proc_control_spec[j].prjobid); 
+            {   dst.proc_control_spec[j] = new DshProcControlSpec(proc_control_spec[j].prjobid); 
 
                 k = proc_control_spec[j].control_rule_list.count;
-                Array.Resize<PrilavelObjPara> ( ref dst.proc_control_spec[j].control_rule_list.control_list , k ) ;
+                Array.Resize<DshObjPara> ( ref dst.proc_control_spec[j].control_rule_list.control_list , k ) ;
                 for(i = 0; i < k; i++)
                 { dst.proc_control_spec[j].add_control_rule(proc_control_spec[j].control_rule_list.control_list[i].name,
                                                            proc_control_spec[j].control_rule_list.control_list[i].format,
@@ -1090,7 +1092,7 @@ public class PrilavelSV:IDisposable
                 }
 
                 k = proc_control_spec[j].output_rule_list.count;
-                Array.Resize<PrilavelStatusPara> ( ref dst.proc_control_spec[j].output_rule_list.output_list , k ) ;
+                Array.Resize<DshStatusPara> ( ref dst.proc_control_spec[j].output_rule_list.output_list , k ) ;
                 for(i = 0; i < k; i++)
                 { dst.proc_control_spec[j].add_output_rule(proc_control_spec[j].output_rule_list.output_list[i].status,
                                                           proc_control_spec[j].output_rule_list.output_list[i].format,
@@ -1102,37 +1104,37 @@ public class PrilavelSV:IDisposable
 
             // copy target class
             if(prj_state_list != null)
-            {	dst.prj_state_list = new PrilavelPrjStateList()  ;       // RESET NEW							
+            {	dst.prj_state_list = new DshPrjStateList()  ;       // RESET NEW							
                 prj_state_list.copy(ref dst.prj_state_list);
             }
             if(pause_event != null)
-            {	dst.pause_event = new PrilavelPauseEvent()  ;            // RESET NEW
+            {	dst.pause_event = new DshPauseEvent()  ;            // RESET NEW
                 pause_event.copy(ref dst.pause_event);
             }
             if(text_list != null)
             {
-				dst.text_list = new PrilavelTextList()  ;                // RESET NEW
+				dst.text_list = new DshTextList()  ;                // RESET NEW
                 text_list.copy(ref dst.text_list);
             }
         }
-    }   // class PrilavelCjAttr
+    }   // class DshCjAttr
 
 
-    public class PrilavelCjAttrList:IDisposable
+    public class DshCjAttrList:IDisposable
     {
         public  int             count;
-        public  PrilavelCjAttr[]     list;
+        public  DshCjAttr[]     list;
         private bool                disposed = false;
 
-        public PrilavelCjAttrList()
+        public DshCjAttrList()
         {
             new_up();
         }
 
-        ~PrilavelCjAttrList()
+        ~DshCjAttrList()
         {
             Dispose();
-            PrilavelDebug.OutLogN(14, -1) ;
+            DshDebug.OutLogN(14, -1) ;
         }
 
         public void Dispose()
@@ -1144,12 +1146,12 @@ public class PrilavelSV:IDisposable
                 count = 0;
                 GC.SuppressFinalize(this);
                 disposed = true;
-                PrilavelDebug.OutLogN(14, 0) ;
+                DshDebug.OutLogN(14, 0) ;
             }
         }
 
         private void new_up()
-        {   PrilavelDebug.OutLogN(14, 1) ;
+        {   DshDebug.OutLogN(14, 1) ;
         }
 
         public void clear()
@@ -1158,20 +1160,20 @@ public class PrilavelSV:IDisposable
             {   list[i].clear();
             }
             count = 0;
-            Array.Resize<PrilavelCjAttr>(ref list , 0 );
+            Array.Resize<DshCjAttr>(ref list , 0 );
         }
 
-        public void add_attr(ref PrilavelCjAttr attr)
+        public void add_attr(ref DshCjAttr attr)
         {   //expand
-            Array.Resize<PrilavelCjAttr>(ref list , count+1 );
-            list[count] = new PrilavelCjAttr();
+            Array.Resize<DshCjAttr>(ref list , count+1 );
+            list[count] = new DshCjAttr();
             attr.copy(ref list[count++]);
         }
-    }   // class PrilavelCjAttrList
+    }   // class DshCjAttrList
 
 
     //* for proc spec.
-    public class PrilavelStatusPara:IDisposable
+    public class DshStatusPara:IDisposable
     {
         public int              status;     // OURS, WAIT ,FINL
         public int              format;
@@ -1179,20 +1181,20 @@ public class PrilavelSV:IDisposable
         public IntPtr           value;
         private bool                disposed = false;
 
-        public PrilavelStatusPara()
+        public DshStatusPara()
         {
             new_up();
         }
 
-        public PrilavelStatusPara(int status, int format, int size, IntPtr value)
+        public DshStatusPara(int status, int format, int size, IntPtr value)
         {   set_para(status, format, size, value);
             new_up();
         }
 
-        ~PrilavelStatusPara()
+        ~DshStatusPara()
         {
             Dispose();
-            PrilavelDebug.OutLogN(121, -1) ;
+            DshDebug.OutLogN(121, -1) ;
         }
 
         public void Dispose()
@@ -1201,12 +1203,12 @@ public class PrilavelSV:IDisposable
             {   free();
                 GC.SuppressFinalize(this);
                 disposed = true;
-                PrilavelDebug.OutLogN(121, 0) ;
+                DshDebug.OutLogN(121, 0) ;
             }
         }
 
         private void new_up()
-        {   PrilavelDebug.OutLogN(121, 1) ;
+        {   DshDebug.OutLogN(121, 1) ;
         }
 
         public  void free()
@@ -1220,12 +1222,12 @@ public class PrilavelSV:IDisposable
         {   this.status = status;
             this.format = format;
             this.size   = size;
-            this.value  = PrilavelLib.PtrToFormatData(value, format , size);
+            this.value  = DshLib.PtrToFormatData(value, format , size);
         }
 
-        public void copy(ref PrilavelStatusPara dst)
+        public void copy(ref DshStatusPara dst)
         {   dst.set_para(status, format, size, value);
         }
-    }   // class PrilavelStatusPara
+    }   // class DshStatusPara
 
 }   //namespace

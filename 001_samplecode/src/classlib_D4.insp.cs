@@ -3,7 +3,7 @@ namespace ZalvaLin
 using System;
 using System.Runtime.InteropServices;
 
-public class PrilavelCar : IDisposable
+public class DshCar : IDisposable
 {
     public string carid;                // 02/07/09
     public int state;                   // 02/07/09
@@ -16,19 +16,19 @@ public class PrilavelCar : IDisposable
     public string location;
 
     public int slot_count;
-    public PrilavelCarSlot[] slot_list;
+    public DshCarSlot[] slot_list;
 
     public bool valid = false;
     private bool disposed = false;
 
-    public PrilavelCar()
+    public DshCar()
     {
         setup_slot();
 
         this.new_up();
     }
 
-    public PrilavelCar(string carid)
+    public DshCar(string carid)
     {
         setup_slot();
 
@@ -39,11 +39,11 @@ public class PrilavelCar : IDisposable
 
 
     // This exists just as a safeguard. It's better to call Dispose manually when done with the variable.
-    ~PrilavelCar()
+    ~DshCar()
     {
         this.Dispose();
 
-        PrilavelDebug.OutLogN(PrilavelDebug.DBG_PrilavelCar, -1);
+        DshDebug.OutLogN(DshDebug.DBG_DshCar, -1);
     }
 
 
@@ -60,13 +60,13 @@ public class PrilavelCar : IDisposable
             this.disposed = true;
 
 
-            PrilavelDebug.OutLogN(PrilavelDebug.DBG_PrilavelCar, 0);
+            DshDebug.OutLogN(DshDebug.DBG_DshCar, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(PrilavelDebug.DBG_PrilavelCar, 1);
+        DshDebug.OutLogN(DshDebug.DBG_DshCar, 1);
     }
 
 
@@ -129,11 +129,15 @@ public class PrilavelCar : IDisposable
     	return(ret);
     }
 
-    public void set_id(string carid)
+    public string id
     {
-    	init();
+        set
+        {
+        	init();
 
-        this.carid = carid;
+            this.carid = value;
+        }
+        get { return carid; }
     }
 
     private void init()
@@ -147,10 +151,10 @@ public class PrilavelCar : IDisposable
     }
 
 
-    public void add(PrilavelCarSlot sinfo)
+    public void add(DshCarSlot sinfo)
     {
         Array.Resize(ref slot_list, slot_count +1);
-        slot_list[slot_count++] = new PrilavelCarSlot(sinfo.id, sinfo.substid, sinfo.mid, sinfo.location);
+        slot_list[slot_count++] = new DshCarSlot(sinfo.id, sinfo.substid, sinfo.mid, sinfo.location);
     }
 
     public int set()
@@ -159,16 +163,16 @@ public class PrilavelCar : IDisposable
             return (-1);
 
         TCAR_INFO info = new TCAR_INFO();
-        eng_lib.PrilavelInitCarInfo(ref info, carid, usage, map_status,
+        eng_lib.DshInitCarInfo(ref info, carid, usage, map_status,
                            id_status, acc_status, location, slot_count);
 
         if (slot_count > 0) {
             for (int i = 0; i < slot_count; i++) {
                 TSLOT_INFO slot = new TSLOT_INFO();
 
-                eng_lib.PrilavelInitCarSlotInfo(ref slot, slot_list[i].id, slot_list[i].mid, slot_list[i].substid, slot_list[i].location);
-                eng_lib.PrilavelPutCarSlotInfo(ref info, ref slot);
-                eng_lib.PrilavelFreeTSLOT_INFO(ref slot);
+                eng_lib.DshInitCarSlotInfo(ref slot, slot_list[i].id, slot_list[i].mid, slot_list[i].substid, slot_list[i].location);
+                eng_lib.DshPutCarSlotInfo(ref info, ref slot);
+                eng_lib.DshFreeTSLOT_INFO(ref slot);
             }
         }
 
@@ -177,7 +181,7 @@ public class PrilavelCar : IDisposable
 
         eng_api.EngSetCarCapacity(carid, capacity);
 
-        eng_lib.PrilavelFreeTCAR_INFO(ref info);
+        eng_lib.DshFreeTCAR_INFO(ref info);
 
         return (ret);
     }
@@ -217,7 +221,7 @@ public class PrilavelCar : IDisposable
     public int decode(ref DSHMSG smsg)
     {
         TCAR_INFO info = new TCAR_INFO();
-        int ret = eng_lib.PrilavelDecodeS3F101(ref smsg, ref info);
+        int ret = eng_lib.DshDecodeS3F101(ref smsg, ref info);
         if (ret < 0) return ret;
 
         return setup_info(ref info);
@@ -242,12 +246,12 @@ public class PrilavelCar : IDisposable
             for (int i = 0; i < count; i++) {
                 TSLOT_INFO slot = new TSLOT_INFO();
                 slot = (TSLOT_INFO)Marshal.PtrToStructure(list[i], typeof(TSLOT_INFO));
-                PrilavelCarSlot sinfo = new PrilavelCarSlot(slot.slotid, Marshal.PtrToStringAnsi(slot.substid), Marshal.PtrToStringAnsi(slot.mid), Marshal.PtrToStringAnsi(slot.substloc));
+                DshCarSlot sinfo = new DshCarSlot(slot.slotid, Marshal.PtrToStringAnsi(slot.substid), Marshal.PtrToStringAnsi(slot.mid), Marshal.PtrToStringAnsi(slot.substloc));
                 this.add(sinfo);
             }
         }
 
-        eng_lib.PrilavelFreeTCAR_INFO(ref info);
+        eng_lib.DshFreeTCAR_INFO(ref info);
 
 		valid = true;
         return 0;
@@ -327,12 +331,15 @@ public class PrilavelCar : IDisposable
         return(eng_api.EngDelCarInfo(carid));
     }
 
-    public int get_id_count()
+    public int id_count
     {
-    	int num = eng_api.EngGetCarCount();
-        if(num < 0)
-            num = 0;
-    	return(num);
+        get
+        {
+        	int num = eng_api.EngGetCarCount();
+            if(num < 0)
+                num = 0;
+        	return(num);
+        }
     }
 
     public int get_id_list(String[] id_list, String[] name_list, int list_size)
@@ -342,13 +349,13 @@ public class PrilavelCar : IDisposable
         list = new IntPtr();
         int ret = eng_api.EngGetCarList(ref list);
         if(ret == 0){
-            ret = PrilavelIdList.StoreText_DLIST(list, id_list, name_list, list_size);
+            ret = DshIdList.StoreText_DLIST(list, id_list, name_list, list_size);
         }
         return(ret);
     }
 
 
-    public void copy(ref PrilavelCar dst)
+    public void copy(ref DshCar dst)
     {
         dst.init();
 
@@ -370,7 +377,7 @@ public class PrilavelCar : IDisposable
         if(slot_count >= capacity)
             return(-1);
 
-        slot_list[slot_count++] = new PrilavelCarSlot(slotid, substid, mid, loc);
+        slot_list[slot_count++] = new DshCarSlot(slotid, substid, mid, loc);
         return(0);
     }
 
@@ -379,7 +386,7 @@ public class PrilavelCar : IDisposable
         if(index >= capacity)
             return(-1);
 
-        slot_list[index] = new PrilavelCarSlot(slotid, substid, mid, loc);
+        slot_list[index] = new DshCarSlot(slotid, substid, mid, loc);
         slot_count++;
         return(0);
     }

@@ -2511,7 +2511,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngNotifyAnEvent@12", CharSet = CharSet.Ansi)]
 		public extern static int EngNotifyAnEvent(
 			uint  ceid,
-			CallbackNotifyEvent PrilavelEndNotifyEvent,
+			CallbackNotifyEvent DshEndNotifyEvent,
 			UInt32 upara);
 
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngRegSecsMsg@16", CharSet = CharSet.Ansi)]

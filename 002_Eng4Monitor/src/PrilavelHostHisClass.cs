@@ -89,7 +89,7 @@ namespace PrinoRix
 				s5f6_list = new s5f6_al_info_list[hist_count];
 
 				h_class.lock_hist("class_s5f6_show.show_s5f6_hist");
-				ZalvaLin.PrilavelAlarm dalm = new ZalvaLin.PrilavelAlarm();
+				ZalvaLin.DshAlarm dalm = new ZalvaLin.DshAlarm();
 				for (int i = 0; i < hist_count; i++)
 				{
 					sts = h_class.get_hist_data(425, i, 256, sa);

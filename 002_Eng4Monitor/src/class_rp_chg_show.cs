@@ -1,10 +1,7 @@
 using System;
-using DshcClass;
 using ZalvaLin;
 using System.Windows.Forms;
 using System.Drawing;
-using DshFormLib;
-using WINDOW_PROC_MSG;
 
 namespace PrinoRix
 {

@@ -1,9 +1,6 @@
-using DshcClass;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalvaLin;
-using WINDOW_PROC_MSG;
-using DshFormLib;
 
 // hist表示専用のクラス
 

@@ -1,10 +1,7 @@
 using System;
-using DshcClass;
 using System.Windows.Forms;
 using System.Drawing;
 using ZalvaLin;
-using WINDOW_PROC_MSG;
-using DshFormLib;
 
 // hist表示専用のクラス
 

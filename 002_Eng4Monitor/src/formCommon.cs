@@ -414,7 +414,7 @@ namespace PrinoRix
             if (dgv[2, cur_row].Value == null) return;
             if (dgv[2, cur_row].Value.ToString() == "") return;
             uint rpid = Convert.ToUInt32( dgv[2, cur_row].Value.ToString() );
-            PrilavelReport r_attr = new PrilavelReport(rpid);
+            DshReport r_attr = new DshReport(rpid);
             if (r_attr.v_count == 0)
             {
                 System.Windows.Forms.MessageBox.Show("ﾘﾝｸされている変数はありません。");

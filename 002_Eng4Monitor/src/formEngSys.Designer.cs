@@ -162,7 +162,7 @@ namespace PrinoRix
             this.labCnf.Name = "labCnf";
             this.labCnf.Size = new System.Drawing.Size(158, 12);
             this.labCnf.TabIndex = 20;
-            this.labCnf.Text = "PRILAVELEng4 エンジン起動情報";
+            this.labCnf.Text = "DSHEng4 エンジン起動情報";
             // 
             // dgvUMsg
             // 
@@ -196,7 +196,7 @@ namespace PrinoRix
             this.Controls.Add(this.dgvCnf);
             this.Controls.Add(this.menuMain);
             this.Name = "formEngSys";
-            this.Text = "PRILAVELEng4ｴﾝｼﾞﾝ環境･状態情報";
+            this.Text = "DSHEng4ｴﾝｼﾞﾝ環境･状態情報";
             this.Load += new System.EventHandler(this.formEngSys_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formEngSys_FormClosing);
             this.menuMain.ResumeLayout(false);

@@ -1,7 +1,5 @@
 using System;
 using ZalvaLin;
-using DshcClass;
-using WINDOW_PROC_MSG;
 using System.Runtime.InteropServices;
 
 namespace PrinoRix

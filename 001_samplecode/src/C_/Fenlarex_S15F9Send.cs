@@ -3,40 +3,40 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-		public class PrilavelS15F9Send : IDisposable {
+		public class DshS15F9Send : IDisposable {
 				public string rcpid;
 				
 				private static eng_api.CallbackS15F9Ptr cback_s15f9 = new eng_api.CallbackS15F9Ptr(callback_S15F9);
 				
 				public struct TS15F9_attr_save
 				{
-						public PrilavelS15Rsp rsp_info ;
+						public DshS15Rsp rsp_info ;
 						public uint upara;
 						public IntPtr erptr;
-						public PrilavelCallback.callback_s15f9 callback;
+						public DshCallback.callback_s15f9 callback;
 				};
 				
 				private bool disposed = false;
 				
-				public PrilavelS15F9Send() {
+				public DshS15F9Send() {
 						new_up();
 				}
 				
-				~PrilavelS15F9Send() {
+				~DshS15F9Send() {
 						Dispose();
-						PrilavelDebug.OutLogN(83, (-1));
+						DshDebug.OutLogN(83, (-1));
 				}
 				
 				public void Dispose() {
 						if(!disposed) {
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(83, 0);
+								DshDebug.OutLogN(83, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(83, 1);
+						DshDebug.OutLogN(83, 1);
 				}
 				
 				public void set_rcpid(string rcpid) {
@@ -46,8 +46,8 @@ namespace ZalvaLin
 				
 				public int send(
 						string rcpid,
-						ref PrilavelS15Rsp rsp_info,
-						PrilavelCallback.callback_s15f9 callback,
+						ref DshS15Rsp rsp_info,
+						DshCallback.callback_s15f9 callback,
 						uint upara) {
 						return send_S15F9(
 								rcpid,
@@ -58,8 +58,8 @@ namespace ZalvaLin
 				
 				public int send_S15F9(
 						string rcpid,
-						ref PrilavelS15Rsp rsp_info,
-						PrilavelCallback.callback_s15f9 callback, 
+						ref DshS15Rsp rsp_info,
+						DshCallback.callback_s15f9 callback, 
 						uint  upara) {
 						this.rcpid = rcpid;
 						return send_S15F9(
@@ -69,8 +69,8 @@ namespace ZalvaLin
 				}
 
 				public int send(
-						ref PrilavelS15Rsp rsp_info,
-						PrilavelCallback.callback_s15f9 callback, 
+						ref DshS15Rsp rsp_info,
+						DshCallback.callback_s15f9 callback, 
 						uint upara) {
 						return send_S15F9(
 								ref rsp_info, 
@@ -79,8 +79,8 @@ namespace ZalvaLin
 				}
 				
 				public int send_S15F9(
-						ref PrilavelS15Rsp rsp_info,
-						PrilavelCallback.callback_s15f9 callback, 
+						ref DshS15Rsp rsp_info,
+						DshCallback.callback_s15f9 callback, 
 						uint  upara) {
 						
 						rsp_info.clear();
@@ -123,7 +123,7 @@ namespace ZalvaLin
 						if(end_status >= 0) {
 								save_attr.rsp_info.rmack = einfo.rmack;
 								save_attr.rsp_info.set_count(einfo.err_count);
-								PrilavelObjError.copy_err_list(
+								DshObjError.copy_err_list(
 										einfo.err_list, 
 										ref save_attr.rsp_info.list, 
 										einfo.err_count);
@@ -134,7 +134,7 @@ namespace ZalvaLin
 						
 						save_attr.callback(end_status, ref save_attr.rsp_info, save_attr.upara);
 						
-						if(end_status == 0) eng_lib.PrilavelFreeTRCP_S15F10_INFO(ref einfo);
+						if(end_status == 0) eng_lib.DshFreeTRCP_S15F10_INFO(ref einfo);
 						Marshal.FreeCoTaskMem(save_attr.erptr);
 						Marshal.FreeCoTaskMem(save_ptr);
 						return 0;
@@ -143,13 +143,13 @@ namespace ZalvaLin
 
 				public int send_wait(
 						string rcpid,
-						ref PrilavelS15Rsp rsp_info)
+						ref DshS15Rsp rsp_info)
 				{
 						this.rcpid = rcpid;
 						return send_wait(ref rsp_info);
 				}
 				public int send_wait(
-						ref PrilavelS15Rsp rspinfo)
+						ref DshS15Rsp rspinfo)
 				{
 						rspinfo.clear();
 						TRCP_S15F10_INFO info;
@@ -162,14 +162,14 @@ namespace ZalvaLin
 						if(err >= 0) {
 								rspinfo.rmack = info.rmack;
 								rspinfo.set_count(info.err_count);
-								PrilavelObjError.copy_err_list(
+								DshObjError.copy_err_list(
 										info.err_list, 
 										ref rspinfo.list,
 										info.err_count);
 								rspinfo.set_state_version(
 										info.rcpstat,
 										Marshal.PtrToStringAnsi(info.rcpver));
-								eng_lib.PrilavelFreeTRCP_S15F10_INFO(ref info);
+								eng_lib.DshFreeTRCP_S15F10_INFO(ref info);
 						}
 						return err;
 				}

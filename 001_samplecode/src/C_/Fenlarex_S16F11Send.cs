@@ -3,20 +3,20 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-		public class PrilavelPrj : IDisposable {
+		public class DshPrj : IDisposable {
 				
 				public int mf;
 				public int carid_count;
 				public string[] carid_list;
 				public int car_class_count;
-				public PrilavelCar[] car_class_list;
+				public DshCar[] car_class_list;
 				
 				public string[] mid_list;
 				
 				public int prrecipemethod;
 				
 				public string rcpid;
-				public PrilavelRecipe rcp_class;
+				public DshRecipe rcp_class;
 				
 				public int prprocessstart;
 				
@@ -33,26 +33,26 @@ namespace ZalvaLin
 				
 				private bool disposed = false;
 				
-				public PrilavelPrj() {
+				public DshPrj() {
 						mf = 13;
 						new_up();
 				}
 				
-				public PrilavelPrj(string prjid) {
+				public DshPrj(string prjid) {
 						this.prjid = prjid;
 						mf = 13;
 						new_up();
 				}
 				
-				public PrilavelPrj(string prjid, int m_f) {
+				public DshPrj(string prjid, int m_f) {
 						this.prjid = prjid;
 						mf = m_f;
 						new_up();
 				}
 				
-				~PrilavelPrj() {
+				~DshPrj() {
 						Dispose();
-						PrilavelDebug.OutLogN(49, (-1));
+						DshDebug.OutLogN(49, (-1));
 				}
 				
 				public void Dispose() {
@@ -68,12 +68,12 @@ namespace ZalvaLin
 								car_class_count = 0;
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(49, 0);
+								DshDebug.OutLogN(49, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(49, 1);
+						DshDebug.OutLogN(49, 1);
 				}
 				
 				public void free() {
@@ -107,9 +107,12 @@ namespace ZalvaLin
 						valid = false;
 				}
 				
-				public void set_id(string prjid) {
-						init();
-						this.prjid = prjid;
+				public string id {
+						set {
+								init();
+								this.prjid = value;
+						}
+						get { return prjid; }
 				}
 				
 				public void init_set(
@@ -126,12 +129,12 @@ namespace ZalvaLin
 						this.prprocessstart = prprocessstart;
 				}
 				
-				public void set_recipe_class(PrilavelRecipe src) {
+				public void set_recipe_class(DshRecipe src) {
 						if(rcp_class != null) {
 								rcp_class.Dispose();
 								rcp_class = null;
 						}
-						rcp_class = new PrilavelRecipe();
+						rcp_class = new DshRecipe();
 						src.copy(ref rcp_class);
 				}
 				
@@ -141,9 +144,9 @@ namespace ZalvaLin
 						carid_count++;
 				}
 				
-				public void add_car_class(PrilavelCar c_class) {
+				public void add_car_class(DshCar c_class) {
 						Array.Resize(ref car_class_list, car_class_count + 1);
-						car_class_list[car_class_count] = new PrilavelCar();
+						car_class_list[car_class_count] = new DshCar();
 						c_class.copy(ref car_class_list[car_class_count]);
 						car_class_count++;
 				}
@@ -183,7 +186,7 @@ namespace ZalvaLin
 						
 						if(prepare_set(ref info) < 0) return -1;
 						err = eng_api.EngSetPrjInfo(ref info);
-						eng_lib.PrilavelFreeTPRJ_INFO(ref info);
+						eng_lib.DshFreeTPRJ_INFO(ref info);
 						return err;
 				}
 				
@@ -191,7 +194,7 @@ namespace ZalvaLin
 						int err = 0;
 						for( ; ;) {
 								if(mf != 14) {
-										eng_lib.PrilavelInitPrjInfo(
+										eng_lib.DshInitPrjInfo(
 												ref info, 
 												prjid, 
 												mf,
@@ -209,7 +212,7 @@ namespace ZalvaLin
 														if(car_class_list[i] != null)
 																slot_count = car_class_list[i].slot_count;
 												}
-												eng_lib.PrilavelInitCarInfo(
+												eng_lib.DshInitCarInfo(
 														ref car, 
 														carid_list[i], 
 														"", 0, 0, 0, 
@@ -219,22 +222,22 @@ namespace ZalvaLin
 												for(j = 0; j < slot_count; j++) {
 														TSLOT_INFO slot;
 														slot = new TSLOT_INFO();
-														eng_lib.PrilavelInitCarSlotInfo(ref slot, 
+														eng_lib.DshInitCarSlotInfo(ref slot, 
 															  car_class_list[i].slot_list[j].id,
 															  car_class_list[i].slot_list[j].mid,
 															  car_class_list[i].slot_list[j].substid,
 															  car_class_list[i].slot_list[j].location);
-														err |= eng_lib.PrilavelPutCarSlotInfo(ref car, ref slot);
-														eng_lib.PrilavelFreeTSLOT_INFO(ref slot);
+														err |= eng_lib.DshPutCarSlotInfo(ref car, ref slot);
+														eng_lib.DshFreeTSLOT_INFO(ref slot);
 												}
 												if(err == 0) {
-														eng_lib.PrilavelPutPrjCarInfo(ref info, ref car);
-														eng_lib.PrilavelFreeTCAR_INFO(ref car);
+														eng_lib.DshPutPrjCarInfo(ref info, ref car);
+														eng_lib.DshFreeTCAR_INFO(ref car);
 												} else break;
 										}
 										if(err < 0) break;
 								} else {
-										eng_lib.PrilavelInitPrjInfo(
+										eng_lib.DshInitPrjInfo(
 												ref info, 
 												prjid, 
 												mf,
@@ -245,7 +248,7 @@ namespace ZalvaLin
 												ceid_count);
 										int i;
 										for(i = 0; i < mid_count; i++) {
-												err = eng_lib.PrilavelPutPrjMid(
+												err = eng_lib.DshPutPrjMid(
 														ref info, 
 														mid_list[i]);
 										}
@@ -257,30 +260,30 @@ namespace ZalvaLin
 										int para_count = 0;
 										if(rcp_class != null) 
 												para_count = rcp_class.attr_count;
-										eng_lib.PrilavelInitRcpInfo(ref rcp, 
+										eng_lib.DshInitRcpInfo(ref rcp, 
 												rcpid, "",
 												para_count);
 										int i;
 										for(i = 0; i < para_count; i++) {
-												err |= eng_lib.PrilavelPutRcpPara(ref rcp, 
+												err |= eng_lib.DshPutRcpPara(ref rcp, 
 														rcp_class.attr_list[i].name,
 														rcp_class.attr_list[i].format,
 														rcp_class.attr_list[i].size,
 														rcp_class.attr_list[i].value);
 										}
-										eng_lib.PrilavelPutPrjRcpInfo(ref info, ref rcp); 
-										eng_lib.PrilavelFreeTRCP_INFO(ref rcp); 
+										eng_lib.DshPutPrjRcpInfo(ref info, ref rcp); 
+										eng_lib.DshFreeTRCP_INFO(ref rcp); 
 								}
 								if(err < 0) break;
 								if(ceid_count > 0) {
 										int i;
 										for(i = 0; i < ceid_count; i++) {
-												eng_lib.PrilavelPutPrjPauseCeid(ref info, (int)pause_ceid_list[i]);
+												eng_lib.DshPutPrjPauseCeid(ref info, (int)pause_ceid_list[i]);
 										}
 								}
 								break;
 						}
-						if(err < 0) eng_lib.PrilavelFreeTPRJ_INFO(ref info);
+						if(err < 0) eng_lib.DshFreeTPRJ_INFO(ref info);
 						return err;
 				}
 				
@@ -306,12 +309,12 @@ namespace ZalvaLin
 										count = info.car_count;
 										if(count > 0) {
 												carid_list = new string[count];
-												car_class_list = new PrilavelCar[count];
+												car_class_list = new DshCar[count];
 												IntPtr[] car_ptr = new IntPtr[count];
 												Marshal.Copy(info.car_list, car_ptr, 0, count);
 												for(i=0; i < count; i++) {
 														if(car_ptr[i] != IntPtr.Zero) {
-																car_class_list[i] = new PrilavelCar();
+																car_class_list[i] = new DshCar();
 																TCAR_INFO car = new TCAR_INFO();
 																car = (TCAR_INFO)Marshal.PtrToStructure(car_ptr[i], typeof(TCAR_INFO));
 																add_carid(Marshal.PtrToStringAnsi(car.carid));
@@ -321,13 +324,13 @@ namespace ZalvaLin
 																if(slot_count > 0) {
 																		IntPtr[] slot_ptr = new IntPtr[slot_count];
 																		Marshal.Copy(car.slot_list, slot_ptr, 0, slot_count);
-																		car_class_list[i].slot_list = new PrilavelCarSlot[slot_count];
+																		car_class_list[i].slot_list = new DshCarSlot[slot_count];
 																		int j;
 																		for(j = 0; j < slot_count; j++) {
 																				TSLOT_INFO slot;
 																				slot = (TSLOT_INFO)Marshal.PtrToStructure(
 																						slot_ptr[j], typeof(TSLOT_INFO));
-																				car_class_list[i].slot_list[j]  = new PrilavelCarSlot();
+																				car_class_list[i].slot_list[j]  = new DshCarSlot();
 																				car_class_list[i].slot_list[j].id = slot.slotid;
 																		}
 																}
@@ -351,12 +354,12 @@ namespace ZalvaLin
 								rcpid  = Marshal.PtrToStringAnsi(rcp.rcpspec);
 								count = rcp.para_count;
 								
-								rcp_class = new PrilavelRecipe();
+								rcp_class = new DshRecipe();
 								if(count > 0) {
 										IntPtr[] para_ptr;
 										para_ptr = new IntPtr[count];
 										Marshal.Copy(rcp.para_list, para_ptr, 0, count);
-										rcp_class.attr_list = new PrilavelObjPara[count];
+										rcp_class.attr_list = new DshObjPara[count];
 										int j;
 										for(j = 0; j < count; j++) {
 												TRCP_ATTR attr;
@@ -379,7 +382,7 @@ namespace ZalvaLin
 										for( i = 0; i < count; i++)
 												add_ceid((uint)clist[i]);
 								}
-								eng_lib.PrilavelFreeTPRJ_INFO(ref info);
+								eng_lib.DshFreeTPRJ_INFO(ref info);
 								valid = true;
 						} else valid = false;
 						return err;                        
@@ -401,7 +404,7 @@ namespace ZalvaLin
 						IntPtr info = IntPtr.Zero;
 						int err = eng_api.EngGetPrjList(ref info);
 						if(err == 0) {
-								err = PrilavelIdList.StoreText_DLIST(
+								err = DshIdList.StoreText_DLIST(
 										info, 
 										id_list, 
 										name_list, 
@@ -410,13 +413,15 @@ namespace ZalvaLin
 						return err;
 				}
 				
-				public int get_id_count() {
-						int err = eng_api.EngGetPrjCount();
-						if(err < 0) err = 0;
-						return err;
+				public int id_count {
+						get {
+								int err = eng_api.EngGetPrjCount();
+								if(err < 0) err = 0;
+								return err;
+						}
 				}
 				
-				public void copy(ref PrilavelPrj dst) {
+				public void copy(ref DshPrj dst) {
 						dst.clear();
 						dst.prjid = prjid;
 						dst.state = state;
@@ -437,7 +442,7 @@ namespace ZalvaLin
 								dst.add_car_class(car_class_list[i]);
 						}
 						if(rcp_class != null) {
-								dst.rcp_class = new PrilavelRecipe();
+								dst.rcp_class = new DshRecipe();
 								rcp_class.copy(ref dst.rcp_class);
 						}
 						for(i = 0; i < ceid_count; i++) {
@@ -449,12 +454,12 @@ namespace ZalvaLin
 						clear();
 						TPRJ_INFO info;
 						info = new TPRJ_INFO();
-						int err = eng_lib.PrilavelDecodeS16F11(ref smsg, ref info);
+						int err = eng_lib.DshDecodeS16F11(ref smsg, ref info);
 						if(err < 0) return -1;
 						
 						setup_prj(ref info, 0);
 						
-						eng_lib.PrilavelFreeTPRJ_INFO(ref info);
+						eng_lib.DshFreeTPRJ_INFO(ref info);
 						
 						return 0;
 				}
@@ -477,7 +482,7 @@ namespace ZalvaLin
 														car_ptr[i], typeof(TCAR_INFO));
 												string carid = Marshal.PtrToStringAnsi(car.carid);
 												add_carid(carid);
-												PrilavelCar dshcar = new PrilavelCar(carid);
+												DshCar dshcar = new DshCar(carid);
 												int slot_count;
 												slot_count = car.slot_count;
 												if(slot_count > 0) {
@@ -488,8 +493,8 @@ namespace ZalvaLin
 																TSLOT_INFO slot;
 																slot = (TSLOT_INFO)Marshal.PtrToStructure(
 																		slot_ptr[j], typeof(TSLOT_INFO));
-																PrilavelCarSlot cslot;
-																cslot = new PrilavelCarSlot();
+																DshCarSlot cslot;
+																cslot = new DshCarSlot();
 																cslot.id = slot.slotid;
 																dshcar.add(cslot);
 														}
@@ -515,7 +520,7 @@ namespace ZalvaLin
 								info.rcp_info, typeof(TRCP_INFO));
 						rcpid  = Marshal.PtrToStringAnsi(rcp.rcpspec);
 						
-						rcp_class = new PrilavelRecipe(rcpid);
+						rcp_class = new DshRecipe(rcpid);
 						int count1 = rcp.para_count;
 						if(count1 > 0) {
 								IntPtr[] para_ptr = new IntPtr[count1];
@@ -543,7 +548,7 @@ namespace ZalvaLin
 										add_ceid((uint)clist[i]);
 						}
 						
-						if(flag_11_15 == 0) eng_lib.PrilavelFreeTPRJ_INFO(ref info);
+						if(flag_11_15 == 0) eng_lib.DshFreeTPRJ_INFO(ref info);
 						
 						return 0;
 				}

@@ -3,17 +3,17 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-		public class PrilavelMultiPrj : IDisposable {
+		public class DshMultiPrj : IDisposable {
 				public int count;
-				public PrilavelPrj[] list;
+				public DshPrj[] list;
 				private bool disposed = false;
-				public PrilavelMultiPrj() {
+				public DshMultiPrj() {
 						new_up();
 				}
 				
-				~PrilavelMultiPrj() {
+				~DshMultiPrj() {
 						Dispose();
-						PrilavelDebug.OutLogN(35, (-1));
+						DshDebug.OutLogN(35, (-1));
 				}
 				
 				public void Dispose() {
@@ -25,12 +25,12 @@ namespace ZalvaLin
 								count = 0;
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(35, 0);
+								DshDebug.OutLogN(35, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(35, 1);
+						DshDebug.OutLogN(35, 1);
 				}
 				
 				public void clear() {
@@ -40,9 +40,9 @@ namespace ZalvaLin
 						Array.Resize(ref list, 0);
 				}
 				
-				public void add_prj(PrilavelPrj prj_class) {
+				public void add_prj(DshPrj prj_class) {
 						Array.Resize(ref list, count + 1);
-						list[count] = new PrilavelPrj();
+						list[count] = new DshPrj();
 						prj_class.copy(ref list[count]);
 						count++;
 				}
@@ -51,7 +51,7 @@ namespace ZalvaLin
 						clear();
 						TPRJ_LIST list;
 						list = new TPRJ_LIST();
-						int err = eng_lib.PrilavelDecodeS16F15(ref smsg, ref list);
+						int err = eng_lib.DshDecodeS16F15(ref smsg, ref list);
 						if(err < 0) return -1;
 						
 						int count;
@@ -63,14 +63,14 @@ namespace ZalvaLin
 								for(i = 0; i < count; i++) {
 										TPRJ_INFO info = (TPRJ_INFO)Marshal.PtrToStructure(prj_ptr[i], 
 												typeof(TPRJ_INFO));
-										PrilavelPrj prj;
-										prj = new PrilavelPrj(
+										DshPrj prj;
+										prj = new DshPrj(
 												Marshal.PtrToStringAnsi(info.prjobid), info.mf);
 										prj.setup_prj(ref info, 1);
 										add_prj(prj);
 								}
 						}
-						eng_lib.PrilavelFreeTPRJ_LIST(ref list);
+						eng_lib.DshFreeTPRJ_LIST(ref list);
 						return 0;
 				}
 		};

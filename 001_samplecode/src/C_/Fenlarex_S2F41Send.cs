@@ -2,22 +2,22 @@ using System;
 
 namespace ZalvaLin
 {
-		public class PrilavelCarActionRsp : IDisposable {
+		public class DshCarActionRsp : IDisposable {
 				public int caack;
-				public PrilavelObjError[] list;
+				public DshObjError[] list;
 				public int count;
 				private bool disposed = false;
-				public PrilavelCarActionRsp() {
+				public DshCarActionRsp() {
 						new_up();
 				}
-				public PrilavelCarActionRsp(int caack) {
+				public DshCarActionRsp(int caack) {
 						this.caack = caack;
 						new_up();
 				}
 				
-				~PrilavelCarActionRsp() {
+				~DshCarActionRsp() {
 						Dispose();
-						PrilavelDebug.OutLogN(7, (-1));
+						DshDebug.OutLogN(7, (-1));
 				}
 				
 				public void Dispose() {
@@ -29,12 +29,12 @@ namespace ZalvaLin
 								count = 0;
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(7, 0);
+								DshDebug.OutLogN(7, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(7, 1);
+						DshDebug.OutLogN(7, 1);
 				}
 				
 				public void free() {
@@ -52,33 +52,33 @@ namespace ZalvaLin
 				
 				public void set_count(int count) {
 						this.count = count;
-						list = new PrilavelObjError[count];
+						list = new DshObjError[count];
 				}
 				
 				public void add_error(int code, string text) {
 						Array.Resize(ref list, count + 1);
-						list[count] = new PrilavelObjError(code, text);
+						list[count] = new DshObjError(code, text);
 						count++;
 				}
 		};
 		
-		public class PrilavelPortActionRsp : IDisposable {
+		public class DshPortActionRsp : IDisposable {
 				public int caack;
-				public PrilavelObjError[] list;
+				public DshObjError[] list;
 				public int count;
 				
 				private bool disposed = false;
-				public PrilavelPortActionRsp() {
+				public DshPortActionRsp() {
 						new_up();
 				}
-				public PrilavelPortActionRsp(int caack) {
+				public DshPortActionRsp(int caack) {
 						this.caack = caack;
 						new_up();
 				}
 				
-				~PrilavelPortActionRsp() {
+				~DshPortActionRsp() {
 						Dispose();
-						PrilavelDebug.OutLogN(45, (-1));
+						DshDebug.OutLogN(45, (-1));
 				}
 				
 				public void Dispose() {
@@ -87,12 +87,12 @@ namespace ZalvaLin
 								Array.Resize(ref list, 0);
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(45, 0);
+								DshDebug.OutLogN(45, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(45, 1);
+						DshDebug.OutLogN(45, 1);
 				}
 				
 				public void clear() {
@@ -106,40 +106,40 @@ namespace ZalvaLin
 				
 				public void set_count(int count) {
 						this.count = count;
-						list = new PrilavelObjError[count];
+						list = new DshObjError[count];
 				}
 				
 				public void add_error(int code, string text) {
 						Array.Resize(ref list, count + 1);
-						list[count] = new PrilavelObjError(code, text);
+						list[count] = new DshObjError(code, text);
 						count++;
 				}
 		};
 		
-		public class PrilavelAccessError : IDisposable {
+		public class DshAccessError : IDisposable {
 				public int port;
 				public int errcode;
 				public string errtext;
 				
 				private bool disposed = false;
-				public PrilavelAccessError() {
+				public DshAccessError() {
 						new_up();
 				}
-				public PrilavelAccessError(int port, int code, string text) {
+				public DshAccessError(int port, int code, string text) {
 						set_err(port, code, text);
 						new_up();
 				}
 				
-				~PrilavelAccessError() {
+				~DshAccessError() {
 						Dispose();
-						PrilavelDebug.OutLogN(0, (-1));
+						DshDebug.OutLogN(0, (-1));
 				}
 				
 				public void Dispose() {
 						if(!disposed) {
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(0, 0);
+								DshDebug.OutLogN(0, 0);
 						}
 				}
 				
@@ -149,7 +149,7 @@ namespace ZalvaLin
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(0, 1);
+						DshDebug.OutLogN(0, 1);
 				}
 				
 				public void set_err(int port, int code, string text) {
@@ -159,22 +159,22 @@ namespace ZalvaLin
 				}
 		};
 		
-		public class PrilavelPortAccessRsp : IDisposable {
+		public class DshPortAccessRsp : IDisposable {
 				public int caack;
-				public PrilavelAccessError[] list;
+				public DshAccessError[] list;
 				public int count = 0;
 				private bool disposed = false;
-				public PrilavelPortAccessRsp() {
+				public DshPortAccessRsp() {
 						new_up();
 				}
-				public PrilavelPortAccessRsp(int caack, int count) {
+				public DshPortAccessRsp(int caack, int count) {
 						this.caack = caack;
 						new_up();
 				}
 				
-				~PrilavelPortAccessRsp() {
+				~DshPortAccessRsp() {
 						Dispose();
-						PrilavelDebug.OutLogN(43, (-1));
+						DshDebug.OutLogN(43, (-1));
 				}
 				
 				public void Dispose() {
@@ -182,12 +182,12 @@ namespace ZalvaLin
 								clear();
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(43, 0);
+								DshDebug.OutLogN(43, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(43, 1);
+						DshDebug.OutLogN(43, 1);
 				}
 				
 				public void clear() {
@@ -201,7 +201,7 @@ namespace ZalvaLin
 				
 				public void add_error(int port, int code, string text) {
 						Array.Resize(ref list, count + 1);
-						list[count] = new PrilavelAccessError(port, code, text);
+						list[count] = new DshAccessError(port, code, text);
 						count++;
 				}
 		};

@@ -2,36 +2,36 @@ using System;
 
 namespace ZalvaLin
 {
-		public class PrilavelPVS {
+		public class DshPVS {
 				public int ackc7a;
 				public int seqnum;
 				public string errw7;
 				
-				public PrilavelPVS() {
+				public DshPVS() {
 				}
 				
-				public PrilavelPVS(int ackc7a, int seqnum, string errw7) {
+				public DshPVS(int ackc7a, int seqnum, string errw7) {
 						this.ackc7a = ackc7a;
 						this.seqnum = seqnum;
 						this.errw7 = errw7;
 				}
 		};
 		
-		public class PrilavelPVSList {
+		public class DshPVSList {
 				public string id;
 				public int count;
-				public PrilavelPVS[] list;
+				public DshPVS[] list;
 				
-				public PrilavelPVSList() {
+				public DshPVSList() {
 				}
 				
-				public PrilavelPVSList(string id) {
+				public DshPVSList(string id) {
 						this.id = id;
 				}
 				
-				~PrilavelPVSList() {
+				~DshPVSList() {
 						Dispose();
-						PrilavelDebug.OutLogN(55, (-1));
+						DshDebug.OutLogN(55, (-1));
 				}
 				
 				public void Dispose() {
@@ -44,7 +44,7 @@ namespace ZalvaLin
 				}
 				public void add(int ackc7a, int seqnum, string errw7) {
 						Array.Resize(ref list, count + 1);
-						list[count] = new PrilavelPVS(ackc7a, seqnum, errw7);
+						list[count] = new DshPVS(ackc7a, seqnum, errw7);
 						count++;
 				}
 		};

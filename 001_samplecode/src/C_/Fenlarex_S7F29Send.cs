@@ -3,15 +3,15 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-		public class PrilavelS7F29Send : IDisposable {
+		public class DshS7F29Send : IDisposable {
 				public string id;
-				public PrilavelS7F29Send() {
+				public DshS7F29Send() {
 						new_up();
 				}
 				
-				~PrilavelS7F29Send() {
+				~DshS7F29Send() {
 						Dispose();
-						PrilavelDebug.OutLogN(109, (-1));
+						DshDebug.OutLogN(109, (-1));
 				}
 				
 				private bool disposed = false;
@@ -19,19 +19,19 @@ namespace ZalvaLin
 						if(!disposed) {
 								GC.SuppressFinalize(this);
 								disposed = true;
-								PrilavelDebug.OutLogN(109, 0);
+								DshDebug.OutLogN(109, 0);
 						}
 				}
 				
 				private void new_up() {
-						PrilavelDebug.OutLogN(109, 1);
+						DshDebug.OutLogN(109, 1);
 				}
 				
 				
 				public int send(
 						uint length,
 						ref int ppgnt,
-						PrilavelCallback.callback_s7f29 callback, 
+						DshCallback.callback_s7f29 callback, 
 						uint upara) {
 						return send_S7F29(
 								length,
@@ -43,7 +43,7 @@ namespace ZalvaLin
 				public int send_S7F29(
 						uint length,
 						ref int ppgnt,
-						PrilavelCallback.callback_s7f29 callback, 
+						DshCallback.callback_s7f29 callback, 
 						uint upara) {
 						TS7F29_attr_save save;
 						save.callback = callback;
@@ -67,7 +67,7 @@ namespace ZalvaLin
 				public struct TS7F29_attr_save
 				{
 						public uint upara;
-						public PrilavelCallback.callback_s7f29 callback;
+						public DshCallback.callback_s7f29 callback;
 				};
 				
 				private static eng_api.CallbackS7F29Ptr cback_s7f29 = new eng_api.CallbackS7F29Ptr(callback_S7F29);

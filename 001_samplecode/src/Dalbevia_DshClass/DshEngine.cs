@@ -29,6 +29,7 @@ namespace ZalvaLin
 		public const int ICODE_F8			=	32		;	//	64 ビット型
 		public const int ICODE_BOOLEAN		=	9		;	//  ブール（ON,OFF） Boolean
 		public const int ICODE_END			=	61		;	//	終了コード
+		public const int TYPE_LISTHEAD		=	ICODE_L		;	//	次アイテムがリスト
 		public const int EI_NORMAL			=		0		;	//	正常終了（ Normal end ）
 		public const int EI_POLL_TRUE		=		1		;	//	ポーリング結果あり
 		public const int EI_SEND_OK			=		2		;	//	メッセージ送信成功

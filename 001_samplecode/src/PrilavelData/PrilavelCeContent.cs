@@ -1,33 +1,31 @@
 using System;
 using System.Runtime.InteropServices;
-using PrilavelCallback;
-using PrilavelOrg;
-using static PrilavelDebug;
+using static ZalvaLin.DshDebug;
 
 namespace	ZalvaLin
 {
-	public class PrilavelCeContent : IDisposable
+	public class DshCeContent : IDisposable
 	{
 		private bool disposed = false;
 		public uint ceid;
 		public int count=0;
-		public PrilavelRpContent[] rp_list;
+		public DshRpContent[] rp_list;
 
-		public PrilavelCeContent()
+		public DshCeContent()
 		{
 			new_up();
 		}
 
-		public PrilavelCeContent(uint ceid)
+		public DshCeContent(uint ceid)
 		{
 			set_ceid(ceid);
 			new_up();
 		}
 
-		~PrilavelCeContent()
+		~DshCeContent()
 		{
 			Dispose();
-			OutLogN((int)FUNC.PrilavelCeContent, (int)TYPE.DELETE);
+			OutLogN((int)FUNC.DshCeContent, (int)TYPE.DELETE);
 		}
 
 		public void Dispose()
@@ -41,13 +39,13 @@ namespace	ZalvaLin
 				count = 0;
 				GC.SuppressFinalize(this);
 				disposed = true;
-				OutLogN((int)FUNC.PrilavelCeContent,(int)TYPE.DISPOSE);
+				OutLogN((int)FUNC.DshCeContent,(int)TYPE.DISPOSE);
 			}
 		}
 
 		private void new_up()
 		{
-			OutLogN((int)FUNC.PrilavelCeContent, (int)TYPE.CREATE);
+			OutLogN((int)FUNC.DshCeContent, (int)TYPE.CREATE);
 		}
 
 		public void	free()
@@ -73,7 +71,7 @@ namespace	ZalvaLin
 		public	void add_rpid(uint rpid,int v_count)
 		{
 			Array.Resize(ref rp_list,count+1);
-			rp_list[count] = new PrilavelRpContent();
+			rp_list[count] = new DshRpContent();
 			rp_list[count].rpid  = rpid;
 			rp_list[count].vid_count = v_count;
 			rp_list[count].count = 0;
@@ -87,11 +85,11 @@ namespace	ZalvaLin
             // clear data
             clear();
             TCE_CONTENT info = new TCE_CONTENT();
-            int ret = eng_lib.PrilavelDecodeS6F11(ref smsg, ref info);
+            int ret = eng_lib.DshDecodeS6F11(ref smsg, ref info);
             if (ret < 0) return -1;   // decode fail
             // decode report
             ret = decode_TCE_CONTENT(ref info);
-            eng_lib.PrilavelFreeTCE_CONTENT(ref info);
+            eng_lib.DshFreeTCE_CONTENT(ref info);
             return ret;
 		}
 
@@ -101,7 +99,7 @@ namespace	ZalvaLin
 			int ret=0;
 			int ret2=0;
 			ceid = info.ceid;
-			PrilavelCE dce = new PrilavelCE();
+			DshCE dce = new DshCE();
 			ret2 = dce.set_ceid(ceid);
 			if(ret2 < 0)
 			{
@@ -129,7 +127,7 @@ namespace	ZalvaLin
 						for(int j=0; j<vc; j++)
 						{
 							TV_CONTENT vinfo = (TV_CONTENT)Marshal.PtrToStructure(v_ptrs[j], typeof(TV_CONTENT));
-							IntPtr p = PrilavelLib.PtrToFormatData(vinfo.dptr, vinfo.format, vinfo.asize);
+							IntPtr p = DshLib.PtrToFormatData(vinfo.dptr, vinfo.format, vinfo.asize);
 							rp_list[i].set_vid(vinfo.vid);
 							ret = rp_list[i].add_v_value(vinfo.format, vinfo.asize, p);
 							Marshal.FreeCoTaskMem(p);
@@ -156,7 +154,7 @@ namespace	ZalvaLin
 		}
 
 		// setup list type format member variables (v_L_list)
-		public	static	int	setup_v_L_list(ref TV_CONTENT vinfox, ref PrilavelV_Value v)
+		public	static	int	setup_v_L_list(ref TV_CONTENT vinfox, ref DshV_Value v)
 		{
 			int ret = 0;
 			int count = vinfox.asize;
@@ -167,9 +165,9 @@ namespace	ZalvaLin
 			for(int j=0; j<count; j++)
 			{
 				TV_CONTENT vinfo = (TV_CONTENT)Marshal.PtrToStructure(v_ptrs[j], typeof(TV_CONTENT));
-				IntPtr p = PrilavelLib.PtrToFormatData(vinfo.dptr, vinfo.format, vinfo.asize);
-				// setup new PrilavelV_Value object into list
-				v.v_L_list.list[j] = new	PrilavelV_Value(vinfo.vid,vinfo.format,vinfo.asize,p);
+				IntPtr p = DshLib.PtrToFormatData(vinfo.dptr, vinfo.format, vinfo.asize);
+				// setup new DshV_Value object into list
+				v.v_L_list.list[j] = new	DshV_Value(vinfo.vid,vinfo.format,vinfo.asize,p);
 				// member structure (list type)
 				if(vinfo.format == (int)VFORMAT.L && vinfo.asize > 0)
 				{

@@ -1,32 +1,30 @@
 using System;
-using PrilavelCallback;
-using PrilavelOrg;
-using static PrilavelDebug;
+using static ZalvaLin.DshDebug;
 
 namespace	ZalvaLin
 {
-	public class PrilavelCeRpList : IDisposable
+	public class DshCeRpList : IDisposable
 	{
 		private bool disposed = false;
 		public uint ceid;
 		public int count=0;
 		public uint[] rp_list;
 
-		public PrilavelCeRpList()
+		public DshCeRpList()
 		{
 			new_up();
 		}
 
-		public PrilavelCeRpList(uint ceid)
+		public DshCeRpList(uint ceid)
 		{
 			this.ceid = ceid;
 			new_up();
 		}
 
-		~PrilavelCeRpList()
+		~DshCeRpList()
 		{
 			Dispose();
-			OutLogN((int)FUNC.PrilavelCeRpList, (int)TYPE.DELETE);
+			OutLogN((int)FUNC.DshCeRpList, (int)TYPE.DELETE);
 		}
 
 		public void Dispose()
@@ -36,13 +34,13 @@ namespace	ZalvaLin
 				this.clear();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				OutLogN((int)FUNC.PrilavelCeRpList,(int)TYPE.DISPOSE);
+				OutLogN((int)FUNC.DshCeRpList,(int)TYPE.DISPOSE);
 			}
 		}
 
 		private void new_up()
 		{
-			OutLogN((int)FUNC.PrilavelCeRpList, (int)TYPE.CREATE);
+			OutLogN((int)FUNC.DshCeRpList, (int)TYPE.CREATE);
 		}
 
 		public void set_ceid(uint ceid)

@@ -1,37 +1,35 @@
 using System;
-using PrilavelCallback;
-using PrilavelOrg;
-using static PrilavelDebug;
+using static ZalvaLin.DshDebug;
 
 
 //	Report List (RPID + v)
 
 namespace	ZalvaLin
 {
-	public class PrilavelRpContent : IDisposable
+	public class DshRpContent : IDisposable
 	{
 		private bool disposed = false;
 		public uint rpid;
 		public int count;
-		public PrilavelV_Value[] v_list;
+		public DshV_Value[] v_list;
 		public int vid_count;
 		public uint[] vid_list;
 
-		public PrilavelRpContent()
+		public DshRpContent()
 		{
 			new_up();
 		}
 
-		public PrilavelRpContent(uint rpid)
+		public DshRpContent(uint rpid)
 		{
 			this.set_rpid(rpid);
 			new_up();
 		}
 
-		~PrilavelRpContent()
+		~DshRpContent()
 		{
 			Dispose();
-			OutLogN((int)FUNC.PrilavelRpContent, (int)TYPE.DELETE);
+			OutLogN((int)FUNC.DshRpContent, (int)TYPE.DELETE);
 		}
 
 		public void Dispose()
@@ -45,13 +43,13 @@ namespace	ZalvaLin
 				count = 0;
 				GC.SuppressFinalize(this);
 				disposed = true;
-				OutLogN((int)FUNC.PrilavelRpContent,(int)TYPE.DISPOSE);
+				OutLogN((int)FUNC.DshRpContent,(int)TYPE.DISPOSE);
 			}
 		}
 
 		private void new_up()
 		{
-			OutLogN((int)FUNC.PrilavelRpContent, (int)TYPE.CREATE);
+			OutLogN((int)FUNC.DshRpContent, (int)TYPE.CREATE);
 		}
 
 		public	void	free()
@@ -76,7 +74,7 @@ namespace	ZalvaLin
 		{
 			clear();
 			this.rpid = rpid;
-			PrilavelReport drpt = new PrilavelReport(rpid);
+			DshReport drpt = new DshReport(rpid);
 			vid_count = drpt.v_count;
 			if(vid_count > 0)
 			{
@@ -84,11 +82,11 @@ namespace	ZalvaLin
 				for(int i=0;i<vid_count;i++)
 				{
 					vid_list[i] = drpt.vid_list[i];
-					PrilavelV dvx = new PrilavelV(vid_list[i]);
+					DshV dvx = new DshV(vid_list[i]);
 					int ret = add_v_value(dvx.format,dvx.size,dvx.value);
 					if(dvx.format == (int)VFORMAT.L && dvx.size > 0)
 					{
-						int ret2 = PrilavelReport.setup_v_L_list(ref dvx, ref v_list[ret]);
+						int ret2 = DshReport.setup_v_L_list(ref dvx, ref v_list[ret]);
 						// return just in this version
 						if(ret2 < 0) return;
 					}
@@ -112,7 +110,7 @@ namespace	ZalvaLin
 			if( count >= this.vid_count ) return -1;
 			Array.Resize(ref v_list,count+1);
 			uint vidx = this.vid_list[count];
-			v_list[count] = new PrilavelV_Value(vidx,format,size,value);
+			v_list[count] = new DshV_Value(vidx,format,size,value);
 			if(format == (int)VFORMAT.L && size > 0)
 			{
 				// set L format buffer list

@@ -1,32 +1,30 @@
 using System;
-using PrilavelCallback;
-using PrilavelOrg;
-using static PrilavelDebug;
+using static ZalvaLin.DshDebug;
 
 namespace	ZalvaLin
 {
-	public class PrilavelRpVList : IDisposable
+	public class DshRpVList : IDisposable
 	{
 		private bool disposed = false;
 		public uint rpid;
 		public int count=0;
 		public uint[] v_list;
 
-		public PrilavelRpVList()
+		public DshRpVList()
 		{
 			new_up();
 		}
 
-		public PrilavelRpVList(uint rpid)
+		public DshRpVList(uint rpid)
 		{
 			this.rpid = rpid;
 			new_up();
 		}
 
-		~PrilavelRpVList()
+		~DshRpVList()
 		{
 			Dispose();
-			OutLogN((int)FUNC.PrilavelRpVList, (int)TYPE.DELETE);
+			OutLogN((int)FUNC.DshRpVList, (int)TYPE.DELETE);
 		}
 
 		public void Dispose()
@@ -36,13 +34,13 @@ namespace	ZalvaLin
 				this.clear();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				OutLogN((int)FUNC.PrilavelRpVList,(int)TYPE.DISPOSE);
+				OutLogN((int)FUNC.DshRpVList,(int)TYPE.DISPOSE);
 			}
 		}
 
 		private void new_up()
 		{
-			OutLogN((int)FUNC.PrilavelRpVList, (int)TYPE.CREATE);
+			OutLogN((int)FUNC.DshRpVList, (int)TYPE.CREATE);
 		}
 
 		public	void	set_rpid(uint rpid)

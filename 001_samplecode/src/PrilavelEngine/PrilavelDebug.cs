@@ -3,157 +3,174 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-public class PrilavelDebug
+public class DshDebug
 {
 	// Class Name
-	public const int DBG_PrilavelAccessError = 0;
-	public const int DBG_PrilavelAlarm	= 1;
-	public const int DBG_PrilavelAlarmData = 2;
-	public const int DBG_PrilavelAlarmList = 3;
-	public const int DBG_PrilavelCar = 4;
-	public const int DBG_PrilavelCarAction = 5;
-	public const int DBG_PrilavelCarActionPara = 6;
-	public const int DBG_PrilavelCarActionRsp = 7;
-	public const int DBG_PrilavelCarSlot = 8;
-	public const int DBG_PrilavelCE = 9;
-	public const int DBG_PrilavelCeContent = 10;
-	public const int DBG_PrilavelCeRpList = 11;
-	public const int DBG_PrilavelCj = 12;
-	public const int DBG_PrilavelCjAttr = 13;
-	public const int DBG_PrilavelCjAttrList = 14;
-	public const int DBG_PrilavelCjCarSlotList = 15;
-	public const int DBG_PrilavelCjCmd = 16;
-	public const int DBG_PrilavelContentMap = 17;
-	public const int DBG_PrilavelControlRule = 18;
-	public const int DBG_PrilavelCpAck = 19;
-	public const int DBG_PrilavelDataItem = 20;
-	public const int DBG_PrilavelDataItemList = 21;
-	public const int DBG_PrilavelDV = 22;
-	public const int DBG_PrilavelEC = 23;
-	public const int DBG_PrilavelEC_Name = 24;
-	public const int DBG_PrilavelEC_NameList = 25;
-	public const int DBG_PrilavelEngine = 26;
-	public const int DBG_PrilavelERCmd = 27;
-	public const int DBG_PrilavelLimit = 28;
-	public const int DBG_PrilavelLimitList = 29;
-	public const int DBG_PrilavelLimitRsp = 30;
-	public const int DBG_PrilavelLimitRspList = 31;
-	public const int DBG_PrilavelLocHist = 32;
-	public const int DBG_PrilavelMaterialOutSpec = 33;
-	public const int DBG_PrilavelMaterialOutStatus = 34;
-	public const int DBG_PrilavelMultiPrj = 35;
-	public const int DBG_PrilavelObjError = 36;
-	public const int DBG_PrilavelObjPara = 37;
-	public const int DBG_PrilavelObjParaList = 38;
-	public const int DBG_PrilavelObjSubPara = 39;
-	public const int DBG_PrilavelOutputRule = 40;
-	public const int DBG_PrilavelPauseEvent = 41;
-	public const int DBG_PrilavelPortAccess = 42;
-	public const int DBG_PrilavelPortAccessRsp = 43;
-	public const int DBG_PrilavelPortAction = 44;
-	public const int DBG_PrilavelPortActionRsp = 45;
-	public const int DBG_PrilavelPortGroupAction = 46;
-	public const int DBG_PrilavelPP = 47;
-	public const int DBG_PrilavelPPI = 48;
-	public const int DBG_PrilavelPrj = 49;
-	public const int DBG_PrilavelPrjCmd = 50;
-	public const int DBG_PrilavelPrjIdList = 51;
-	public const int DBG_PrilavelPrjStateList = 52;
-	public const int DBG_PrilavelProcControlSpec = 53;
-	public const int DBG_PrilavelPVS = 54;
-	public const int DBG_PrilavelPVSList = 55;
-	public const int DBG_PrilavelRCmd = 56;
-	public const int DBG_PrilavelRCmdRsp = 57;
-	public const int DBG_PrilavelRcpS15F18Rsp = 58;
-	public const int DBG_PrilavelRcpSECNM = 59;
-	public const int DBG_PrilavelRecipe = 60;
-	public const int DBG_PrilavelRecipeNameAction = 61;
-	public const int DBG_PrilavelRecipeRename = 62;
-	public const int DBG_PrilavelRecipeRetrieve = 63;
-	public const int DBG_PrilavelReport = 64;
-	public const int DBG_PrilavelRpContent = 65;
-	public const int DBG_PrilavelRpVList = 66;
-	public const int DBG_PrilavelS10F1Send = 67;
-	public const int DBG_PrilavelS10F2Response = 68;
-	public const int DBG_PrilavelS10F4Response = 69;
-	public const int DBG_PrilavelS10F6Response = 70;
-	public const int DBG_PrilavelS14F10Response = 71;
-	public const int DBG_PrilavelS14F12Response = 72;
-	public const int DBG_PrilavelS14Rsp = 73;
-	public const int DBG_PrilavelS15F13Send = 74;
-	public const int DBG_PrilavelS15F14Response = 75;
-	public const int DBG_PrilavelS15F17Send = 76;
-	public const int DBG_PrilavelS15F18Response = 77;
-	public const int DBG_PrilavelS15F3Send = 78;
-	public const int DBG_PrilavelS15F4Response = 79;
-	public const int DBG_PrilavelS15F5Send = 80;
-	public const int DBG_PrilavelS15F6Response = 81;
-	public const int DBG_PrilavelS15F7Send = 82;
-	public const int DBG_PrilavelS15F9Send = 83;
-	public const int DBG_PrilavelS15Rsp = 84;
-	public const int DBG_PrilavelS16F12Response = 85;
-	public const int DBG_PrilavelS16F16Response = 86;
-	public const int DBG_PrilavelS16F18Response = 87;
-	public const int DBG_PrilavelS16F27Rsp = 88;
-	public const int DBG_PrilavelS16F28Response = 89;
-	public const int DBG_PrilavelS16F6Response = 90;
-	public const int DBG_PrilavelS16MultiPrjRsp = 91;
-	public const int DBG_PrilavelS16Rsp = 92;
-	public const int DBG_PrilavelS1F16Response = 93;
-	public const int DBG_PrilavelS1F18Response = 94;
-	public const int DBG_PrilavelS2F24Response = 95;
-	public const int DBG_PrilavelS2F42Response = 96;
-	public const int DBG_PrilavelS2F44Response = 97;
-	public const int DBG_PrilavelS2F46Response = 98;
-	public const int DBG_PrilavelS2F48LimitRspList = 99;
-	public const int DBG_PrilavelS2F50Response = 100;
-	public const int DBG_PrilavelS3F18Response = 101;
-	public const int DBG_PrilavelS3F24Response = 102;
-	public const int DBG_PrilavelS3F26Response = 103;
-	public const int DBG_PrilavelS3F28Response = 104;
-	public const int DBG_PrilavelS5F1Send = 105;
-	public const int DBG_PrilavelS6F11Send = 106;
-	public const int DBG_PrilavelS7F1Send = 107;
-	public const int DBG_PrilavelS7F27Send = 108;
-	public const int DBG_PrilavelS7F29Send = 109;
-	public const int DBG_PrilavelS7F2Response = 110;
-	public const int DBG_PrilavelS7F3Send = 111;
-	public const int DBG_PrilavelS7F4Response = 112;
-	public const int DBG_PrilavelS7F5Send = 113;
-	public const int DBG_PrilavelSlotMap = 114;
-	public const int DBG_PrilavelSpool = 115;
-	public const int DBG_PrilavelSpoolList = 116;
-	public const int DBG_PrilavelSpoolRsp = 117;
-	public const int DBG_PrilavelSpoolRspUnit = 118;
-	public const int DBG_PrilavelSpoolSend = 119;
-	public const int DBG_PrilavelSpoolUnit = 120;
-	public const int DBG_PrilavelStatusPara = 121;
-	public const int DBG_PrilavelStatusParaList = 122;
-	public const int DBG_PrilavelStrList = 123;
-	public const int DBG_PrilavelSubst = 124;
-	public const int DBG_PrilavelSV = 125;
-	public const int DBG_PrilavelSV_Name = 126;
-	public const int DBG_PrilavelSV_NameList = 127;
-	public const int DBG_PrilavelTermMsg = 128;
-	public const int DBG_PrilavelTermMultiMsg = 129;
-	public const int DBG_PrilavelTextList = 130;
-	public const int DBG_PrilavelTrace = 131;
-	public const int DBG_PrilavelTraceData = 132;
-	public const int DBG_PrilavelV = 133;
-	public const int DBG_PrilavelV_Value = 134;
-	public const int DBG_PrilavelV_ValueList = 135;
-	public const int DBG_PrilavelS2F17Send = 136;
-	public const int DBG_PrilavelS2F18Response = 137;
-	public const int DBG_PrilavelFPP = 138;
-	public const int DBG_PrilavelCCode = 139;
-	public const int DBG_PrilavelPPara = 140;
-	public const int DBG_PrilavelS7F23Send = 141;
-	public const int DBG_PrilavelS7F24Response = 142;
-	public const int DBG_PrilavelS7F25Send = 143;
-	public const int DBG_PrilavelCount = 144;
+	public const int DBG_DshAccessError = 0;
+	public const int DBG_DshAlarm	= 1;
+	public const int DBG_DshAlarmData = 2;
+	public const int DBG_DshAlarmList = 3;
+	public const int DBG_DshCar = 4;
+	public const int DBG_DshCarAction = 5;
+	public const int DBG_DshCarActionPara = 6;
+	public const int DBG_DshCarActionRsp = 7;
+	public const int DBG_DshCarSlot = 8;
+	public const int DBG_DshCE = 9;
+	public const int DBG_DshCeContent = 10;
+	public const int DBG_DshCeRpList = 11;
+	public const int DBG_DshCj = 12;
+	public const int DBG_DshCjAttr = 13;
+	public const int DBG_DshCjAttrList = 14;
+	public const int DBG_DshCjCarSlotList = 15;
+	public const int DBG_DshCjCmd = 16;
+	public const int DBG_DshContentMap = 17;
+	public const int DBG_DshControlRule = 18;
+	public const int DBG_DshCpAck = 19;
+	public const int DBG_DshDataItem = 20;
+	public const int DBG_DshDataItemList = 21;
+	public const int DBG_DshDV = 22;
+	public const int DBG_DshEC = 23;
+	public const int DBG_DshEC_Name = 24;
+	public const int DBG_DshEC_NameList = 25;
+	public const int DBG_DshEngine = 26;
+	public const int DBG_DshERCmd = 27;
+	public const int DBG_DshLimit = 28;
+	public const int DBG_DshLimitList = 29;
+	public const int DBG_DshLimitRsp = 30;
+	public const int DBG_DshLimitRspList = 31;
+	public const int DBG_DshLocHist = 32;
+	public const int DBG_DshMaterialOutSpec = 33;
+	public const int DBG_DshMaterialOutStatus = 34;
+	public const int DBG_DshMultiPrj = 35;
+	public const int DBG_DshObjError = 36;
+	public const int DBG_DshObjPara = 37;
+	public const int DBG_DshObjParaList = 38;
+	public const int DBG_DshObjSubPara = 39;
+	public const int DBG_DshOutputRule = 40;
+	public const int DBG_DshPauseEvent = 41;
+	public const int DBG_DshPortAccess = 42;
+	public const int DBG_DshPortAccessRsp = 43;
+	public const int DBG_DshPortAction = 44;
+	public const int DBG_DshPortActionRsp = 45;
+	public const int DBG_DshPortGroupAction = 46;
+	public const int DBG_DshPP = 47;
+	public const int DBG_DshPPI = 48;
+	public const int DBG_DshPrj = 49;
+	public const int DBG_DshPrjCmd = 50;
+	public const int DBG_DshPrjIdList = 51;
+	public const int DBG_DshPrjStateList = 52;
+	public const int DBG_DshProcControlSpec = 53;
+	public const int DBG_DshPVS = 54;
+	public const int DBG_DshPVSList = 55;
+	public const int DBG_DshRCmd = 56;
+	public const int DBG_DshRCmdRsp = 57;
+	public const int DBG_DshRcpS15F18Rsp = 58;
+	public const int DBG_DshRcpSECNM = 59;
+	public const int DBG_DshRecipe = 60;
+	public const int DBG_DshRecipeNameAction = 61;
+	public const int DBG_DshRecipeRename = 62;
+	public const int DBG_DshRecipeRetrieve = 63;
+	public const int DBG_DshReport = 64;
+	public const int DBG_DshRpContent = 65;
+	public const int DBG_DshRpVList = 66;
+	public const int DBG_DshS10F1Send = 67;
+	public const int DBG_DshS10F2Response = 68;
+	public const int DBG_DshS10F4Response = 69;
+	public const int DBG_DshS10F6Response = 70;
+	public const int DBG_DshS14F10Response = 71;
+	public const int DBG_DshS14F12Response = 72;
+	public const int DBG_DshS14Rsp = 73;
+	public const int DBG_DshS15F13Send = 74;
+	public const int DBG_DshS15F14Response = 75;
+	public const int DBG_DshS15F17Send = 76;
+	public const int DBG_DshS15F18Response = 77;
+	public const int DBG_DshS15F3Send = 78;
+	public const int DBG_DshS15F4Response = 79;
+	public const int DBG_DshS15F5Send = 80;
+	public const int DBG_DshS15F6Response = 81;
+	public const int DBG_DshS15F7Send = 82;
+	public const int DBG_DshS15F9Send = 83;
+	public const int DBG_DshS15Rsp = 84;
+	public const int DBG_DshS16F12Response = 85;
+	public const int DBG_DshS16F16Response = 86;
+	public const int DBG_DshS16F18Response = 87;
+	public const int DBG_DshS16F27Rsp = 88;
+	public const int DBG_DshS16F28Response = 89;
+	public const int DBG_DshS16F6Response = 90;
+	public const int DBG_DshS16MultiPrjRsp = 91;
+	public const int DBG_DshS16Rsp = 92;
+	public const int DBG_DshS1F16Response = 93;
+	public const int DBG_DshS1F18Response = 94;
+	public const int DBG_DshS2F24Response = 95;
+	public const int DBG_DshS2F42Response = 96;
+	public const int DBG_DshS2F44Response = 97;
+	public const int DBG_DshS2F46Response = 98;
+	public const int DBG_DshS2F48LimitRspList = 99;
+	public const int DBG_DshS2F50Response = 100;
+	public const int DBG_DshS3F18Response = 101;
+	public const int DBG_DshS3F24Response = 102;
+	public const int DBG_DshS3F26Response = 103;
+	public const int DBG_DshS3F28Response = 104;
+	public const int DBG_DshS5F1Send = 105;
+	public const int DBG_DshS6F11Send = 106;
+	public const int DBG_DshS7F1Send = 107;
+	public const int DBG_DshS7F27Send = 108;
+	public const int DBG_DshS7F29Send = 109;
+	public const int DBG_DshS7F2Response = 110;
+	public const int DBG_DshS7F3Send = 111;
+	public const int DBG_DshS7F4Response = 112;
+	public const int DBG_DshS7F5Send = 113;
+	public const int DBG_DshSlotMap = 114;
+	public const int DBG_DshSpool = 115;
+	public const int DBG_DshSpoolList = 116;
+	public const int DBG_DshSpoolRsp = 117;
+	public const int DBG_DshSpoolRspUnit = 118;
+	public const int DBG_DshSpoolSend = 119;
+	public const int DBG_DshSpoolUnit = 120;
+	public const int DBG_DshStatusPara = 121;
+	public const int DBG_DshStatusParaList = 122;
+	public const int DBG_DshStrList = 123;
+	public const int DBG_DshSubst = 124;
+	public const int DBG_DshSV = 125;
+	public const int DBG_DshSV_Name = 126;
+	public const int DBG_DshSV_NameList = 127;
+	public const int DBG_DshTermMsg = 128;
+	public const int DBG_DshTermMultiMsg = 129;
+	public const int DBG_DshTextList = 130;
+	public const int DBG_DshTrace = 131;
+	public const int DBG_DshTraceData = 132;
+	public const int DBG_DshV = 133;
+	public const int DBG_DshV_Value = 134;
+	public const int DBG_DshV_ValueList = 135;
+	public const int DBG_DshS2F17Send = 136;
+	public const int DBG_DshS2F18Response = 137;
+	public const int DBG_DshFPP = 138;
+	public const int DBG_DshCCode = 139;
+	public const int DBG_DshPPara = 140;
+	public const int DBG_DshS7F23Send = 141;
+	public const int DBG_DshS7F24Response = 142;
+	public const int DBG_DshS7F25Send = 143;
+	public const int DBG_DshCount = 144;
+	public const int DBG_CE = DBG_DshCE;
 
-	public const int PRILAVEL_DEBUG_RECV = 1;
-	public const int PRILAVEL_DEBUG_SEND = 2;
+	// using static DshDebug で使うクラス番号とトレース種別
+	public enum FUNC
+	{
+		DshCeContent	= DBG_DshCeContent,
+		DshCeRpList		= DBG_DshCeRpList,
+		DshEngine		= DBG_DshEngine,
+		DshRpContent	= DBG_DshRpContent,
+		DshRpVList		= DBG_DshRpVList
+	}
+	public enum TYPE
+	{
+		CREATE	= 1,
+		DISPOSE	= 0,
+		DELETE	= -1
+	}
+
+	public const int DSH_DEBUG_RECV = 1;
+	public const int DSH_DEBUG_SEND = 2;
 
     public static bool		active = false;
     private static IntPtr	log_handle = IntPtr.Zero;
@@ -164,24 +181,24 @@ public class PrilavelDebug
     private static bool		debug_opt_trace = false;
     private static bool[]	trace_flag_list;
     private static int		trace_flag_count = 0;
-    private static int[]	new_count = new int[DBG_PrilavelCount];
-    private static int[]	dis_count = new int[DBG_PrilavelCount];
-    private static int[]	fin_count = new int[DBG_PrilavelCount];
+    private static int[]	new_count = new int[DBG_DshCount];
+    private static int[]	dis_count = new int[DBG_DshCount];
+    private static int[]	fin_count = new int[DBG_DshCount];
     private static Object	syncObject = new Object();
     private static string[] class_name;
 
-    public PrilavelDebug()
+    public DshDebug()
     {
 	}
 
-    public static void init_PrilavelDebug()
+    public static void init_DshDebug()
     {
     	int	max;
 
     	if(active)
     		return;
 
-	max = DBG_PrilavelCount;
+	max = DBG_DshCount;
 
 	trace_flag_count = max;
 
@@ -225,7 +242,7 @@ public class PrilavelDebug
 
     public static string get_class_name(int x)
     {
-    	if(x < DBG_PrilavelCount) return(class_name[x]);
+    	if(x < DBG_DshCount) return(class_name[x]);
     	else				 return("????");
     }
 
@@ -247,7 +264,7 @@ public class PrilavelDebug
 
     public static void reset_trace_count(int x)
     {
-    	if(x >= DBG_PrilavelCount)
+    	if(x >= DBG_DshCount)
     		return;
 
     	new_count[x] = 0;
@@ -260,7 +277,7 @@ public class PrilavelDebug
     public static int get_trace_count(int x, ref int nc, ref int dc, ref int fc)
     {
     	nc = dc = fc = 0;
-    	if(x >= DBG_PrilavelCount)
+    	if(x >= DBG_DshCount)
     		return(0);
 
     	nc = new_count[x];
@@ -272,12 +289,12 @@ public class PrilavelDebug
 
     public static void OutLogN(int x, int flag)
     {
-    	if(!active) init_PrilavelDebug();
+    	if(!active) init_DshDebug();
 
     	string nn, str1;
     	int count;
     	nn = class_name[x];
-    	nn = nn.PadRight(DBG_PrilavelCjCmd);
+    	nn = nn.PadRight(DBG_DshCjCmd);
 
     	lock(syncObject){
 			if(flag == 1){
@@ -356,157 +373,157 @@ public class PrilavelDebug
 
     private static void set_class_name()
     {
-		class_name[DBG_PrilavelAlarm]			= "PrilavelAlarm";
-		class_name[DBG_PrilavelAlarmData]		= "PrilavelAlarmData";
-		class_name[DBG_PrilavelAlarmList]		= "PrilavelAlarmList";
-		class_name[DBG_PrilavelCar]				= "PrilavelCar";
-		class_name[DBG_PrilavelCarSlot]			= "PrilavelCarSlot";
-		class_name[DBG_PrilavelContentMap]		= "PrilavelContentMap";
-		class_name[DBG_PrilavelSlotMap]			= "PrilavelSlotMap";
-		class_name[DBG_PrilavelCarActionPara]	= "PrilavelCarActionPara";
-		class_name[DBG_PrilavelCarAction]		= "PrilavelCarAction";
-		class_name[DBG_PrilavelCE]				= "PrilavelCE";
-		class_name[DBG_PrilavelRpVList]			= "PrilavelRpVList";
-		class_name[DBG_PrilavelCeRpList]			= "PrilavelCeRpList";
-		class_name[DBG_PrilavelRpContent]		= "PrilavelRpContent";
-		class_name[DBG_PrilavelCeContent]		= "PrilavelCeContent";
+		class_name[DBG_DshAlarm]			= "DshAlarm";
+		class_name[DBG_DshAlarmData]		= "DshAlarmData";
+		class_name[DBG_DshAlarmList]		= "DshAlarmList";
+		class_name[DBG_DshCar]				= "DshCar";
+		class_name[DBG_DshCarSlot]			= "DshCarSlot";
+		class_name[DBG_DshContentMap]		= "DshContentMap";
+		class_name[DBG_DshSlotMap]			= "DshSlotMap";
+		class_name[DBG_DshCarActionPara]	= "DshCarActionPara";
+		class_name[DBG_DshCarAction]		= "DshCarAction";
+		class_name[DBG_DshCE]				= "DshCE";
+		class_name[DBG_DshRpVList]			= "DshRpVList";
+		class_name[DBG_DshCeRpList]			= "DshCeRpList";
+		class_name[DBG_DshRpContent]		= "DshRpContent";
+		class_name[DBG_DshCeContent]		= "DshCeContent";
 
-		class_name[DBG_PrilavelCj]				= "PrilavelCj";
-		class_name[DBG_PrilavelPauseEvent]		= "PrilavelPauseEvent";
-		class_name[DBG_PrilavelCjCmd]			= "PrilavelCjCmd";
-		class_name[DBG_PrilavelCjAttr]			= "PrilavelCjAttr";
-		class_name[DBG_PrilavelCjAttrList]		= "PrilavelCjAttrList";
-		class_name[DBG_PrilavelStatusPara]		= "PrilavelStatusPara";
-		class_name[DBG_PrilavelStatusParaList]	= "PrilavelStatusParaList";
-		class_name[DBG_PrilavelMaterialOutStatus]= "PrilavelMaterialOutStatus";
-		class_name[DBG_PrilavelMaterialOutSpec]	= "PrilavelMaterialOutSpec";
-		class_name[DBG_PrilavelCjCarSlotList]	= "PrilavelCjCarSlotList";
-		class_name[DBG_PrilavelProcControlSpec]	= "PrilavelProcControlSpec";
-		class_name[DBG_PrilavelControlRule]		= "PrilavelControlRule";
-		class_name[DBG_PrilavelOutputRule]		= "PrilavelOutputRule";
-		class_name[DBG_PrilavelTextList]			= "PrilavelTextList";
+		class_name[DBG_DshCj]				= "DshCj";
+		class_name[DBG_DshPauseEvent]		= "DshPauseEvent";
+		class_name[DBG_DshCjCmd]			= "DshCjCmd";
+		class_name[DBG_DshCjAttr]			= "DshCjAttr";
+		class_name[DBG_DshCjAttrList]		= "DshCjAttrList";
+		class_name[DBG_DshStatusPara]		= "DshStatusPara";
+		class_name[DBG_DshStatusParaList]	= "DshStatusParaList";
+		class_name[DBG_DshMaterialOutStatus]= "DshMaterialOutStatus";
+		class_name[DBG_DshMaterialOutSpec]	= "DshMaterialOutSpec";
+		class_name[DBG_DshCjCarSlotList]	= "DshCjCarSlotList";
+		class_name[DBG_DshProcControlSpec]	= "DshProcControlSpec";
+		class_name[DBG_DshControlRule]		= "DshControlRule";
+		class_name[DBG_DshOutputRule]		= "DshOutputRule";
+		class_name[DBG_DshTextList]			= "DshTextList";
 
-		class_name[DBG_PrilavelCpAck]			= "PrilavelCpAck";
-		class_name[DBG_PrilavelRCmdRsp]			= "PrilavelRCmdRsp";
-		class_name[DBG_PrilavelPPI]				= "PrilavelPPI";
-		class_name[DBG_PrilavelPVS]				= "PrilavelPVS";
-		class_name[DBG_PrilavelPVSList]			= "PrilavelPVSList";
-		class_name[DBG_PrilavelDV]				= "PrilavelDV";
-		class_name[DBG_PrilavelEC]				= "PrilavelEC";
-		class_name[DBG_PrilavelEngine]			= "PrilavelEngine";
-		class_name[DBG_PrilavelERCmd]			= "PrilavelERCmd";
-		class_name[DBG_PrilavelObjError]		= "PrilavelObjError";
-		class_name[DBG_PrilavelLimit]			= "PrilavelLimit";
-		class_name[DBG_PrilavelLimitList]		= "PrilavelLimitList";
-		class_name[DBG_PrilavelLimitRsp]		= "PrilavelLimitRsp";
-		class_name[DBG_PrilavelLimitRspList]	= "PrilavelLimitRspList";
-		class_name[DBG_PrilavelS2F48LimitRspList]= "PrilavelS2F48LimitRspList";
+		class_name[DBG_DshCpAck]			= "DshCpAck";
+		class_name[DBG_DshRCmdRsp]			= "DshRCmdRsp";
+		class_name[DBG_DshPPI]				= "DshPPI";
+		class_name[DBG_DshPVS]				= "DshPVS";
+		class_name[DBG_DshPVSList]			= "DshPVSList";
+		class_name[DBG_DshDV]				= "DshDV";
+		class_name[DBG_DshEC]				= "DshEC";
+		class_name[DBG_DshEngine]			= "DshEngine";
+		class_name[DBG_DshERCmd]			= "DshERCmd";
+		class_name[DBG_DshObjError]		= "DshObjError";
+		class_name[DBG_DshLimit]			= "DshLimit";
+		class_name[DBG_DshLimitList]		= "DshLimitList";
+		class_name[DBG_DshLimitRsp]		= "DshLimitRsp";
+		class_name[DBG_DshLimitRspList]	= "DshLimitRspList";
+		class_name[DBG_DshS2F48LimitRspList]= "DshS2F48LimitRspList";
 
-		class_name[DBG_PrilavelObjPara]			= "PrilavelObjPara";
-		class_name[DBG_PrilavelObjSubPara]		= "PrilavelObjSubPara";
-		class_name[DBG_PrilavelObjParaList]		= "PrilavelObjParaList";
-		class_name[DBG_PrilavelDataItem]		= "PrilavelDataItem";
-		class_name[DBG_PrilavelDataItemList]	= "PrilavelDataItemList";
-		class_name[DBG_PrilavelStrList]			= "PrilavelStrList";
+		class_name[DBG_DshObjPara]			= "DshObjPara";
+		class_name[DBG_DshObjSubPara]		= "DshObjSubPara";
+		class_name[DBG_DshObjParaList]		= "DshObjParaList";
+		class_name[DBG_DshDataItem]		= "DshDataItem";
+		class_name[DBG_DshDataItemList]	= "DshDataItemList";
+		class_name[DBG_DshStrList]			= "DshStrList";
 
-		class_name[DBG_PrilavelPortAccess]		= "PrilavelPortAccess";
-		class_name[DBG_PrilavelPortAction]		= "PrilavelPortAction";
-		class_name[DBG_PrilavelPortGroupAction]	= "PrilavelPortGroupAction";
-		class_name[DBG_PrilavelPP]				= "PrilavelPP";
-		class_name[DBG_PrilavelPrj]				= "PrilavelPrj";
-		class_name[DBG_PrilavelMultiPrj]		= "PrilavelMultiPrj";
-		class_name[DBG_PrilavelPrjIdList]		= "PrilavelPrjIdList";
-		class_name[DBG_PrilavelPrjCmd]			= "PrilavelPrjCmd";
-		class_name[DBG_PrilavelRCmd]			= "PrilavelRCmd";
-		class_name[DBG_PrilavelRecipe]			= "PrilavelRecipe";
-		class_name[DBG_PrilavelRecipeNameAction]= "PrilavelRecipeNameAction";
-		class_name[DBG_PrilavelRecipeRename]	= "PrilavelRecipeRename";
-		class_name[DBG_PrilavelRecipeRetrieve]	= "PrilavelRecipeRetrieve";
-		class_name[DBG_PrilavelReport]			= "PrilavelReport";
+		class_name[DBG_DshPortAccess]		= "DshPortAccess";
+		class_name[DBG_DshPortAction]		= "DshPortAction";
+		class_name[DBG_DshPortGroupAction]	= "DshPortGroupAction";
+		class_name[DBG_DshPP]				= "DshPP";
+		class_name[DBG_DshPrj]				= "DshPrj";
+		class_name[DBG_DshMultiPrj]		= "DshMultiPrj";
+		class_name[DBG_DshPrjIdList]		= "DshPrjIdList";
+		class_name[DBG_DshPrjCmd]			= "DshPrjCmd";
+		class_name[DBG_DshRCmd]			= "DshRCmd";
+		class_name[DBG_DshRecipe]			= "DshRecipe";
+		class_name[DBG_DshRecipeNameAction]= "DshRecipeNameAction";
+		class_name[DBG_DshRecipeRename]	= "DshRecipeRename";
+		class_name[DBG_DshRecipeRetrieve]	= "DshRecipeRetrieve";
+		class_name[DBG_DshReport]			= "DshReport";
 
-		class_name[DBG_PrilavelS10F1Send]		= "PrilavelS10F1Send";
-		class_name[DBG_PrilavelS10F2Response]	= "PrilavelS10F2Response";
-		class_name[DBG_PrilavelS10F4Response]	= "PrilavelS10F4Response";
-		class_name[DBG_PrilavelS10F6Response]	= "PrilavelS10F6Response";
-		class_name[DBG_PrilavelS14F10Response]	= "PrilavelS14F10Response";
-		class_name[DBG_PrilavelS14F12Response]	= "PrilavelS14F12Response";
-		class_name[DBG_PrilavelS14Rsp]			= "PrilavelS14Rsp";
-		class_name[DBG_PrilavelS15F13Send]		= "PrilavelS15F13Send";
-		class_name[DBG_PrilavelS15F14Response]	= "PrilavelS15F14Response";
-		class_name[DBG_PrilavelS15F17Send]		= "PrilavelS15F17Send";
-		class_name[DBG_PrilavelS15F18Response]	= "PrilavelS15F18Response";
-		class_name[DBG_PrilavelS15F3Send]		= "PrilavelS15F3Send";
-		class_name[DBG_PrilavelS15F4Response]	= "PrilavelS15F4Response";
-		class_name[DBG_PrilavelS15F5Send]		= "PrilavelS15F5Send";
-		class_name[DBG_PrilavelS15F6Response]	= "PrilavelS15F6Response";
-		class_name[DBG_PrilavelS15F7Send]		= "PrilavelS15F7Send";
-		class_name[DBG_PrilavelS15F9Send]		= "PrilavelS15F9Send";
-		class_name[DBG_PrilavelS15Rsp]			= "PrilavelS15Rsp";
-		class_name[DBG_PrilavelRcpSECNM]		= "PrilavelRcpSECNM";
-		class_name[DBG_PrilavelRcpS15F18Rsp]	= "PrilavelRcpS15F18Rsp";
-		class_name[DBG_PrilavelS16F12Response]	= "PrilavelS16F12Response";
-		class_name[DBG_PrilavelS16F16Response]	= "PrilavelS16F16Response";
-		class_name[DBG_PrilavelS16F18Response]	= "PrilavelS16F18Response";
-		class_name[DBG_PrilavelS16F28Response]	= "PrilavelS16F28Response";
-		class_name[DBG_PrilavelS16F6Response]	= "PrilavelS16F6Response";
-		class_name[DBG_PrilavelS16Rsp]			= "PrilavelS16Rsp";
-		class_name[DBG_PrilavelS16MultiPrjRsp]	= "PrilavelS16MultiPrjRsp";
-		class_name[DBG_PrilavelPrjStateList]	= "PrilavelPrjStateList";
-		class_name[DBG_PrilavelS16F27Rsp]		= "PrilavelS16F27Rsp";
-		class_name[DBG_PrilavelS1F16Response]	= "PrilavelS1F16Response";
-		class_name[DBG_PrilavelS1F18Response]	= "PrilavelS1F18Response";
-		class_name[DBG_PrilavelS2F24Response]	= "PrilavelS2F24Response";
-		class_name[DBG_PrilavelS2F42Response]	= "PrilavelS2F42Response";
-		class_name[DBG_PrilavelS2F44Response]	= "PrilavelS2F44Response";
-		class_name[DBG_PrilavelS2F46Response]	= "PrilavelS2F46Response";
-		class_name[DBG_PrilavelS2F50Response]	= "PrilavelS2F50Response";
-		class_name[DBG_PrilavelS3F18Response]	= "PrilavelS3F18Response";
-		class_name[DBG_PrilavelS3F24Response]	= "PrilavelS3F24Response";
-		class_name[DBG_PrilavelS3F26Response]	= "PrilavelS3F26Response";
-		class_name[DBG_PrilavelS3F28Response]	= "PrilavelS3F28Response";
+		class_name[DBG_DshS10F1Send]		= "DshS10F1Send";
+		class_name[DBG_DshS10F2Response]	= "DshS10F2Response";
+		class_name[DBG_DshS10F4Response]	= "DshS10F4Response";
+		class_name[DBG_DshS10F6Response]	= "DshS10F6Response";
+		class_name[DBG_DshS14F10Response]	= "DshS14F10Response";
+		class_name[DBG_DshS14F12Response]	= "DshS14F12Response";
+		class_name[DBG_DshS14Rsp]			= "DshS14Rsp";
+		class_name[DBG_DshS15F13Send]		= "DshS15F13Send";
+		class_name[DBG_DshS15F14Response]	= "DshS15F14Response";
+		class_name[DBG_DshS15F17Send]		= "DshS15F17Send";
+		class_name[DBG_DshS15F18Response]	= "DshS15F18Response";
+		class_name[DBG_DshS15F3Send]		= "DshS15F3Send";
+		class_name[DBG_DshS15F4Response]	= "DshS15F4Response";
+		class_name[DBG_DshS15F5Send]		= "DshS15F5Send";
+		class_name[DBG_DshS15F6Response]	= "DshS15F6Response";
+		class_name[DBG_DshS15F7Send]		= "DshS15F7Send";
+		class_name[DBG_DshS15F9Send]		= "DshS15F9Send";
+		class_name[DBG_DshS15Rsp]			= "DshS15Rsp";
+		class_name[DBG_DshRcpSECNM]		= "DshRcpSECNM";
+		class_name[DBG_DshRcpS15F18Rsp]	= "DshRcpS15F18Rsp";
+		class_name[DBG_DshS16F12Response]	= "DshS16F12Response";
+		class_name[DBG_DshS16F16Response]	= "DshS16F16Response";
+		class_name[DBG_DshS16F18Response]	= "DshS16F18Response";
+		class_name[DBG_DshS16F28Response]	= "DshS16F28Response";
+		class_name[DBG_DshS16F6Response]	= "DshS16F6Response";
+		class_name[DBG_DshS16Rsp]			= "DshS16Rsp";
+		class_name[DBG_DshS16MultiPrjRsp]	= "DshS16MultiPrjRsp";
+		class_name[DBG_DshPrjStateList]	= "DshPrjStateList";
+		class_name[DBG_DshS16F27Rsp]		= "DshS16F27Rsp";
+		class_name[DBG_DshS1F16Response]	= "DshS1F16Response";
+		class_name[DBG_DshS1F18Response]	= "DshS1F18Response";
+		class_name[DBG_DshS2F24Response]	= "DshS2F24Response";
+		class_name[DBG_DshS2F42Response]	= "DshS2F42Response";
+		class_name[DBG_DshS2F44Response]	= "DshS2F44Response";
+		class_name[DBG_DshS2F46Response]	= "DshS2F46Response";
+		class_name[DBG_DshS2F50Response]	= "DshS2F50Response";
+		class_name[DBG_DshS3F18Response]	= "DshS3F18Response";
+		class_name[DBG_DshS3F24Response]	= "DshS3F24Response";
+		class_name[DBG_DshS3F26Response]	= "DshS3F26Response";
+		class_name[DBG_DshS3F28Response]	= "DshS3F28Response";
 
-		class_name[DBG_PrilavelCarActionRsp]	= "PrilavelCarActionRsp";
-		class_name[DBG_PrilavelPortActionRsp]	= "PrilavelPortActionRsp";
-		class_name[DBG_PrilavelAccessError]		= "PrilavelAccessError";
-		class_name[DBG_PrilavelPortAccessRsp]	= "PrilavelPortAccessRsp";
-		class_name[DBG_PrilavelS5F1Send]		= "PrilavelS5F1Send";
-		class_name[DBG_PrilavelS6F11Send]		= "PrilavelS6F11Send";
-		class_name[DBG_PrilavelS7F1Send]		= "PrilavelS7F1Send";
-		class_name[DBG_PrilavelS7F2Response]	= "PrilavelS7F2Response";
-		class_name[DBG_PrilavelS7F27Send]		= "PrilavelS7F27Send";
-		class_name[DBG_PrilavelS7F29Send]		= "PrilavelS7F29Send";
-		class_name[DBG_PrilavelS7F3Send]		= "PrilavelS7F3Send";
-		class_name[DBG_PrilavelS7F4Response]	= "PrilavelS7F4Response";
-		class_name[DBG_PrilavelS7F5Send]		= "PrilavelS7F5Send";
-		class_name[DBG_PrilavelSpool]			= "PrilavelSpool";
-		class_name[DBG_PrilavelSpoolList]		= "PrilavelSpoolList";
-		class_name[DBG_PrilavelSpoolUnit]		= "PrilavelSpoolUnit";
-		class_name[DBG_PrilavelSpoolSend]		= "PrilavelSpoolSend";
-		class_name[DBG_PrilavelSpoolRsp]		= "PrilavelSpoolRsp";
-		class_name[DBG_PrilavelSpoolRspUnit]	= "PrilavelSpoolRspUnit";
-		class_name[DBG_PrilavelSubst]			= "PrilavelSubst";
-		class_name[DBG_PrilavelLocHist]			= "PrilavelLocHist";
-		class_name[DBG_PrilavelSV]				= "PrilavelSV";
-		class_name[DBG_PrilavelTermMsg]			= "PrilavelTermMsg";
-		class_name[DBG_PrilavelTermMultiMsg]	= "PrilavelTermMultiMsg";
-		class_name[DBG_PrilavelTrace]			= "PrilavelTrace";
-		class_name[DBG_PrilavelTraceData]		= "PrilavelTraceData";
-		class_name[DBG_PrilavelV]				= "PrilavelV";
-		class_name[DBG_PrilavelV_Value]			= "PrilavelV_Value";
-		class_name[DBG_PrilavelV_ValueList]		= "PrilavelV_ValueList";
-		class_name[DBG_PrilavelEC_Name]			= "PrilavelEC_Name";
-		class_name[DBG_PrilavelEC_NameList]		= "PrilavelEC_NameList";
-		class_name[DBG_PrilavelSV_Name]			= "PrilavelSV_Name";
-		class_name[DBG_PrilavelSV_NameList]		= "PrilavelSV_NameList";
+		class_name[DBG_DshCarActionRsp]	= "DshCarActionRsp";
+		class_name[DBG_DshPortActionRsp]	= "DshPortActionRsp";
+		class_name[DBG_DshAccessError]		= "DshAccessError";
+		class_name[DBG_DshPortAccessRsp]	= "DshPortAccessRsp";
+		class_name[DBG_DshS5F1Send]		= "DshS5F1Send";
+		class_name[DBG_DshS6F11Send]		= "DshS6F11Send";
+		class_name[DBG_DshS7F1Send]		= "DshS7F1Send";
+		class_name[DBG_DshS7F2Response]	= "DshS7F2Response";
+		class_name[DBG_DshS7F27Send]		= "DshS7F27Send";
+		class_name[DBG_DshS7F29Send]		= "DshS7F29Send";
+		class_name[DBG_DshS7F3Send]		= "DshS7F3Send";
+		class_name[DBG_DshS7F4Response]	= "DshS7F4Response";
+		class_name[DBG_DshS7F5Send]		= "DshS7F5Send";
+		class_name[DBG_DshSpool]			= "DshSpool";
+		class_name[DBG_DshSpoolList]		= "DshSpoolList";
+		class_name[DBG_DshSpoolUnit]		= "DshSpoolUnit";
+		class_name[DBG_DshSpoolSend]		= "DshSpoolSend";
+		class_name[DBG_DshSpoolRsp]		= "DshSpoolRsp";
+		class_name[DBG_DshSpoolRspUnit]	= "DshSpoolRspUnit";
+		class_name[DBG_DshSubst]			= "DshSubst";
+		class_name[DBG_DshLocHist]			= "DshLocHist";
+		class_name[DBG_DshSV]				= "DshSV";
+		class_name[DBG_DshTermMsg]			= "DshTermMsg";
+		class_name[DBG_DshTermMultiMsg]	= "DshTermMultiMsg";
+		class_name[DBG_DshTrace]			= "DshTrace";
+		class_name[DBG_DshTraceData]		= "DshTraceData";
+		class_name[DBG_DshV]				= "DshV";
+		class_name[DBG_DshV_Value]			= "DshV_Value";
+		class_name[DBG_DshV_ValueList]		= "DshV_ValueList";
+		class_name[DBG_DshEC_Name]			= "DshEC_Name";
+		class_name[DBG_DshEC_NameList]		= "DshEC_NameList";
+		class_name[DBG_DshSV_Name]			= "DshSV_Name";
+		class_name[DBG_DshSV_NameList]		= "DshSV_NameList";
 
-		class_name[DBG_PrilavelS2F17Send]		= "PrilavelS2F17Send";
-		class_name[DBG_PrilavelS2F18Response]	= "PrilavelS2F18Response";
-		class_name[DBG_PrilavelFPP]				= "PrilavelFPP";
-		class_name[DBG_PrilavelCCode]			= "PrilavelCCode";
-		class_name[DBG_PrilavelPPara]			= "PrilavelPPara";
-		class_name[DBG_PrilavelS7F23Send]		= "PrilavelS7F23Send";
-		class_name[DBG_PrilavelS7F24Response]	= "PrilavelS7F24Response";
-		class_name[DBG_PrilavelS7F25Send]		= "PrilavelS7F25Send";
+		class_name[DBG_DshS2F17Send]		= "DshS2F17Send";
+		class_name[DBG_DshS2F18Response]	= "DshS2F18Response";
+		class_name[DBG_DshFPP]				= "DshFPP";
+		class_name[DBG_DshCCode]			= "DshCCode";
+		class_name[DBG_DshPPara]			= "DshPPara";
+		class_name[DBG_DshS7F23Send]		= "DshS7F23Send";
+		class_name[DBG_DshS7F24Response]	= "DshS7F24Response";
+		class_name[DBG_DshS7F25Send]		= "DshS7F25Send";
 	}
 }
 }

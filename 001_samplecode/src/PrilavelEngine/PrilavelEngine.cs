@@ -2,18 +2,15 @@ using System;
 using System.Threading;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using static eng_api;
-using static eng_lib;
-using static HSMS;
+using static ZalvaLin.eng_api;
+using static ZalvaLin.eng_lib;
+using static ZalvaLin.HSMS;
 
-using PrilavelCallback;
-using PrilavelOrg;
-using static PrilavelDebug;
-using PrilavelEnumParam;
+using static ZalvaLin.DshDebug;
 
 namespace	ZalvaLin
 {
-	public class PrilavelEngine : IDisposable
+	public class DshEngine : IDisposable
 	{
 		private bool disposed = false;
 		public static bool msg_free_mode = true;
@@ -26,11 +23,11 @@ namespace	ZalvaLin
 		public bool activated = false;
 		public string err_str = "";
 
-		private PrilavelCallback.PrilavelMsgPollEventHandler ev_handler;
+		private DshCallback.DshMsgPollEventHandler ev_handler;
 		private Thread thread;
 		private int poll_activated = 0;
 
-		private PrilavelDebug dbg_class = new PrilavelDebug();
+		private DshDebug dbg_class = new DshDebug();
 		IntPtr ev = IntPtr.Zero;
 
 		private static eng_api.CallbackDefaultPtr	cback_enable = new CallbackDefaultPtr(callback_enable);
@@ -55,22 +52,22 @@ namespace	ZalvaLin
 
 		private static int s1f13_mdln_len = 0;
 
-		public	PrilavelEngine()
+		public	DshEngine()
 		{
 			new_up();
 		}
 
-		public	PrilavelEngine(string comm_def,string config_file)
+		public	DshEngine(string comm_def,string config_file)
 		{
 			comm_file = comm_def;
 			this.config_file = config_file;
 			new_up();
 		}
 
-		~PrilavelEngine()
+		~DshEngine()
 		{
 			Dispose();
-			OutLogN((int)FUNC.PrilavelEngine, (int)TYPE.DELETE);
+			OutLogN((int)FUNC.DshEngine, (int)TYPE.DELETE);
 		}
 
 		public void Dispose()
@@ -78,14 +75,14 @@ namespace	ZalvaLin
 			if(!disposed){
 				GC.SuppressFinalize(this);
 				disposed = true;
-				OutLogN((int)FUNC.PrilavelEngine,(int)TYPE.DISPOSE);
+				OutLogN((int)FUNC.DshEngine,(int)TYPE.DISPOSE);
 			}
 		}
 
 		private void new_up()
 		{
-			init_PrilavelDebug();
-			OutLogN((int)FUNC.PrilavelEngine, (int)TYPE.CREATE);
+			init_DshDebug();
+			OutLogN((int)FUNC.DshEngine, (int)TYPE.CREATE);
 		}
 
 		public	int start(int bkup_flag)
@@ -101,7 +98,7 @@ namespace	ZalvaLin
 					Process.Start(psi);
 				}else{
 					ProcessStartInfo psi = new ProcessStartInfo();
-					psi.FileName = "PRILAVELEng4DLLError.exe";
+					psi.FileName = "DSHEng4DLLError.exe";
 					psi.Arguments = "";
 					Process.Start(psi);
 				}
@@ -126,7 +123,7 @@ namespace	ZalvaLin
 		{
 			if( activated == false ) return OK;
 			stop_poll();
-			PrilavelLimit.stop_event_monitor();
+			DshLimit.stop_event_monitor();
 			EngStop();
 			activated  = false;
 			return OK;
@@ -198,7 +195,7 @@ namespace	ZalvaLin
 			return OK;
 		}
 
-		public	void start_poll(PrilavelCallback.PrilavelMsgPollEventHandler handler)
+		public	void start_poll(DshCallback.DshMsgPollEventHandler handler)
 		{
 			if( poll_activated != 0 ) return;
 			ev_handler	= handler;
@@ -241,9 +238,9 @@ namespace	ZalvaLin
 							msg = (DSHMSG)Marshal.PtrToStructure(minfo.smsg, typeof(DSHMSG));
 							ev_handler(minfo.trid,ref msg);
 							if(msg_free_mode){
-								eng_lib.PrilavelFreeMsg(minfo.smsg);
+								eng_lib.DshFreeMsg(minfo.smsg);
 							}else{
-								eng_lib.PrilavelFreeMem(minfo.smsg);
+								eng_lib.DshFreeMem(minfo.smsg);
 							}
 						}
 						else{
@@ -260,7 +257,7 @@ namespace	ZalvaLin
 			poll_activated = 0;
 		}
 
-		public	int enable(PrilavelCallback.callback_enable callback, uint upara)
+		public	int enable(DshCallback.callback_enable callback, uint upara)
 		{
 			TEnable_attr_save save = new TEnable_attr_save();
 			save.callback = callback;
@@ -275,7 +272,7 @@ namespace	ZalvaLin
 		public struct TEnable_attr_save
 		{
 			public uint upara;
-			public PrilavelCallback.callback_enable callback;
+			public DshCallback.callback_enable callback;
 		}
 
 		public	int cancel()
@@ -283,7 +280,7 @@ namespace	ZalvaLin
 			return EngCancelEnable();
 		}
 
-		public	int disable(uint ceid, PrilavelCallback.callback_disable callback, uint upara)
+		public	int disable(uint ceid, DshCallback.callback_disable callback, uint upara)
 		{
 			TDisable_attr_save save = new TDisable_attr_save();
 			save.callback = callback;
@@ -298,7 +295,7 @@ namespace	ZalvaLin
 		public struct TDisable_attr_save
 		{
 			public uint upara;
-			public PrilavelCallback.callback_disable callback;
+			public DshCallback.callback_disable callback;
 		}
 
 		private	static	int callback_disable(int end_status, IntPtr save_ptr)
@@ -310,7 +307,7 @@ namespace	ZalvaLin
 		}
 
 		// non event report message request send
-		public	static	int send_request(ref DSHMSG smsg,ref DSHMSG rmsg,PrilavelCallback.callback_send_request callback,uint upara)
+		public	static	int send_request(ref DSHMSG smsg,ref DSHMSG rmsg,DshCallback.callback_send_request callback,uint upara)
 		{
 			TRequest_attr_save save = new TRequest_attr_save();
 			save.upara	  = upara;
@@ -327,7 +324,7 @@ namespace	ZalvaLin
 		{
 			public uint upara;
 			public DSHMSG rmsg;
-			public PrilavelCallback.callback_send_request callback;
+			public DshCallback.callback_send_request callback;
 			public IntPtr rptr;
 		}
 
@@ -336,7 +333,7 @@ namespace	ZalvaLin
 			TRequest_attr_save save = (TRequest_attr_save)Marshal.PtrToStructure(save_ptr,typeof(TRequest_attr_save));
 			if(end_status == OK) save.rmsg = rmsg;
 			save.callback(end_status, ref save.rmsg, save.upara);
-			if(end_status == OK) eng_lib.PrilavelFreeMsg(ref rmsg);
+			if(end_status == OK) eng_lib.DshFreeMsg(ref rmsg);
 			Marshal.FreeCoTaskMem(save_ptr);
 			return OK;
 		}
@@ -352,7 +349,7 @@ namespace	ZalvaLin
 			{
 				dsm = (DSHMSG)Marshal.PtrToStructure(rptr, typeof(DSHMSG));
 				rmsg = dsm;
-				eng_lib.PrilavelFreeMem(rptr);
+				eng_lib.DshFreeMem(rptr);
 			}
 			return ret;
 		}
@@ -360,27 +357,27 @@ namespace	ZalvaLin
 		// non event report message response send
 		public	static	int send_response(uint trid,ref DSHMSG rmsg)
 		{
-			int ret = eng_lib.PrilavelResponseSxFy(trid,ref rmsg,callback_def.cback_rsp);
+			int ret = eng_lib.DshResponseSxFy(trid,ref rmsg,callback_def.cback_rsp);
 			wait_rsp_sent(trid);
 			return ret;
 		}
 
 		// free msg buffer
-		public	static	void prilavel_free_msg(ref DSHMSG msg)
+		public	static	void dsh_free_msg(ref DSHMSG msg)
 		{
-			eng_lib.PrilavelFreeMsg(ref msg);
+			eng_lib.DshFreeMsg(ref msg);
 		}
 
 		// free buffer
-		public	static	void prilavel_free_buff(IntPtr p)
+		public	static	void dsh_free_buff(IntPtr p)
 		{
-			eng_lib.PrilavelFreeMem(p);
+			eng_lib.DshFreeMem(p);
 		}
 
 		// free msg buffer
-		public	static	void prilavel_free_msg_buffer(ref DSHMSG msg)
+		public	static	void dsh_free_msg_buffer(ref DSHMSG msg)
 		{
-			eng_lib.PrilavelFreeMem(msg.buffer);
+			eng_lib.DshFreeMem(msg.buffer);
 		}
 
 		// get serial no.
@@ -388,7 +385,7 @@ namespace	ZalvaLin
 		{
 			string str;
 			IntPtr sptr = Marshal.AllocCoTaskMem(128);
-			eng_lib.PrilavelGetSerialNo(sptr);
+			eng_lib.DshGetSerialNo(sptr);
 			str = Marshal.PtrToStringAnsi(sptr);
 			Marshal.FreeCoTaskMem(sptr);
 			return str;
@@ -398,52 +395,52 @@ namespace	ZalvaLin
 		public	static	int check_backup_all(string bkup_dir,ref string error)
 		{
 			error = "EC backup file error";
-			int ret = PrilavelCkBkupEcInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			int ret = DshCkBkupEcInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "SV backup file error";
-			ret = PrilavelCkBkupSvInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupSvInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "DVVAL backup file error";
-			ret = PrilavelCkBkupDvInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupDvInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "REPORT backup file error";
-			ret = PrilavelCkBkupRpInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupRpInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "CE backup file error";
-			ret = PrilavelCkBkupCeInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupCeInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "PP backup file error";
-			ret = PrilavelCkBkupPpInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupPpInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "FPP backup file error";
-			ret = PrilavelCkBkupFppInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupFppInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "RECIPE backup file error";
-			ret = PrilavelCkBkupRcpInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupRcpInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "CARRIER backup file error";
-			ret = PrilavelCkBkupCarInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupCarInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "SUBSTRATE backup file error";
-			ret = PrilavelCkBkupSubstInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupSubstInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "CJ backup file error";
-			ret = PrilavelCkBkupCjInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupCjInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "PRJT backup file error";
-			ret = PrilavelCkBkupPrjInfo(bkup_dir, UP_FLAG, ref binfo);
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			ret = DshCkBkupPrjInfo(bkup_dir, UP_FLAG, ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 			if(ret < 0) return ret;
 			error = "";
 			return OK;
@@ -456,79 +453,79 @@ namespace	ZalvaLin
 			time_stamp = Marshal.PtrToStringAnsi(binfo.time_stamp);
 			rec_count = binfo.rec_count;
 			generation = binfo.file_index;
-			PrilavelFreeTBACKUP_INFO(ref binfo);
+			DshFreeTBACKUP_INFO(ref binfo);
 		}
 
 		// check up backup info one by one
 		public	static	int check_backup_EC(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupEcInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupEcInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_SV(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupSvInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupSvInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_DV(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupDvInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupDvInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_RP(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupRpInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupRpInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_CE(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupCeInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupCeInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_PP(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupPpInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupPpInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_FPP(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupFppInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupFppInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_RCP(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupRcpInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupRcpInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_CAR(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupCarInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupCarInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_SUBST(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupSubstInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupSubstInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_CJ(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupCjInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupCjInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}
 		public	static	int check_backup_PRJ(string bkup_dir)
 		{
-			int ret = PrilavelCkBkupPrjInfo(bkup_dir, UP_FLAG, ref binfo);
+			int ret = DshCkBkupPrjInfo(bkup_dir, UP_FLAG, ref binfo);
 			if( ret >= 0 ) get_backup_info();
 			return ret;
 		}

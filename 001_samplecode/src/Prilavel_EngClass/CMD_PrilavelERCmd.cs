@@ -3,27 +3,27 @@ using System;
 using System.Runtime.InteropServices;
 
 //---------------------------------------------//
-//    class name  : PrilavelERCmd                   //
+//    class name  : DshERCmd                   //
 //---------------------------------------------//
 //     メモリ確保は constructer 、
 //     メモリ開放は destructer で行なってください。
 
 namespace ZalvaLin {
-  public class PrilavelERCmd : System.IDisposable {
+  public class DshERCmd : System.IDisposable {
     public string objspec;		// Object Specifier 
     public string cmd;			// Command Name 
 
     public int count;			// Parameter 
-    public PrilavelObjParaList[] list;		// Item/Para In/Value
-    public PrilavelDataItemList[] sub_list;	// allocate list
-    public PrilavelObjParaList[] mlist;		// Multiple Transaction
+    public DshObjParaList[] list;		// Item/Para In/Value
+    public DshDataItemList[] sub_list;	// allocate list
+    public DshObjParaList[] mlist;		// Multiple Transaction
 
 
     //デストラクタClassModuleの解放に使われる
-    ~PrilavelERCmd()
+    ~DshERCmd()
     {
       Dispose();
-      PrilavelDebug.OutLogN(27,-1);
+      DshDebug.OutLogN(27,-1);
     }
     public void Dispose()
     {
@@ -35,17 +35,17 @@ namespace ZalvaLin {
 	count=0;
         GC.SuppressFinalize(this); // メモリ開放済のマーク
 	disposed=true;
-        PrilavelDebug.OutLogN(27,0);
+        DshDebug.OutLogN(27,0);
       }
     }
 
     //--------------------
-    public PrilavelERCmd() {
+    public DshERCmd() {
       new_up();
     }
 
     //--------------------
-    public PrilavelERCmd(string objspec, string cmd) {
+    public DshERCmd(string objspec, string cmd) {
       this.objspec = objspec;
       this.cmd = cmd;
       new_up();
@@ -54,7 +54,7 @@ namespace ZalvaLin {
     //---------------------
     // private
     private void new_up() {
-    	PrilavelDebug.OutLogN(27,1);
+    	DshDebug.OutLogN(27,1);
     }
 
 
@@ -91,11 +91,11 @@ namespace ZalvaLin {
       Array.Resize(ref sub_list, count+1);
       Array.Resize(ref mlist, count+1);
 
-      list[count] = new PrilavelObjParaList();
+      list[count] = new DshObjParaList();
       list[count].multi_flag = 0;
       list[count].add_para( pname, pfmt, psize, pval );
       if( pfmt == 0 ) {
-        sub_list[count] = new PrilavelDataItemList();
+        sub_list[count] = new DshDataItemList();
       }
 
       count++;
@@ -130,7 +130,7 @@ namespace ZalvaLin {
       if( index>=count)return -1;
 
       list[index].multi_flag=1;
-      mlist[index] = new PrilavelObjParaList();
+      mlist[index] = new DshObjParaList();
       return 0;
     }
 
@@ -166,7 +166,7 @@ namespace ZalvaLin {
 
       TERCMD_INFO erptr = new TERCMD_INFO();
 
-      if (eng_lib.PrilavelDecodeS2F49(ref smsg, ref erptr) < 0)
+      if (eng_lib.DshDecodeS2F49(ref smsg, ref erptr) < 0)
 	return -1;
 
       //objspec,cmd
@@ -237,12 +237,12 @@ namespace ZalvaLin {
       }
 
       // 後始末
-      eng_lib.PrilavelFreeTERCMD_INFO(ref erptr);
+      eng_lib.DshFreeTERCMD_INFO(ref erptr);
       return 0;
     }
 
     //---------------------
-    public void copy(ref PrilavelERCmd dst) {
+    public void copy(ref DshERCmd dst) {
 
       dst.objspec=objspec;
       dst.cmd=cmd;
@@ -252,8 +252,8 @@ namespace ZalvaLin {
       Array.Resize(ref dst.sub_list, count);
 
       for(int i=0; i<count; i++){
-        dst.list[i]=new PrilavelObjParaList();
-        dst.sub_list[i]=new PrilavelDataItemList();
+        dst.list[i]=new DshObjParaList();
+        dst.sub_list[i]=new DshDataItemList();
 	list[i].copy(ref dst.list[i] );
 	if( sub_list[i]!=null ) sub_list[i].copy(ref dst.sub_list[i]);
       }

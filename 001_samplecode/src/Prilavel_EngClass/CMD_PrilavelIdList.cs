@@ -3,13 +3,13 @@ using System;
 using System.Runtime.InteropServices;
 
 //---------------------------------------------//
-//    class name  : PrilavelIdList                  //
+//    class name  : DshIdList                  //
 //---------------------------------------------//
 //     メモリ確保は constructer 、
 //     メモリ開放は destructer で行なってください。
 
 namespace ZalvaLin {
-  public class PrilavelIdList  {
+  public class DshIdList  {
 
   //---------------------
   static public int StoreBIN_DLIST( IntPtr lptr, uint[]id_list, string[] name_list, int list_size)
@@ -27,7 +27,7 @@ namespace ZalvaLin {
 	  name_list[i] = Marshal.PtrToStringAnsi( sname[i] );
 	}
       }
-      eng_lib.PrilavelFreeTBIN_DLIST(lptr);
+      eng_lib.DshFreeTBIN_DLIST(lptr);
       return count;
   }
 
@@ -47,7 +47,7 @@ namespace ZalvaLin {
 	  name_list[i] = Marshal.PtrToStringAnsi( sname[i] );
 	}
       }
-      eng_lib.PrilavelFreeTTEXT_DLIST(lptr);
+      eng_lib.DshFreeTTEXT_DLIST(lptr);
       return count;
   }
 

@@ -3,29 +3,29 @@ using System;
 using System.Runtime.InteropServices;
 
 //---------------------------------------------//
-//    class name  : PrilavelRCmd                    //
+//    class name  : DshRCmd                    //
 //---------------------------------------------//
 //     メモリ確保は constructer 、
 //     メモリ開放は destructer で行なってください。
 
 namespace ZalvaLin {
   //-----------------------------------------------------------------
-  //   class name  : PrilavelRCmd
+  //   class name  : DshRCmd
   //-----------------------------------------------------------------
-  public class PrilavelRCmd {
+  public class DshRCmd {
 
     public string cmd;			// Remote-Command Name
     public int count;				// Parameter Item Count
-    public PrilavelObjPara[] list;		// Param-List( Item, Format, Length, Value )
+    public DshObjPara[] list;		// Param-List( Item, Format, Length, Value )
 
-    public PrilavelObjSubPara[] sub_list;	// Sub-Param-List( Item, Format, Length, Value )
+    public DshObjSubPara[] sub_list;	// Sub-Param-List( Item, Format, Length, Value )
     private bool disposed = false;
     
     //デストラクタClassModuleの解放に使われる
-    ~PrilavelRCmd()
+    ~DshRCmd()
     {
       Dispose();
-      PrilavelDebug.OutLogN(56,-1);
+      DshDebug.OutLogN(56,-1);
     }
     public void Dispose()
     {
@@ -38,18 +38,18 @@ namespace ZalvaLin {
 	count=0;
         GC.SuppressFinalize(this); // メモリ開放済のマーク
 	disposed=true;
-      	PrilavelDebug.OutLogN(56,0);
+      	DshDebug.OutLogN(56,0);
       }
     }
 
     //--------------------
-    public PrilavelRCmd() {
+    public DshRCmd() {
       
       new_up();
     }
 
     //--------------------
-    public PrilavelRCmd(string cmd) {
+    public DshRCmd(string cmd) {
 
       set_cmd(cmd);
       new_up();
@@ -58,7 +58,7 @@ namespace ZalvaLin {
     //--------------------
     // private
     private void new_up() {
-    	PrilavelDebug.OutLogN(56,1);
+    	DshDebug.OutLogN(56,1);
     }
 
     //---------------------
@@ -94,9 +94,9 @@ namespace ZalvaLin {
       Array.Resize(ref list, count + 1);
       Array.Resize(ref sub_list, count + 1);
 
-      list[count] = new PrilavelObjPara(pname, format, size, pval);
+      list[count] = new DshObjPara(pname, format, size, pval);
       if (format == 0) {
-	sub_list[count] = new PrilavelObjSubPara();
+	sub_list[count] = new DshObjSubPara();
       }
 
       count += 1;
@@ -139,7 +139,7 @@ namespace ZalvaLin {
 
       TRCMD_INFO erptr = new TRCMD_INFO();
 
-      if (eng_lib.PrilavelDecodeS2F41(ref smsg, ref erptr) < 0)
+      if (eng_lib.DshDecodeS2F41(ref smsg, ref erptr) < 0)
 	return -1;
 
       // RCmd
@@ -175,12 +175,12 @@ namespace ZalvaLin {
       }
 
       // 後始末
-      eng_lib.PrilavelFreeTRCMD_INFO(ref erptr);
+      eng_lib.DshFreeTRCMD_INFO(ref erptr);
       return 0;
     }
 
     //---------------------
-    public void copy(ref PrilavelRCmd dst) {
+    public void copy(ref DshRCmd dst) {
 
       dst.clear();
 
@@ -191,9 +191,9 @@ namespace ZalvaLin {
         Array.Resize(ref dst.list, count);
         Array.Resize(ref dst.sub_list, count);
         for(int i=0; i<count; i++){
-          dst.list[i]=new PrilavelObjPara(list[i].name, list[i].format, list[i].size, list[i].value);
+          dst.list[i]=new DshObjPara(list[i].name, list[i].format, list[i].size, list[i].value);
           if( sub_list[i]!=null ){
-            dst.sub_list[i]=new PrilavelObjSubPara();
+            dst.sub_list[i]=new DshObjSubPara();
             sub_list[i].copy(ref dst.sub_list[i]);
 	  }
         }

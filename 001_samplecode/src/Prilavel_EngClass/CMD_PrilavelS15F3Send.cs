@@ -3,23 +3,23 @@ using System;
 using System.Runtime.InteropServices;
 
 //---------------------------------------------//
-//    class name  : PrilavelS15F3Send               //
+//    class name  : DshS15F3Send               //
 //---------------------------------------------//
 //     メモリ確保は constructer 、
 //     メモリ開放は destructer で行なってください。
 
 namespace ZalvaLin {
-  public class PrilavelS15F3Send : System.IDisposable {
+  public class DshS15F3Send : System.IDisposable {
 
     public string rcpid;		// Recipe ID 
     public int rmnscmd;		// Upload/download requestment
 
     //---------------------- for EngSendS15F3 param
     public struct TS15F3_attr_save {	
-			public PrilavelS15Rsp		rspinfo;
+			public DshS15Rsp		rspinfo;
 	    public uint 			upara;
 	    public IntPtr 			erptr;
-	    public PrilavelCallback.callback_s15f3	callback;
+	    public DshCallback.callback_s15f3	callback;
     }
 
 
@@ -29,11 +29,11 @@ namespace ZalvaLin {
     private bool disposed = false;
     
     //デストラクタClassModuleの解放に使われる
-    ~PrilavelS15F3Send()
+    ~DshS15F3Send()
     {
       Dispose();
 
-      PrilavelDebug.OutLogN(78,-1);
+      DshDebug.OutLogN(78,-1);
     }
     public void Dispose()
     {
@@ -41,18 +41,18 @@ namespace ZalvaLin {
         GC.SuppressFinalize(this); // メモリ開放済のマーク
         disposed = true;
 	
-      	PrilavelDebug.OutLogN(78,0);
+      	DshDebug.OutLogN(78,0);
       }
     }
 
     //--------------------
-    public PrilavelS15F3Send() {
+    public DshS15F3Send() {
       new_up();
     }
     //--------------------
     // private
     private void new_up() {
-    	PrilavelDebug.OutLogN(78,1);
+    	DshDebug.OutLogN(78,1);
     }
 
     //---------------------
@@ -63,24 +63,24 @@ namespace ZalvaLin {
 
     //---------------------
     // send
-    public int send(string rcpid, int rmnscmd, ref PrilavelS15Rsp rspinfo, PrilavelCallback.callback_s15f3 callback, uint upara) {
+    public int send(string rcpid, int rmnscmd, ref DshS15Rsp rspinfo, DshCallback.callback_s15f3 callback, uint upara) {
 	  return send_S15F3(rcpid, rmnscmd, ref rspinfo, callback, upara);
     }
 
     //---------------------
     // send_S15F3
-    public int send_S15F3(string rcpid, int rmnscmd, ref PrilavelS15Rsp rspinfo, PrilavelCallback.callback_s15f3 callback, uint upara) {
+    public int send_S15F3(string rcpid, int rmnscmd, ref DshS15Rsp rspinfo, DshCallback.callback_s15f3 callback, uint upara) {
       this.rcpid = rcpid;
       this.rmnscmd = rmnscmd;
       return send_S15F3(ref rspinfo, callback, upara);
     }
 
     //---------------------
-    public int send( ref PrilavelS15Rsp rspinfo, PrilavelCallback.callback_s15f3 callback, uint upara) {
+    public int send( ref DshS15Rsp rspinfo, DshCallback.callback_s15f3 callback, uint upara) {
 	  return send_S15F3(ref rspinfo, callback, upara);
     }
     //---------------------
-    public int send_S15F3(ref PrilavelS15Rsp rspinfo, PrilavelCallback.callback_s15f3 callback, uint upara) {
+    public int send_S15F3(ref DshS15Rsp rspinfo, DshCallback.callback_s15f3 callback, uint upara) {
       rspinfo.clear();
 
       TS15F3_attr_save sp;
@@ -119,12 +119,12 @@ namespace ZalvaLin {
 	sp.rspinfo.rmack = einfo.rmack;
 
 	sp.rspinfo.set_count( einfo.err_count );
-	PrilavelObjError.copy_err_list(einfo.err_list, ref sp.rspinfo.list, einfo.err_count );
+	DshObjError.copy_err_list(einfo.err_list, ref sp.rspinfo.list, einfo.err_count );
       }
     
       sp.callback.Invoke(end_status, ref sp.rspinfo, sp.upara);
 
-      if( end_status == 0 )eng_lib.PrilavelFreeTRCP_ERR_INFO(ref einfo);
+      if( end_status == 0 )eng_lib.DshFreeTRCP_ERR_INFO(ref einfo);
       Marshal.FreeCoTaskMem(sp.erptr);
       Marshal.FreeCoTaskMem(save_ptr);
 
@@ -133,13 +133,13 @@ namespace ZalvaLin {
 
     //---------------------
     //  EngSendS15F3
-    public int send_wait(string rcpid, int rmnscmd, ref PrilavelS15Rsp rspinfo) {
+    public int send_wait(string rcpid, int rmnscmd, ref DshS15Rsp rspinfo) {
       this.rcpid = rcpid;
       this.rmnscmd = rmnscmd;
       return send_wait( ref rspinfo);
     }
     //--------------------
-    public int send_wait(ref PrilavelS15Rsp rspinfo) {
+    public int send_wait(ref DshS15Rsp rspinfo) {
 
       rspinfo.clear();
 
@@ -150,8 +150,8 @@ namespace ZalvaLin {
       if (result >= 0) {
 	rspinfo.rmack = erptr.rmack;
 	rspinfo.set_count( erptr.err_count );
-	PrilavelObjError.copy_err_list(erptr.err_list, ref rspinfo.list, erptr.err_count );
-	eng_lib.PrilavelFreeTRCP_ERR_INFO(ref erptr);
+	DshObjError.copy_err_list(erptr.err_list, ref rspinfo.list, erptr.err_count );
+	eng_lib.DshFreeTRCP_ERR_INFO(ref erptr);
       }
       return result;
     }

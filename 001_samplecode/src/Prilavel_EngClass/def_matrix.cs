@@ -2,9 +2,9 @@ using System;
 
 namespace ZalvaLin {
   //---------------------------------------------//
-  //    class name  : prilavel_const                  //
+  //    class name  : dsh_const                  //
   //---------------------------------------------//
-  public class prilavel_const {
+  public class dsh_const {
 
     // comm.stat.(CEX_RSV_COMMUNICATING)
     public const int CEX_RSV_COMMUNICATING = 0;

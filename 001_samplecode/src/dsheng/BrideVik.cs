@@ -4,37 +4,37 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-public class PrilavelS15F13Send : IDisposable
+public class DshS15F13Send : IDisposable
 {
-    public PrilavelRecipe rcp_class;
+    public DshRecipe rcp_class;
     public int update_flag = 0;
     TRCP_INFO pinfo = new TRCP_INFO();
     bool disposed = false;
-    public PrilavelS15F13Send()
+    public DshS15F13Send()
     { new_up(); }
-    public PrilavelS15F13Send(int update_flag, ref PrilavelRecipe rclass)
+    public DshS15F13Send(int update_flag, ref DshRecipe rclass)
     {
         this.update_flag = update_flag;
-        rcp_class = new PrilavelRecipe();
+        rcp_class = new DshRecipe();
         rclass.copy(ref rcp_class);
         new_up();
     }
-    public PrilavelS15F13Send(string rcpid)
+    public DshS15F13Send(string rcpid)
     {
-        rcp_class = new PrilavelRecipe(rcpid);
+        rcp_class = new DshRecipe(rcpid);
         new_up();
     }
-    public PrilavelS15F13Send(int update_flag, string rcpid)
+    public DshS15F13Send(int update_flag, string rcpid)
     {
         this.update_flag = update_flag;
-        rcp_class = new PrilavelRecipe(rcpid);
+        rcp_class = new DshRecipe(rcpid);
         new_up();
     }
 
-    ~PrilavelS15F13Send()
+    ~DshS15F13Send()
     {
         Dispose();
-        PrilavelDebug.OutLogN(74, -1);
+        DshDebug.OutLogN(74, -1);
     }
 
     public void Dispose()
@@ -48,37 +48,37 @@ public class PrilavelS15F13Send : IDisposable
             }
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(74, 0);
+            DshDebug.OutLogN(74, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(74, 1);
+        DshDebug.OutLogN(74, 1);
     }
     public void set_update_flag(int flag)
     {
         update_flag = flag;
     }
 
-    public void set_recipe(ref PrilavelRecipe rclass)
+    public void set_recipe(ref DshRecipe rclass)
     {
-        if (rcp_class == null) rcp_class = new PrilavelRecipe();
+        if (rcp_class == null) rcp_class = new DshRecipe();
         rclass.copy(ref rcp_class);
     }
 
-    public int send(string rcpid, int update_flag, ref PrilavelS15Rsp rsp_info, PrilavelCallback.callback_s15f13 callback,
+    public int send(string rcpid, int update_flag, ref DshS15Rsp rsp_info, DshCallback.callback_s15f13 callback,
                     uint upara)
     {
         this.update_flag = update_flag;
-        rcp_class = new PrilavelRecipe(rcpid);
+        rcp_class = new DshRecipe(rcpid);
         return (send_s15f13(ref rsp_info, callback, upara));
     }
-    public int send(ref PrilavelS15Rsp rsp_info, PrilavelCallback.callback_s15f13 callback, uint upara)
+    public int send(ref DshS15Rsp rsp_info, DshCallback.callback_s15f13 callback, uint upara)
     {
         return (send_s15f13(ref rsp_info, callback, upara));
     }
-    public int send_s15f13(ref PrilavelS15Rsp rsp_info, PrilavelCallback.callback_s15f13 callback,
+    public int send_s15f13(ref DshS15Rsp rsp_info, DshCallback.callback_s15f13 callback,
                             uint upara)
     {
         if (rcp_class == null) return (-1);
@@ -88,7 +88,7 @@ public class PrilavelS15F13Send : IDisposable
         return (result);
     }
 
-    int send_S15F13(ref TRCP_INFO pinfo, ref PrilavelS15Rsp rsp_info, PrilavelCallback.callback_s15f13 callback,
+    int send_S15F13(ref TRCP_INFO pinfo, ref DshS15Rsp rsp_info, DshCallback.callback_s15f13 callback,
                      uint upara)
     {
         if (rsp_info == null) return (-1);
@@ -104,7 +104,7 @@ public class PrilavelS15F13Send : IDisposable
         Marshal.StructureToPtr(para, spara_ptr, false);
 
         int result = eng_api.EngSendS15F13(ref pinfo, update_flag, para.erptr, cback_s15f13, spara_ptr);
-        eng_lib.PrilavelFreeTRCP_INFO(ref pinfo);
+        eng_lib.DshFreeTRCP_INFO(ref pinfo);
         if (result < 0)
         {
             Marshal.FreeCoTaskMem(para.erptr);
@@ -115,10 +115,10 @@ public class PrilavelS15F13Send : IDisposable
     static eng_api.CallbackS15F13Ptr cback_s15f13 = new eng_api.CallbackS15F13Ptr(callback_S15F13);
     public struct TS15F13_para_save
     {
-        public PrilavelS15Rsp rsp_info;
+        public DshS15Rsp rsp_info;
         public uint upara;
         public IntPtr erptr;
-        public PrilavelCallback.callback_s15f13 callback;
+        public DshCallback.callback_s15f13 callback;
     };
 
     static int callback_S15F13(int end_status, ref TRCP_ERR_INFO einfo, IntPtr save_ptr)
@@ -128,62 +128,62 @@ public class PrilavelS15F13Send : IDisposable
         {
             para.rsp_info.rmack = einfo.rmack;
             para.rsp_info.set_count(einfo.err_count);
-            PrilavelObjError.copy_err_list(einfo.err_list, ref para.rsp_info.list, einfo.err_count);
-            eng_lib.PrilavelFreeTRCP_ERR_INFO(ref einfo);
+            DshObjError.copy_err_list(einfo.err_list, ref para.rsp_info.list, einfo.err_count);
+            eng_lib.DshFreeTRCP_ERR_INFO(ref einfo);
         }
         para.callback(end_status, ref para.rsp_info, para.upara);
         Marshal.FreeCoTaskMem(para.erptr);
         Marshal.FreeCoTaskMem(save_ptr);
         return 0;
     }
-    public int send_wait(string rcpid, ref PrilavelS15Rsp rsp_info)
+    public int send_wait(string rcpid, ref DshS15Rsp rsp_info)
     {
-        rcp_class = new PrilavelRecipe(rcpid);
+        rcp_class = new DshRecipe(rcpid);
         return (send_wait(ref rsp_info));
     }
-    public int send_wait(int update_flag, string rcpid, ref PrilavelS15Rsp rsp_info)
+    public int send_wait(int update_flag, string rcpid, ref DshS15Rsp rsp_info)
     {
         this.update_flag = update_flag;
-        rcp_class = new PrilavelRecipe(rcpid);
+        rcp_class = new DshRecipe(rcpid);
         return (send_wait(ref rsp_info));
     }
-    public int send_wait(ref PrilavelS15Rsp rsp_info)
+    public int send_wait(ref DshS15Rsp rsp_info)
     {
         rsp_info.clear();
         TRCP_ERR_INFO einfo = new TRCP_ERR_INFO();
         int result = rcp_class.prepare_set(ref pinfo);
         if (result < 0) return (result);
         result = eng_api.EngSendS15F13(ref pinfo, update_flag, ref einfo, null, IntPtr.Zero);
-        eng_lib.PrilavelFreeTRCP_INFO(ref pinfo);
+        eng_lib.DshFreeTRCP_INFO(ref pinfo);
         if (result >= 0)
         {
             rsp_info.rmack = einfo.rmack;
             rsp_info.set_count(einfo.err_count);
-            PrilavelObjError.copy_err_list(einfo.err_list, ref rsp_info.list, einfo.err_count);
-            eng_lib.PrilavelFreeTRCP_ERR_INFO(ref einfo);
+            DshObjError.copy_err_list(einfo.err_list, ref rsp_info.list, einfo.err_count);
+            eng_lib.DshFreeTRCP_ERR_INFO(ref einfo);
         }
         return (result);
     }
 }
 
-public class PrilavelPortAccess : IDisposable
+public class DshPortAccess : IDisposable
 {
     public int mode;
     public int count;
     public int[] port_list;
     bool disposed = false;
-    public PrilavelPortAccess()
+    public DshPortAccess()
     { new_up(); }
-    public PrilavelPortAccess(int mode)
+    public DshPortAccess(int mode)
     {
         set_info(mode);
         new_up();
     }
 
-    ~PrilavelPortAccess()
+    ~DshPortAccess()
     {
         Dispose();
-        PrilavelDebug.OutLogN(42, -1);
+        DshDebug.OutLogN(42, -1);
     }
 
     public void Dispose()
@@ -193,15 +193,15 @@ public class PrilavelPortAccess : IDisposable
             clear();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(42, 0);
+            DshDebug.OutLogN(42, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(42, 1);
+        DshDebug.OutLogN(42, 1);
     }
-    public void copy(ref PrilavelPortAccess dst)
+    public void copy(ref DshPortAccess dst)
     {
         dst.clear();
         dst.mode = mode;
@@ -232,7 +232,7 @@ public class PrilavelPortAccess : IDisposable
     {
         clear();
         TACCESS_INFO pinfo = new TACCESS_INFO();
-        int result = eng_lib.PrilavelDecodeS3F27(ref smsg, ref pinfo);
+        int result = eng_lib.DshDecodeS3F27(ref smsg, ref pinfo);
         if (result < 0) return (result);
         mode = pinfo.accessmode;
         if (pinfo.port_count > 0)
@@ -244,11 +244,11 @@ public class PrilavelPortAccess : IDisposable
                 add_port(pid[i]);
             }
         }
-        eng_lib.PrilavelFreeTACCESS_INFO(ref pinfo);
+        eng_lib.DshFreeTACCESS_INFO(ref pinfo);
         return (0);
     }
 }
-public class PrilavelLimit : IDisposable
+public class DshLimit : IDisposable
 {
     public uint vid = 0;
     public string name = "";
@@ -263,18 +263,18 @@ public class PrilavelLimit : IDisposable
     public string units;
     bool disposed = false;
     public bool valid = false;
-    public PrilavelLimit()
+    public DshLimit()
     { new_up(); }
-    public PrilavelLimit(uint vid)
+    public DshLimit(uint vid)
     {
         init_set(vid);
         new_up();
     }
 
-    ~PrilavelLimit()
+    ~DshLimit()
     {
         Dispose();
-        PrilavelDebug.OutLogN(28, -1);
+        DshDebug.OutLogN(28, -1);
     }
 
     public void Dispose()
@@ -284,12 +284,12 @@ public class PrilavelLimit : IDisposable
             free();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(28, 0);
+            DshDebug.OutLogN(28, 0);
         }
     }
     private void new_up()
     {
-        PrilavelDebug.OutLogN(28, 1);
+        DshDebug.OutLogN(28, 1);
     }
 
     void free()
@@ -351,7 +351,7 @@ public class PrilavelLimit : IDisposable
         if (result < 0) return (result);
         format = tvinfo.format;
         name = Marshal.PtrToStringAnsi(tvinfo.name);
-        eng_lib.PrilavelFreeTV_INFO(ref tvinfo);
+        eng_lib.DshFreeTV_INFO(ref tvinfo);
         return (0);
     }
     public void add_limitid(int limitid, IntPtr upper, IntPtr lower)
@@ -360,15 +360,15 @@ public class PrilavelLimit : IDisposable
         Array.Resize(ref upper_db, count + 1);
         Array.Resize(ref lower_db, count + 1);
         id_list[count] = limitid;
-        upper_db[count] = PrilavelLib.PtrToFormatData(upper, format, 1);
-        lower_db[count] = PrilavelLib.PtrToFormatData(lower, format, 1);
+        upper_db[count] = DshLib.PtrToFormatData(upper, format, 1);
+        lower_db[count] = DshLib.PtrToFormatData(lower, format, 1);
         count++;
     }
 
     public void set_min_max(IntPtr min, IntPtr max)
     {
-        limit_min = PrilavelLib.PtrToFormatData(min, format, 1);
-        limit_max = PrilavelLib.PtrToFormatData(max, format, 1);
+        limit_min = DshLib.PtrToFormatData(min, format, 1);
+        limit_max = DshLib.PtrToFormatData(max, format, 1);
     }
 
     public int set()
@@ -378,7 +378,7 @@ public class PrilavelLimit : IDisposable
         if (result < 0) return (result);
         result = eng_api.EngSetVLimit(vid, ref pinfo);
         if (result < 0) result = -9;
-        eng_lib.PrilavelFreeTLIMIT_INFO(ref pinfo);
+        eng_lib.DshFreeTLIMIT_INFO(ref pinfo);
         return (result);
     }
 
@@ -386,10 +386,10 @@ public class PrilavelLimit : IDisposable
     {
         if (count == 0) return (-2);
         int result = 0;
-        eng_lib.PrilavelInitTLIMIT_INFO(ref info, vid, format, 1, count);
+        eng_lib.DshInitTLIMIT_INFO(ref info, vid, format, 1, count);
         for (int i = 0; i < count; i++)
         {
-            result = eng_lib.PrilavelPutTLIMIT_INFO(ref info, id_list[i], upper_db[i], lower_db[i]);
+            result = eng_lib.DshPutTLIMIT_INFO(ref info, id_list[i], upper_db[i], lower_db[i]);
             if (result < 0)
             {
                 result = -3;
@@ -398,7 +398,7 @@ public class PrilavelLimit : IDisposable
         }
         if (result < 0)
         {
-            eng_lib.PrilavelFreeTLIMIT_INFO(ref info);
+            eng_lib.DshFreeTLIMIT_INFO(ref info);
         }
         return (result);
     }
@@ -435,11 +435,11 @@ public class PrilavelLimit : IDisposable
             }
             valid = true;
         }
-        eng_lib.PrilavelFreeTLIMIT_INFO(ref pinfo);
+        eng_lib.DshFreeTLIMIT_INFO(ref pinfo);
         return (result);
     }
 
-    public void copy(ref PrilavelLimit dst)
+    public void copy(ref DshLimit dst)
     {
         dst.free();
         dst.init_set(vid);
@@ -463,13 +463,13 @@ public class PrilavelLimit : IDisposable
     static int monitor_activated = 0;
     static bool activated = false;
     static IntPtr evt_handle = IntPtr.Zero;
-    static PrilavelCallback.PrilavelLimitEventHandle ev_handler;
+    static DshCallback.DshLimitEventHandle ev_handler;
 
     public static bool get_event_monitor_state()
     {
         return (activated);
     }
-    public static void start_event_monitor(PrilavelCallback.PrilavelLimitEventHandle handler)
+    public static void start_event_monitor(DshCallback.DshLimitEventHandle handler)
     {
         if (monitor_activated != 0) return;
         ev_handler = handler;
@@ -514,18 +514,18 @@ public class PrilavelLimit : IDisposable
         eng_lib.CloseHandle(evt_handle);
     }
 }
-public class PrilavelLimitList : IDisposable
+public class DshLimitList : IDisposable
 {
     public int count = 0;
-    public PrilavelLimit[] list;
+    public DshLimit[] list;
     bool disposed = false;
-    public PrilavelLimitList()
+    public DshLimitList()
     { new_up(); }
 
-    ~PrilavelLimitList()
+    ~DshLimitList()
     {
         Dispose();
-        PrilavelDebug.OutLogN(29, -1);
+        DshDebug.OutLogN(29, -1);
     }
 
     public void Dispose()
@@ -536,12 +536,12 @@ public class PrilavelLimitList : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(29, 0);
+            DshDebug.OutLogN(29, 0);
         }
     }
     private void new_up()
     {
-        PrilavelDebug.OutLogN(29, 1);
+        DshDebug.OutLogN(29, 1);
     }
 
     void free()
@@ -556,10 +556,10 @@ public class PrilavelLimitList : IDisposable
         Array.Resize(ref list, 0);
     }
 
-    public void add_limit(ref PrilavelLimit info)
+    public void add_limit(ref DshLimit info)
     {
         Array.Resize(ref list, count + 1);
-        list[count] = new PrilavelLimit();
+        list[count] = new DshLimit();
         for (int i = 0; i < info.count; i++)
         {
             info.copy(ref list[count]);
@@ -574,26 +574,26 @@ public class PrilavelLimitList : IDisposable
         if (result == 0)
         {
             result = eng_api.EngSetMultiVLimit(ref info);
-            eng_lib.PrilavelFreeTLIMIT_LIST(ref info);
+            eng_lib.DshFreeTLIMIT_LIST(ref info);
         }
         return (result);
     }
 
     int prepare(ref TLIMIT_LIST info)
     {
-        eng_lib.PrilavelInitTLIMIT_LIST(ref info, count);
+        eng_lib.DshInitTLIMIT_LIST(ref info, count);
         int result;
         for (int i = 0; i < count; i++)
         {
             TLIMIT_INFO pinfo = new TLIMIT_INFO();
-            eng_lib.PrilavelInitTLIMIT_INFO(ref pinfo, list[i].vid, list[i].format, list[i].size, list[i].count);
+            eng_lib.DshInitTLIMIT_INFO(ref pinfo, list[i].vid, list[i].format, list[i].size, list[i].count);
             for (int k = 0; k < list[i].count; k++)
             {
-                result = eng_lib.PrilavelPutTLIMIT_INFO(ref pinfo, list[i].id_list[k],
+                result = eng_lib.DshPutTLIMIT_INFO(ref pinfo, list[i].id_list[k],
                                                 list[i].upper_db[k], list[i].lower_db[k]);
             }
-            result = eng_lib.PrilavelAddTLIMIT_LIST(ref info, ref pinfo);
-            eng_lib.PrilavelFreeTLIMIT_INFO(ref pinfo);
+            result = eng_lib.DshAddTLIMIT_LIST(ref info, ref pinfo);
+            eng_lib.DshFreeTLIMIT_INFO(ref pinfo);
         }
         return (0);
     }
@@ -602,7 +602,7 @@ public class PrilavelLimitList : IDisposable
     {
         free();
         TLIMIT_LIST info = new TLIMIT_LIST();
-        if (eng_lib.PrilavelDecodeS2F45(ref smsg, ref info) < 0) return (-1);
+        if (eng_lib.DshDecodeS2F45(ref smsg, ref info) < 0) return (-1);
         int vcount = info.vid_count;
         if (vcount > 0)
         {
@@ -611,7 +611,7 @@ public class PrilavelLimitList : IDisposable
             for (int i = 0; i < vcount; i++)
             {
                 TLIMIT_INFO vinfo = (TLIMIT_INFO)Marshal.PtrToStructure(vptr[i], typeof(TLIMIT_INFO));
-                PrilavelLimit list = new PrilavelLimit(vinfo.vid);
+                DshLimit list = new DshLimit(vinfo.vid);
                 int limit_count = vinfo.limit_count;
                 if (limit_count > 0)
                 {
@@ -626,11 +626,11 @@ public class PrilavelLimitList : IDisposable
                 add_limit(ref list);
             }
         }
-        eng_lib.PrilavelFreeTLIMIT_LIST(ref info);
+        eng_lib.DshFreeTLIMIT_LIST(ref info);
         return (0);
     }
 }
-public class PrilavelLimitRsp : IDisposable
+public class DshLimitRsp : IDisposable
 {
     public uint vid;
     public int lvack;
@@ -638,9 +638,9 @@ public class PrilavelLimitRsp : IDisposable
     public int[] limit_id;
     public int[] limitack;
     bool disposed = false;
-    public PrilavelLimitRsp()
+    public DshLimitRsp()
     { new_up(); }
-    public PrilavelLimitRsp(uint vid, int lvack)
+    public DshLimitRsp(uint vid, int lvack)
     {
         this.vid = vid;
         this.lvack = lvack;
@@ -648,10 +648,10 @@ public class PrilavelLimitRsp : IDisposable
         new_up();
     }
 
-    ~PrilavelLimitRsp()
+    ~DshLimitRsp()
     {
         Dispose();
-        PrilavelDebug.OutLogN(30, -1);
+        DshDebug.OutLogN(30, -1);
     }
 
     public void Dispose()
@@ -661,13 +661,13 @@ public class PrilavelLimitRsp : IDisposable
             clear();
             System.GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(30, 0);
+            DshDebug.OutLogN(30, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(30, 1);
+        DshDebug.OutLogN(30, 1);
     }
 
     public void clear()
@@ -685,24 +685,24 @@ public class PrilavelLimitRsp : IDisposable
         count++;
     }
 }
-public class PrilavelLimitRspList : IDisposable
+public class DshLimitRspList : IDisposable
 {
     public int vlaack;
     public int count;
-    public PrilavelLimitRsp[] list;
+    public DshLimitRsp[] list;
     bool disposed = false;
-    public PrilavelLimitRspList()
+    public DshLimitRspList()
     { new_up(); }
-    public PrilavelLimitRspList(int vlaack)
+    public DshLimitRspList(int vlaack)
     {
         this.vlaack = vlaack;
         new_up();
     }
 
-    ~PrilavelLimitRspList()
+    ~DshLimitRspList()
     {
         Dispose();
-        PrilavelDebug.OutLogN(31, -1);
+        DshDebug.OutLogN(31, -1);
     }
 
     public void Dispose()
@@ -712,13 +712,13 @@ public class PrilavelLimitRspList : IDisposable
             clear();
             System.GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(31, 0);
+            DshDebug.OutLogN(31, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(31, 1);
+        DshDebug.OutLogN(31, 1);
     }
 
     public void clear()
@@ -726,10 +726,10 @@ public class PrilavelLimitRspList : IDisposable
         count = 0;
         Array.Resize(ref list, 0);
     }
-    public void add_limit_rsp(ref PrilavelLimitRsp rsp)
+    public void add_limit_rsp(ref DshLimitRsp rsp)
     {
         Array.Resize(ref list, count + 1);
-        list[count] = new PrilavelLimitRsp(rsp.vid, rsp.lvack);
+        list[count] = new DshLimitRsp(rsp.vid, rsp.lvack);
         for (int i = 0; i < rsp.count; i++)
         {
             list[count].add_id_ack(rsp.limit_id[i], rsp.limitack[i]);
@@ -737,18 +737,18 @@ public class PrilavelLimitRspList : IDisposable
         count++;
     }
 }
-public class PrilavelS2F48LimitRspList : IDisposable
+public class DshS2F48LimitRspList : IDisposable
 {
     public int count;
-    public PrilavelLimit[] list;
+    public DshLimit[] list;
     bool disposed = false;
-    public PrilavelS2F48LimitRspList()
+    public DshS2F48LimitRspList()
     { new_up(); }
 
-    ~PrilavelS2F48LimitRspList()
+    ~DshS2F48LimitRspList()
     {
         Dispose();
-        PrilavelDebug.OutLogN(99, -1);
+        DshDebug.OutLogN(99, -1);
     }
 
     public void Dispose()
@@ -759,13 +759,13 @@ public class PrilavelS2F48LimitRspList : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(99, 0);
+            DshDebug.OutLogN(99, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(99, 1);
+        DshDebug.OutLogN(99, 1);
     }
 
     void free()
@@ -780,10 +780,10 @@ public class PrilavelS2F48LimitRspList : IDisposable
         Array.Resize(ref list, 0);
     }
 
-    public void add_info(ref PrilavelLimit info)
+    public void add_info(ref DshLimit info)
     {
         Array.Resize(ref list, count + 1);
-        list[count] = new PrilavelLimit(info.vid);
+        list[count] = new DshLimit(info.vid);
         for (int i = 0; i < info.count; i++)
         {
             info.copy(ref list[count]);
@@ -791,18 +791,18 @@ public class PrilavelS2F48LimitRspList : IDisposable
         count++;
     }
 }
-public class PrilavelPPI : IDisposable
+public class DshPPI : IDisposable
 {
     public string id;
     public int length;
     bool disposed = false;
-    public PrilavelPPI()
+    public DshPPI()
     { new_up(); }
 
-    ~PrilavelPPI()
+    ~DshPPI()
     {
         Dispose();
-        PrilavelDebug.OutLogN(48, -1);
+        DshDebug.OutLogN(48, -1);
     }
 
     public void Dispose()
@@ -811,43 +811,43 @@ public class PrilavelPPI : IDisposable
         {
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(48, 0);
+            DshDebug.OutLogN(48, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(48, 1);
+        DshDebug.OutLogN(48, 1);
     }
     public int decode(ref DSHMSG smsg)
     {
         TPPINQ_INFO pinfo = new TPPINQ_INFO();
-        int result = eng_lib.PrilavelDecodeS7F1(ref smsg, ref pinfo);
+        int result = eng_lib.DshDecodeS7F1(ref smsg, ref pinfo);
         if (result == 0)
         {
             this.id = Marshal.PtrToStringAnsi(pinfo.ppid);
             this.length = pinfo.length;
-            eng_lib.PrilavelFreePpInqInfo(ref pinfo);
+            eng_lib.DshFreePpInqInfo(ref pinfo);
         }
         return (result);
     }
 }
-public class PrilavelCpAck : IDisposable
+public class DshCpAck : IDisposable
 {
     public string cp_name;
     public int cp_ack;
     bool disposed = false;
-    public PrilavelCpAck(string name, int cp_ack)
+    public DshCpAck(string name, int cp_ack)
     {
         cp_name = name;
         this.cp_ack = cp_ack;
         new_up();
     }
 
-    ~PrilavelCpAck()
+    ~DshCpAck()
     {
         Dispose();
-        PrilavelDebug.OutLogN(19, -1);
+        DshDebug.OutLogN(19, -1);
     }
 
     public void Dispose()
@@ -857,33 +857,33 @@ public class PrilavelCpAck : IDisposable
             cp_name = "";
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(19, 0);
+            DshDebug.OutLogN(19, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(19, 1);
+        DshDebug.OutLogN(19, 1);
     }
 }
-public class PrilavelRCmdRsp : IDisposable
+public class DshRCmdRsp : IDisposable
 {
     public int hcack;
     public int count = 0;
-    public PrilavelCpAck[] list;
+    public DshCpAck[] list;
     bool disposed = false;
-    public PrilavelRCmdRsp()
+    public DshRCmdRsp()
     { new_up(); }
-    public PrilavelRCmdRsp(int hcack)
+    public DshRCmdRsp(int hcack)
     {
         this.hcack = hcack;
         new_up();
     }
 
-    ~PrilavelRCmdRsp()
+    ~DshRCmdRsp()
     {
         Dispose();
-        PrilavelDebug.OutLogN(57, -1);
+        DshDebug.OutLogN(57, -1);
     }
 
     public void Dispose()
@@ -897,13 +897,13 @@ public class PrilavelRCmdRsp : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(57, 0);
+            DshDebug.OutLogN(57, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(57, 1);
+        DshDebug.OutLogN(57, 1);
     }
     public void clear()
     {
@@ -914,10 +914,10 @@ public class PrilavelRCmdRsp : IDisposable
     public void add_ack(string cp_name, int cp_ack)
     {
         Array.Resize(ref list, count + 1);
-        list[count] = new PrilavelCpAck(cp_name, cp_ack);
+        list[count] = new DshCpAck(cp_name, cp_ack);
         count++;
     }
-    public void copy(ref PrilavelRCmdRsp dst)
+    public void copy(ref DshRCmdRsp dst)
     {
         dst.clear();
         for (int i = 0; i < count; i++)
@@ -926,21 +926,21 @@ public class PrilavelRCmdRsp : IDisposable
         }
     }
 }
-public class PrilavelCCode : IDisposable
+public class DshCCode : IDisposable
 {
     public int ccode_format;
     public int ccode_size;
     public IntPtr ccode = IntPtr.Zero;
     public string a_ccode = "";
     public int para_count = 0;
-    public PrilavelPPara[] para_list;
+    public DshPPara[] para_list;
     bool disposed = false;
-    public PrilavelCCode()
+    public DshCCode()
     {
         new_up();
         ccode_format = 16;
     }
-    public PrilavelCCode(string ccode)
+    public DshCCode(string ccode)
     {
         new_up();
         ccode_format = 16;
@@ -948,7 +948,7 @@ public class PrilavelCCode : IDisposable
         this.a_ccode = ccode;
         this.ccode = Marshal.StringToCoTaskMemAnsi(ccode);
     }
-    public PrilavelCCode(int format, int size, IntPtr ccode)
+    public DshCCode(int format, int size, IntPtr ccode)
     {
         new_up();
         ccode_format = format;
@@ -960,10 +960,10 @@ public class PrilavelCCode : IDisposable
         Marshal.Copy(data, 0, this.ccode, type_len);
     }
 
-    ~PrilavelCCode()
+    ~DshCCode()
     {
         Dispose();
-        PrilavelDebug.OutLogN(139, -1);
+        DshDebug.OutLogN(139, -1);
     }
 
     public void Dispose()
@@ -975,13 +975,13 @@ public class PrilavelCCode : IDisposable
             para_count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(139, 0);
+            DshDebug.OutLogN(139, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(139, 1);
+        DshDebug.OutLogN(139, 1);
     }
 
     public void free()
@@ -1003,17 +1003,17 @@ public class PrilavelCCode : IDisposable
     {
         free();
     }
-    public void add_para(PrilavelPPara para)
+    public void add_para(DshPPara para)
     {
         Array.Resize(ref para_list, para_count + 1);
-        para_list[para_count] = new PrilavelPPara();
+        para_list[para_count] = new DshPPara();
         para.copy(ref para_list[para_count]);
         para_count++;
     }
     public void add_para(int format, int size, IntPtr ptr)
     {
         Array.Resize(ref para_list, para_count + 1);
-        para_list[para_count++] = new PrilavelPPara(format, size, ptr);
+        para_list[para_count++] = new DshPPara(format, size, ptr);
     }
     public void add_para(string para)
     {
@@ -1022,7 +1022,7 @@ public class PrilavelCCode : IDisposable
         Marshal.FreeCoTaskMem(ptr);
     }
 
-    public void copy(ref PrilavelCCode dst)
+    public void copy(ref DshCCode dst)
     {
         dst.clear();
         dst.ccode_format = ccode_format;
@@ -1031,22 +1031,22 @@ public class PrilavelCCode : IDisposable
         {
             dst.a_ccode = a_ccode;
         }
-        dst.ccode = PrilavelLib.PtrToFormatData(ccode, ccode_format, ccode_size);
+        dst.ccode = DshLib.PtrToFormatData(ccode, ccode_format, ccode_size);
         for (int i = 0; i < para_count; i++)
         {
             dst.add_para(para_list[i]);
         }
     }
 }
-public class PrilavelPPara : IDisposable
+public class DshPPara : IDisposable
 {
     public int format;
     public int size;
     public IntPtr value;
     bool disposed = false;
-    public PrilavelPPara()
+    public DshPPara()
     { new_up(); }
-    public PrilavelPPara(string val)
+    public DshPPara(string val)
     {
         format = 16;
         size = val.Length;
@@ -1054,16 +1054,16 @@ public class PrilavelPPara : IDisposable
         new_up();
     }
 
-    public PrilavelPPara(int format, int size, IntPtr value)
+    public DshPPara(int format, int size, IntPtr value)
     {
         set_data(format, size, value);
         new_up();
     }
 
-    ~PrilavelPPara()
+    ~DshPPara()
     {
         Dispose();
-        PrilavelDebug.OutLogN(140, -1);
+        DshDebug.OutLogN(140, -1);
     }
 
     public void Dispose()
@@ -1073,13 +1073,13 @@ public class PrilavelPPara : IDisposable
             clear();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(140, 0);
+            DshDebug.OutLogN(140, 0);
         }
     }
 
     private void new_up()
     {
-        PrilavelDebug.OutLogN(140, 1);
+        DshDebug.OutLogN(140, 1);
     }
 
     public void clear()
@@ -1096,7 +1096,7 @@ public class PrilavelPPara : IDisposable
     {
         this.format = format;
         this.size = size;
-        this.value = PrilavelLib.PtrToFormatData(value, format, size);
+        this.value = DshLib.PtrToFormatData(value, format, size);
     }
     public void set_data(string value)
     {
@@ -1105,7 +1105,7 @@ public class PrilavelPPara : IDisposable
         size = value.Length;
         this.value = Marshal.StringToCoTaskMemAnsi(value);
     }
-    public void copy(ref PrilavelPPara dst)
+    public void copy(ref DshPPara dst)
     {
         dst.set_data(format, size, value);
     }

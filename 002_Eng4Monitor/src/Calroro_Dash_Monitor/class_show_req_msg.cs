@@ -1,5 +1,3 @@
-using DSHClassSecsMsg;
-using DSHClass;
 using System.Windows.Forms;
 
 namespace PrinoRix

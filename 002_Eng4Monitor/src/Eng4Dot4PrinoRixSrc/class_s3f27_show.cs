@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using PrilavelInterface;
 
-using PrilavelLib;
-using HsmSemiGW;
 
 namespace PrinoRix
 {

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using PrilavelInterface;
-using PrilavelLib;
-using HsmSemiGW;
 
 namespace PrinoRix
 {

@@ -73,7 +73,7 @@ namespace PrinoRix {
 
                   if (init_end == 0)
                   {
-                      PrilavelV dshv = new PrilavelV();
+                      DshV dshv = new DshV();
                       string[] s = new string[256];
                       dt_list = new String[hist_count];
                       ack_list = new s2f46_ack_info[hist_count];

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DshMonClass;
-using DshFormLib;
 using ZalvaLin;
 using System.Security.Permissions;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using DshMonClass;
-using DshFormLib;
 using ZalvaLin;
 using System.Security.Permissions;
 

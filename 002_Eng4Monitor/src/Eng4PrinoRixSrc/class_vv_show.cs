@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using PrilavelInterface;
-using PrilavelLib;
-using HsmSemiGW;
 
 namespace PrinoRix
 {

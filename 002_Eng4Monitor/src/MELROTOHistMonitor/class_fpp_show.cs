@@ -96,7 +96,7 @@ namespace PrinoRix
         private int get_id_list()
         {
             row_count = 0;
-            PrilavelFPP fpp_p = new PrilavelFPP();
+            DshFPP fpp_p = new DshFPP();
             id_count = fpp_p.id_count;
             if (id_count > 0)
             {
@@ -136,7 +136,7 @@ namespace PrinoRix
                                 for (int k = 0; k < p_count; k++)
                                 {
                                     ccode_list[i].para_list[j].p_list[k] =
-                                        PrilavelLib.ptr_to_string(fpp_p.ccode_list[j].para_list[k].value,
+                                        DshLib.ptr_to_string(fpp_p.ccode_list[j].para_list[k].value,
                                              fpp_p.ccode_list[j].para_list[k].format);
                                     row_count++;
                                 }

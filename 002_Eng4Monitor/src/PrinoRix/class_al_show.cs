@@ -26,7 +26,7 @@ namespace PrinoRix
 		int hist_index = 0;
 		DataGridView dgv = null;
 		class_hist h_class = new class_hist();
-		ZalvaLin.PrilavelAlarm al_class = new ZalvaLin.PrilavelAlarm();
+		ZalvaLin.DshAlarm al_class = new ZalvaLin.DshAlarm();
 		int id_count;
 		public string specified_id = "";
 

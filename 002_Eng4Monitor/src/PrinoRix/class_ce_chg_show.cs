@@ -32,7 +32,7 @@ namespace PrinoRix
 		int hist_index = 0;
 		DataGridView dgv = null;
 		class_hist h_class = new class_hist();
-		ZalvaLin.PrilavelCE ce_class = new ZalvaLin.PrilavelCE();
+		ZalvaLin.DshCE ce_class = new ZalvaLin.DshCE();
 		int chg_count = 0;
 		int row_count = 0;
 		public string specified_id = "";

@@ -52,7 +52,7 @@ namespace PrinoRix
 		int init_flag = 0;
 
 		class_hist h_class = new class_hist();
-		ZalvaLin.PrilavelCj cj_class = new ZalvaLin.PrilavelCj();
+		ZalvaLin.DshCj cj_class = new ZalvaLin.DshCj();
 
 		string[] id_list;
 		string[] name_list;
@@ -193,7 +193,7 @@ namespace PrinoRix
 			dgv[0, 0].Selected = true;
 		}
 
-		string get_str_from_text_list(ZalvaLin.PrilavelTextList tlist)
+		string get_str_from_text_list(ZalvaLin.DshTextList tlist)
 		{
 			string stmp = "";
 

@@ -5,11 +5,7 @@ using System.Drawing;
 // for h_class
 
 
-using PrilavelLib;
-using PrilavelFormLib;
 
-using static PrilavelMonClass.class_config_master;
-using static PrilavelMonClass.class_system_const;
 
 namespace PrinoRix
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Net.Sockets ;
 using System.Drawing;
 using ZalvaLin;
-using DshFormLib;
         
 
 namespace PrinoRix

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Net.Sockets ;
 using ZalvaLin;
-using DshFormLib;
 
 namespace PrinoRix
 {

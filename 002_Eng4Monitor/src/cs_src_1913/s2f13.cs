@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 
-using DshFormLib;
 using ZalvaLin;
 
 namespace PrinoRix

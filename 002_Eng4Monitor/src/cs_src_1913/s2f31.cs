@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 
-using DshFormLib;
 using ZalvaLin;
 
 namespace PrinoRix

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using PrinoRix;
-using DshLib;
 using System.Data.SqlClient;
 
 namespace PrinoRix

@@ -166,10 +166,14 @@ namespace ZalvaLin
 			this.type = type;
 			hist_count = 0;
 		}
-		public void set_id(string substid)
+		public string id
 		{
-			init();
-			this.substid = substid;
+			set
+			{
+				init();
+				this.substid = value;
+			}
+			get { return substid; }
 		}
 		public int alloc_id()
 		{
@@ -327,11 +331,14 @@ namespace ZalvaLin
 			Array.Resize(ref hist_list, hist_count + 1);
 			hist_list[hist_count++] = new DshLocHist(loc, tin, tout);
 		}
-		public int get_id_count()
+		public int id_count
 		{
-			int count = eng_api.EngGetSubstCount();
-			if (count < 0) count = 0;
-			return count;
+			get
+			{
+				int count = eng_api.EngGetSubstCount();
+				if (count < 0) count = 0;
+				return count;
+			}
 		}
 		public int get_id_list(string[] id_list, string[] name_list, int list_size)
 		{

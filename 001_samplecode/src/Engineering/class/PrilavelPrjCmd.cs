@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace ZalvaLin
 {
 	//==============================
-	public class PrilavelPrjIdList : IDisposable 
+	public class DshPrjIdList : IDisposable 
 	{
 		private bool disposed = false;
 		//==============================
@@ -15,14 +15,14 @@ namespace ZalvaLin
 		//==============================
 		//  constructor & destructor
 		//==============================
-		public PrilavelPrjIdList()
+		public DshPrjIdList()
 		{
 			new_up();
 		}
-		~PrilavelPrjIdList() 
+		~DshPrjIdList() 
 		{
 			Dispose();
-			PrilavelDebug.OutLogN( 51, -1 );
+			DshDebug.OutLogN( 51, -1 );
 		}
 		public void Dispose() 
 		{
@@ -31,12 +31,12 @@ namespace ZalvaLin
 				clear();
 				GC.SuppressFinalize( this );
 				disposed = true;
-				PrilavelDebug.OutLogN( 51, 0 );
+				DshDebug.OutLogN( 51, 0 );
 			}
 		}
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN( 51, 1 );
+			DshDebug.OutLogN( 51, 1 );
 		}
 		//==============================
 		//  public member function
@@ -59,7 +59,7 @@ namespace ZalvaLin
 			clear();
 			//
 			TPRJ_DEQ_INFO info = new TPRJ_DEQ_INFO();
-			int ret = eng_lib.PrilavelDecodeS16F17( ref smsg, ref info );
+			int ret = eng_lib.DshDecodeS16F17( ref smsg, ref info );
 			if ( ret < 0 )
 				return -1;
 			//
@@ -72,12 +72,12 @@ namespace ZalvaLin
 					add_prjid( Marshal.PtrToStringAnsi( ptr[ i ] ) );
 				}
 			}
-			eng_lib.PrilavelFreeTPRJ_DEQ_INFO( ref info );
+			eng_lib.DshFreeTPRJ_DEQ_INFO( ref info );
 			return 0;
 		}
 	}
 	//==============================
-	public class PrilavelPrjCmd : IDisposable 
+	public class DshPrjCmd : IDisposable 
 	{
 		private bool disposed = false;
 		//==============================
@@ -86,23 +86,23 @@ namespace ZalvaLin
 		public String prjid;
 		public String cmd;
 		public int count;
-		public PrilavelObjPara[] list;
+		public DshObjPara[] list;
 		//==============================
 		//  constructor & destructor
 		//==============================
-		public PrilavelPrjCmd()
+		public DshPrjCmd()
 		{
 			new_up();
 		}
-		public PrilavelPrjCmd( string prjid, string cmd )
+		public DshPrjCmd( string prjid, string cmd )
 		{
 			set_cmd_info( prjid, cmd );
 			new_up();
 		}
-		~PrilavelPrjCmd() 
+		~DshPrjCmd() 
 		{
 			Dispose();
-			PrilavelDebug.OutLogN( 50, -1 );
+			DshDebug.OutLogN( 50, -1 );
 		}
 		public void Dispose() 
 		{
@@ -114,12 +114,12 @@ namespace ZalvaLin
 				count = 0;
 				GC.SuppressFinalize( this );
 				disposed = true;
-				PrilavelDebug.OutLogN( 50, 0 );
+				DshDebug.OutLogN( 50, 0 );
 			}
 		}
 		private void new_up()
 		{
-			PrilavelDebug.OutLogN( 50, 1 );
+			DshDebug.OutLogN( 50, 1 );
 		}
 		//==============================
 		//  public member function
@@ -130,7 +130,7 @@ namespace ZalvaLin
 				list[ i ].free();
 			}
 			count = 0;
-			list = new PrilavelObjPara[ count ];
+			list = new DshObjPara[ count ];
 		}
 		public void set_cmd_info( string prjid, string cmd ) 
 		{
@@ -140,14 +140,14 @@ namespace ZalvaLin
 		public void add_para( string cpname, int format, int size, IntPtr cpval ) 
 		{
 			Array.Resize( ref list, count + 1 );
-			list[ count++ ] = new PrilavelObjPara( cpname, format, size, cpval );
+			list[ count++ ] = new DshObjPara( cpname, format, size, cpval );
 		}
 		public void add_para( string cpname, string cpval ) 
 		{
 			Array.Resize( ref list, count + 1 );
-			list[ count++ ] = new PrilavelObjPara( cpname, cpval );
+			list[ count++ ] = new DshObjPara( cpname, cpval );
 		}
-		public void copy( ref PrilavelPrjCmd dst )
+		public void copy( ref DshPrjCmd dst )
 		{
 			dst.clear();
 			//
@@ -156,7 +156,7 @@ namespace ZalvaLin
 			Array.Resize( ref dst.list, count );
 			dst.count = count;
 			for ( int i=0; i<count; ++i ) {
-				dst.list[ i ] = new PrilavelObjPara( list[ i ].name, list[ i ].format, 
+				dst.list[ i ] = new DshObjPara( list[ i ].name, list[ i ].format, 
 					list[ i ].size, list[ i ].value );
 			}
 		}
@@ -168,7 +168,7 @@ namespace ZalvaLin
 			clear();
 			//
 			TPRJ_CMD_INFO info = new TPRJ_CMD_INFO();
-			if ( eng_lib.PrilavelDecodeS16F5( ref smsg, ref info ) < 0 )
+			if ( eng_lib.DshDecodeS16F5( ref smsg, ref info ) < 0 )
 				return -1;
 			//
 			prjid = Marshal.PtrToStringAnsi( info.prjobid );
@@ -188,7 +188,7 @@ namespace ZalvaLin
 						cp.cpval_fmt, cp.cpval_size, cp.cpval );
 				}
 			}
-			eng_lib.PrilavelFreeTPRJ_CMD_INFO( ref info );
+			eng_lib.DshFreeTPRJ_CMD_INFO( ref info );
 			return 0;
 		}
 	}

@@ -3,31 +3,31 @@ using System.Runtime.InteropServices;
 
 namespace ZalvaLin
 {
-public class PrilavelRcpS15F18Rsp : IDisposable
+public class DshRcpS15F18Rsp : IDisposable
 {
     public int     q_count;
     public int     r_count;
     public int     s_count = 0;
-    public PrilavelRcpSECNM m_secnm;
-    public PrilavelRcpSECNM [] secnm_list;
+    public DshRcpSECNM m_secnm;
+    public DshRcpSECNM [] secnm_list;
     public int     rmack = 0;
     public int     err_count = 0;
-    public PrilavelObjError [] err_list;
+    public DshObjError [] err_list;
     public string  rcpbody;
 
     int q_countx = 0;
 
     bool disposed = false;
 
-    public PrilavelRcpS15F18Rsp()
+    public DshRcpS15F18Rsp()
     { 
         new_up();
     }
 
-    ~PrilavelRcpS15F18Rsp()
+    ~DshRcpS15F18Rsp()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(58, -1);
+        DshDebug.OutLogN(58, -1);
     }
 
     public void Dispose()
@@ -44,13 +44,13 @@ public class PrilavelRcpS15F18Rsp : IDisposable
 
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(58, 0);
+            DshDebug.OutLogN(58, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(58, 1);
+        DshDebug.OutLogN(58, 1);
     }
 
     public void clear()
@@ -88,7 +88,7 @@ public class PrilavelRcpS15F18Rsp : IDisposable
     public void set_m_secnm(string secname)
     {
         r_count = 1;
-        m_secnm = new PrilavelRcpSECNM(secname);
+        m_secnm = new DshRcpSECNM(secname);
     }
     
     public int add_m_secnm_attr(string name, int fmt, int size, IntPtr value)
@@ -106,7 +106,7 @@ public class PrilavelRcpS15F18Rsp : IDisposable
     public void add_secnm(string secname)
     {
         Array.Resize(ref secnm_list, s_count + 1);
-        secnm_list[s_count++] = new PrilavelRcpSECNM(secname);
+        secnm_list[s_count++] = new DshRcpSECNM(secname);
     }
 
     public int add_secnm_attr(int order, string name, int fmt, int size, IntPtr value)
@@ -122,7 +122,7 @@ public class PrilavelRcpS15F18Rsp : IDisposable
     public void add_err(int errcode, string errtext)
     {
         Array.Resize(ref err_list, err_count + 1);
-        err_list[err_count++] = new PrilavelObjError(errcode, errtext);
+        err_list[err_count++] = new DshObjError(errcode, errtext);
     }
 
     public void add_err(int errcode, IntPtr errtext)
@@ -132,7 +132,7 @@ public class PrilavelRcpS15F18Rsp : IDisposable
 
 }
 
-public class PrilavelObjPara : IDisposable
+public class DshObjPara : IDisposable
 {
     public string name;
     public int    format;
@@ -141,18 +141,18 @@ public class PrilavelObjPara : IDisposable
 
     bool disposed = false;
 
-    public PrilavelObjPara()
+    public DshObjPara()
     { 
         new_up();
     }
 
-    public PrilavelObjPara(string name, int format, int size, IntPtr value)
+    public DshObjPara(string name, int format, int size, IntPtr value)
     { 
         set_para(name, format, size, value);
         new_up();
     }
 
-    public PrilavelObjPara(string name, string value)
+    public DshObjPara(string name, string value)
     { 
         if(value == null) value = "";
 
@@ -160,10 +160,10 @@ public class PrilavelObjPara : IDisposable
         new_up();
     }
 
-    ~PrilavelObjPara()
+    ~DshObjPara()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(37, -1);
+        DshDebug.OutLogN(37, -1);
     }
 
     public void Dispose()
@@ -173,13 +173,13 @@ public class PrilavelObjPara : IDisposable
             free();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(37, 0);
+            DshDebug.OutLogN(37, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(37, 1);
+        DshDebug.OutLogN(37, 1);
     }
 
     public void free()
@@ -204,7 +204,7 @@ public class PrilavelObjPara : IDisposable
         this.size = size;
 
         if(value != IntPtr.Zero)
-            this.value = PrilavelLib.PtrToFormatData(value, format, size);
+            this.value = DshLib.PtrToFormatData(value, format, size);
     }
 
     public void set_para(string name, string value)
@@ -215,28 +215,28 @@ public class PrilavelObjPara : IDisposable
         Marshal.FreeCoTaskMem(ptr);
     }
 
-    public void copy(ref PrilavelObjPara dst)
+    public void copy(ref DshObjPara dst)
     { 
         dst.set_para(name, format, size, value);
     }
 }
 
-public class PrilavelObjSubPara : IDisposable
+public class DshObjSubPara : IDisposable
 {
     public int count;
-    public PrilavelDataItem [] list;
+    public DshDataItem [] list;
 
     bool disposed = false;
 
-    public PrilavelObjSubPara()
+    public DshObjSubPara()
     { 
         new_up();
     }
 
-    ~PrilavelObjSubPara()
+    ~DshObjSubPara()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(39, -1);
+        DshDebug.OutLogN(39, -1);
     }
 
     public void Dispose()
@@ -249,13 +249,13 @@ public class PrilavelObjSubPara : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(39, 0);
+            DshDebug.OutLogN(39, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(39, 1);
+        DshDebug.OutLogN(39, 1);
     }
 
     void free()
@@ -276,7 +276,7 @@ public class PrilavelObjSubPara : IDisposable
     public void add(int format, int size, IntPtr value)
     {
         Array.Resize(ref list, count + 1);
-        list[count++] = new PrilavelDataItem(format, size, value);
+        list[count++] = new DshDataItem(format, size, value);
     }
     
 
@@ -291,14 +291,14 @@ public class PrilavelObjSubPara : IDisposable
         Marshal.FreeCoTaskMem(ptr);
     }
 
-    public void add(PrilavelDataItem data)
+    public void add(DshDataItem data)
     {
         Array.Resize(ref list, count + 1);
-        list[count++] = new PrilavelDataItem(data.format, data.size, data.value);
+        list[count++] = new DshDataItem(data.format, data.size, data.value);
     }
 
 
-    public void copy(ref PrilavelObjSubPara dst)
+    public void copy(ref DshObjSubPara dst)
     {
 
         dst.clear();
@@ -310,26 +310,26 @@ public class PrilavelObjSubPara : IDisposable
     }
 }
 
-public class PrilavelObjParaList : IDisposable
+public class DshObjParaList : IDisposable
 {
     public string cp_name = "";
     public int multi_flag = 0;
     public int count;
 
-    public PrilavelObjPara [] para_list;
+    public DshObjPara [] para_list;
 
     bool disposed = false;
 
-    public PrilavelObjParaList()
+    public DshObjParaList()
     { 
         new_up();
     }
 
 
-    ~PrilavelObjParaList()
+    ~DshObjParaList()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(38, -1);
+        DshDebug.OutLogN(38, -1);
     }
 
     public void Dispose()
@@ -341,13 +341,13 @@ public class PrilavelObjParaList : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(38, 0);
+            DshDebug.OutLogN(38, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(38, 1);
+        DshDebug.OutLogN(38, 1);
     }
 
     public void free()
@@ -366,11 +366,11 @@ public class PrilavelObjParaList : IDisposable
         Array.Resize(ref para_list, count);
     }
 
-    public void add_para(PrilavelObjPara para)
+    public void add_para(DshObjPara para)
     { 
         Array.Resize(ref para_list, count+1);
 
-        para_list[count] = new PrilavelObjPara();
+        para_list[count] = new DshObjPara();
 
         para.copy(ref para_list[count]);
 
@@ -380,7 +380,7 @@ public class PrilavelObjParaList : IDisposable
     public void add_para(string name, int format, int size, IntPtr ptr)
     {
         Array.Resize(ref para_list, count+1);
-        para_list[count++] = new PrilavelObjPara(name, format, size, ptr);
+        para_list[count++] = new DshObjPara(name, format, size, ptr);
     }
 
     public void add_para(IntPtr name, int format, int size, IntPtr ptr)
@@ -390,7 +390,7 @@ public class PrilavelObjParaList : IDisposable
         add_para(str, format, size, ptr);
     }
 
-    public void copy(ref PrilavelObjParaList dst)
+    public void copy(ref DshObjParaList dst)
     {
         dst.clear();
 
@@ -404,7 +404,7 @@ public class PrilavelObjParaList : IDisposable
 
 }
 
-public class PrilavelDataItem : IDisposable
+public class DshDataItem : IDisposable
 {
     public int format;
     public int size;
@@ -412,21 +412,21 @@ public class PrilavelDataItem : IDisposable
 
     bool disposed = false;
 
-    public PrilavelDataItem()
+    public DshDataItem()
     { 
         new_up();
     }
 
-    public PrilavelDataItem(int format, int size, IntPtr value)
+    public DshDataItem(int format, int size, IntPtr value)
     { 
         set_data(format, size, value);
         new_up();
     }
 
-    ~PrilavelDataItem()
+    ~DshDataItem()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(20, -1);
+        DshDebug.OutLogN(20, -1);
     }
 
     public void Dispose()
@@ -436,13 +436,13 @@ public class PrilavelDataItem : IDisposable
             free();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(20, 0);
+            DshDebug.OutLogN(20, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(20, 1);
+        DshDebug.OutLogN(20, 1);
     }
 
     public void free()
@@ -458,7 +458,7 @@ public class PrilavelDataItem : IDisposable
     { 
         this.format = format;
         this.size   = size;
-        this.value  = PrilavelLib.PtrToFormatData(value, format, size);
+        this.value  = DshLib.PtrToFormatData(value, format, size);
     }
 
     public void set_data(string value)
@@ -469,29 +469,29 @@ public class PrilavelDataItem : IDisposable
         this.value = Marshal.StringToCoTaskMemAnsi(value);
     }
 
-    public void copy(ref PrilavelDataItem dst)
+    public void copy(ref DshDataItem dst)
     {
         dst.set_data(format, size, value);
     }
 }
 
-public class PrilavelDataItemList : IDisposable
+public class DshDataItemList : IDisposable
 {
     public int count;
 
-    public PrilavelDataItem [] data_list;
+    public DshDataItem [] data_list;
 
     bool disposed = false;
 
-    public PrilavelDataItemList()
+    public DshDataItemList()
     { 
         new_up();
     }
 
-    ~PrilavelDataItemList()
+    ~DshDataItemList()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(21, -1);
+        DshDebug.OutLogN(21, -1);
     }
 
     public void Dispose()
@@ -503,13 +503,13 @@ public class PrilavelDataItemList : IDisposable
             count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(21, 0);
+            DshDebug.OutLogN(21, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(21, 1);
+        DshDebug.OutLogN(21, 1);
     }
 
     void free()
@@ -525,45 +525,45 @@ public class PrilavelDataItemList : IDisposable
         Array.Resize(ref data_list, 0);
     }
 
-    public void add_data(ref PrilavelDataItem data)
+    public void add_data(ref DshDataItem data)
     {
         Array.Resize(ref data_list, count + 1);
-        data_list[count++] = new PrilavelDataItem(data.format, data.size, data.value);
+        data_list[count++] = new DshDataItem(data.format, data.size, data.value);
     }
 
     public void add_data(int format, int size, IntPtr value)
     {
         Array.Resize(ref data_list, count + 1);
-        data_list[count++] = new PrilavelDataItem(format, size, value);
+        data_list[count++] = new DshDataItem(format, size, value);
     }
 
-    public void copy(ref PrilavelDataItemList dst)
+    public void copy(ref DshDataItemList dst)
     {
         dst.clear();
         Array.Resize(ref dst.data_list, count);
         for(int i = 0; i < count;++i)
         { 
-            dst.data_list[i] = new PrilavelDataItem();
+            dst.data_list[i] = new DshDataItem();
             data_list[i].copy(ref dst.data_list[i]);
         }
     }
 }
 
-public class PrilavelStrList : IDisposable
+public class DshStrList : IDisposable
 {
     public int count;
     public string [] list;
     bool disposed = false;
 
-    public PrilavelStrList()
+    public DshStrList()
     { 
         new_up();
     }
 
-    ~PrilavelStrList()
+    ~DshStrList()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(123, -1);
+        DshDebug.OutLogN(123, -1);
     }
 
     public void Dispose()
@@ -573,13 +573,13 @@ public class PrilavelStrList : IDisposable
             clear();
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(123, 0);
+            DshDebug.OutLogN(123, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(123, 1);
+        DshDebug.OutLogN(123, 1);
     }
 
     public void clear()
@@ -594,7 +594,7 @@ public class PrilavelStrList : IDisposable
         list[count++] = str;
     }
 
-    public void copy(ref PrilavelStrList dst)
+    public void copy(ref DshStrList dst)
     { 
         dst.clear();
 
@@ -605,7 +605,7 @@ public class PrilavelStrList : IDisposable
     }
 }
 
-public class PrilavelFPP : IDisposable
+public class DshFPP : IDisposable
 {
     public string fppid = "";
     public bool valid = false;
@@ -614,21 +614,21 @@ public class PrilavelFPP : IDisposable
     public string mdln = "";
     public string softrev = "";
     public int  ccode_count = 0;
-    public PrilavelCCode [] ccode_list;
+    public DshCCode [] ccode_list;
     bool disposed = false;
 
-    public PrilavelFPP()
+    public DshFPP()
     { 
         new_up();
     }
 
-    public PrilavelFPP(string fppid)
+    public DshFPP(string fppid)
     { 
         this.fppid = fppid;
         new_up();
     }
 
-    public PrilavelFPP(string fppid, string mdln, string softrev)
+    public DshFPP(string fppid, string mdln, string softrev)
     { 
         this.fppid = fppid;
         this.mdln = mdln;
@@ -636,10 +636,10 @@ public class PrilavelFPP : IDisposable
         new_up();
     }
 
-    ~PrilavelFPP()
+    ~DshFPP()
     { 
         Dispose();
-        PrilavelDebug.OutLogN(138, -1);
+        DshDebug.OutLogN(138, -1);
     }
 
     public void Dispose()
@@ -651,13 +651,13 @@ public class PrilavelFPP : IDisposable
             ccode_count = 0;
             GC.SuppressFinalize(this);
             disposed = true;
-            PrilavelDebug.OutLogN(138, 0);
+            DshDebug.OutLogN(138, 0);
         }
     }
 
     void new_up()
     { 
-        PrilavelDebug.OutLogN(138, 1);
+        DshDebug.OutLogN(138, 1);
     }
 
     void free()
@@ -722,7 +722,7 @@ public class PrilavelFPP : IDisposable
 
         rc = eng_api.EngSetFppInfo(ref info);
 
-        eng_lib.PrilavelFreeTFPP_INFO(ref info);
+        eng_lib.DshFreeTFPP_INFO(ref info);
 
         return rc;
     }
@@ -731,11 +731,11 @@ public class PrilavelFPP : IDisposable
     { 
         int rc = 0;
 
-        eng_lib.PrilavelInitFppInfo(ref info, fppid, mdln, softrev, ccode_count);
+        eng_lib.DshInitFppInfo(ref info, fppid, mdln, softrev, ccode_count);
 
         for(int i = 0; i < ccode_count;++i)
         { 
-            rc = eng_lib.PrilavelPutFppCCode(
+            rc = eng_lib.DshPutFppCCode(
                                         ref info,
                                         ccode_list[i].ccode_format,
                                         ccode_list[i].ccode_size,
@@ -749,7 +749,7 @@ public class PrilavelFPP : IDisposable
             }
             for(int j = 0; j < ccode_list[i].para_count;++j)
             { 
-                eng_lib.PrilavelPutFppPParaInfo(
+                eng_lib.DshPutFppPParaInfo(
                                            ref info,
                                            i,
                                            ccode_list[i].para_list[j].format,
@@ -772,10 +772,10 @@ public class PrilavelFPP : IDisposable
         this.softrev = softrev;
     }
 
-    public void add_ccode(PrilavelCCode ccode)
+    public void add_ccode(DshCCode ccode)
     { 
         Array.Resize(ref ccode_list, ccode_count + 1);
-        ccode_list[ccode_count] = new PrilavelCCode();
+        ccode_list[ccode_count] = new DshCCode();
         ccode.copy(ref ccode_list[ccode_count]);
         ccode_count++;
     }
@@ -802,7 +802,7 @@ public class PrilavelFPP : IDisposable
         { 
             state = info.state;
             setup_info(ref info);
-            eng_lib.PrilavelFreeTFPP_INFO(ref info);
+            eng_lib.DshFreeTFPP_INFO(ref info);
             valid = true;
         } else {
             valid = false;
@@ -820,18 +820,18 @@ public class PrilavelFPP : IDisposable
         int count;
         if((count = ccode_count = info.ccode_count) > 0)
         { 
-            ccode_list = new PrilavelCCode[count];
+            ccode_list = new DshCCode[count];
             IntPtr [] ptrx = new IntPtr[count];
             Marshal.Copy(info.ccode_list, ptrx, 0, count);
             for(int i = 0; i < count; ++i)
             { 
-                ccode_list[i] = new PrilavelCCode();
+                ccode_list[i] = new DshCCode();
                 TFPP_CCODE cc = (TFPP_CCODE)Marshal.PtrToStructure(ptrx[i], typeof(TFPP_CCODE));
                 ccode_list[i].ccode_format = cc.ccode_fmt;
                 ccode_list[i].ccode_size = cc.ccode_size;
                 if(cc.ccode != IntPtr.Zero)
                 { 
-                    ccode_list[i].ccode = PrilavelLib.PtrToFormatData(
+                    ccode_list[i].ccode = DshLib.PtrToFormatData(
                                                                           cc.ccode,
                                                                           cc.ccode_fmt,
                                                                           cc.ccode_size);
@@ -844,17 +844,17 @@ public class PrilavelFPP : IDisposable
                 int pcount;
                 if((pcount = ccode_list[i].para_count = cc.ppara_count) > 0)
                 { 
-                    ccode_list[i].para_list = new PrilavelPPara[pcount];
+                    ccode_list[i].para_list = new DshPPara[pcount];
                     IntPtr [] pptrx = new IntPtr[pcount];
                     Marshal.Copy(cc.ppara_list, pptrx, 0, pcount);
                     for(int j = 0; j < pcount; ++j)
                     { 
-                        ccode_list[i].para_list[j] = new PrilavelPPara();
+                        ccode_list[i].para_list[j] = new DshPPara();
                         TFPP_PARA pp = (TFPP_PARA)Marshal.PtrToStructure(pptrx[j], typeof(TFPP_PARA));
                         ccode_list[i].para_list[j].format = pp.ppara_fmt;
                         ccode_list[i].para_list[j].size = pp.ppara_size;
                         if(pp.ppara != IntPtr.Zero)
-                            ccode_list[i].para_list[j].value = PrilavelLib.PtrToFormatData(
+                            ccode_list[i].para_list[j].value = DshLib.PtrToFormatData(
                                                                           pp.ppara,
                                                                           pp.ppara_fmt,
                                                                           pp.ppara_size);
@@ -880,12 +880,12 @@ public class PrilavelFPP : IDisposable
         int rcode = eng_api.EngGetFppList(ref list);
         if(rcode == 0)
         { 
-            rcode = PrilavelIdList.StoreText_DLIST(list, id_list, name_list, list_size);
+            rcode = DshIdList.StoreText_DLIST(list, id_list, name_list, list_size);
         }
         return rcode;
     }
 
-    public void copy(ref PrilavelFPP dst)
+    public void copy(ref DshFPP dst)
     { 
         dst.free();
 
@@ -897,33 +897,36 @@ public class PrilavelFPP : IDisposable
         dst.ccode_count = ccode_count;
         if(ccode_count > 0)
         { 
-            dst.ccode_list = new PrilavelCCode[ccode_count];
+            dst.ccode_list = new DshCCode[ccode_count];
             for(int i = 0; i < ccode_count;++i)
             { 
-                dst.ccode_list[i] = new PrilavelCCode();
+                dst.ccode_list[i] = new DshCCode();
                 ccode_list[i].copy(ref dst.ccode_list[i]);
             }
         }
     }
 
-    public int get_id_count()
+    public int id_count
     { 
-        int count = eng_api.EngGetFppCount();
-        if(count < 0) count = 0;
-        return count;
+        get
+        {
+            int count = eng_api.EngGetFppCount();
+            if(count < 0) count = 0;
+            return count;
+        }
     }
 
     public int decode(ref DSHMSG smsg)
     { 
         free();
         TFPP_INFO info = new TFPP_INFO();
-        int rc = eng_lib.PrilavelDecodeS7F23(ref smsg, ref info);
+        int rc = eng_lib.DshDecodeS7F23(ref smsg, ref info);
         if(rc < 0)
             return -1;
 
         setup_info(ref info);
 
-        eng_lib.PrilavelFreeTFPP_INFO(ref info);
+        eng_lib.DshFreeTFPP_INFO(ref info);
 
         return 0;
     }

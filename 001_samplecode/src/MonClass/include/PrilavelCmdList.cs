@@ -5,7 +5,7 @@ namespace ZalvaLin
 	//=============================================================
 	//  キュー情報 
 	//-----
-	public struct TPrilavelList
+	public struct TDshList
 	{
 		//-------------
 		//  ユーザ設定リスト数

@@ -1230,5 +1230,26 @@ namespace ZalvaLin
 		public Int32 icode;
 		public String iname;
 	}
+	//
+	public struct TENG_INFO
+	{
+		public Int32 t3;
+		public Int32 t5;
+		public Int32 t6;
+		public Int32 t7;
+		public Int32 t8;
+	}
+	//
+	public struct TSV_VALUE_LONG
+	{
+		public Int64 value;
+	}
+	//
+	public struct TSV_GET_LONGEST
+	{
+		public Int32 format;
+		public Int32 size;
+		public IntPtr value;
+	}
 	//==============================
 }

@@ -135,11 +135,13 @@ namespace ZalvaLin{
 			}
 			return stat;
 		}
-		public int get_id_count()
+		public int id_count
 		{
-			int n = eng_api.EngGetRpCount();
-			if ( n < 0 ) n = 0;
-			return n;
+			get {
+				int n = eng_api.EngGetRpCount();
+				if ( n < 0 ) n = 0;
+				return n;
+			}
 		}
 		public int get_id_list(uint[] id_list, string[] name_list, int list_size)
 		{

@@ -8,7 +8,7 @@ namespace ZalvaLin {
     /// <summary>
     /// eng_lib DLL Import Declarations
     /// </summary>
-    public class eng_lib {
+    public partial class eng_lib {
 
         [DllImport("MonEngDll.dll", EntryPoint = "_DH_set_monitor_flag@4", CharSet = CharSet.Ansi)]
         public static extern void DH_set_monitor_flag(Int32 em_flag);

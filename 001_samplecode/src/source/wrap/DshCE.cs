@@ -166,11 +166,14 @@ public class DshCE : IDisposable
 	// Communication Equipment List Information
 
 	// Communication Equipment Count
-	public int get_id_count()
+	public int id_count
 	{
-		int n = eng_api.EngGetCeCount();					// units without default
-		if(n < 0) n = 0;
-		return n;
+		get
+		{
+			int n = eng_api.EngGetCeCount();					// units without default
+			if(n < 0) n = 0;
+			return n;
+		}
 	}
 
 

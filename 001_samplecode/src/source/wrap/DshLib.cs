@@ -18,6 +18,11 @@ public class DshLib
 
 	public static object syncObjAlo = new object();
 
+	// D_GetItem に渡すアイテムコード
+	public const int ITEM_L			= HSMS.ICODE_L;
+	public const int ITEM_U4		= HSMS.ICODE_U4;
+	public const int ITEM_BOOLEAN	= HSMS.ICODE_BOOLEAN;
+
 	// num フォーマットの正しさを簡易的にチェック
 	public static int num_format_check(int fmt, int len)
 	{

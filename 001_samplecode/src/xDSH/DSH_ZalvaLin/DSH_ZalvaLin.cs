@@ -13,7 +13,6 @@
 */
 using System;
 using System.Runtime.InteropServices;
-using VeltaTo;
 
 namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 
@@ -156,39 +155,17 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		int EngEmptyPPID(uint boardid, int tcount, uint dmode);
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetDvCount();
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		uint EngSearchDvName(string name);
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetDvInfo(uint vid, ref TV_INFO vinfo);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngSetDvVal(uint vid, IntPtr value, int size);
 		[DllImport("DSH_DshEngDll.dll")] public static extern
 		int EngSetDvVal_Long(uint vid, ref TSV_VALUE_LONG value, int size);
 		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngCheckDvVal(uint vid, IntPtr value, int size);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
 		int EngCheckDvVal_Long(uint vid, ref TSV_VALUE_LONG value, int size);
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetDvList(ref IntPtr ptr);
 
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetCeCount();
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		int EngSearchCeName(string ce_name, out uint ceid);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngGetCeList(out IntPtr ptr);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngGetCeInfo(uint ceid, ref TCE_INFO info);
 
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetAlCount();
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		int EngSearchAlName(string name, out uint alid);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngGetAlList(out IntPtr ptr);
-		[DllImport("DSH_DshEngDll.dll")] public static extern
-		int EngGetAlInfo(uint alid, ref TAL_DEFINE info);
 		[DllImport("DSH_DshEngDll.dll", CallingConvention=CallingConvention.StdCall)] public static extern
 		void eng_notify_hsms_message(uint tr_id, ref DSHMSG smsg);
 
@@ -200,8 +177,6 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 		int EngGetVariableLongest(uint vid, out TSV_GET_LONGEST datainfo);
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		int EngGetVariableLongestSub(uint vid, uint index, out TSV_GET_LONGEST datainfo);
-		[DllImport("DSH_DshEngDll.dll")] public static extern 
-		int EngGetDvListVid(uint vid, uint[] vidbuff, int	bufflen);
 		[DllImport("DSH_DshEngDll.dll")] public static extern 
 		int EngSearchDvNameFrom(uint vid, string name);
 		[DllImport("DSH_DshEngDll.dll")] public static extern 

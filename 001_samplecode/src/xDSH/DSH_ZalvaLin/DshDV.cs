@@ -14,7 +14,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using VeltaTo;
 
 namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 	// Data Variable Class for RAEM
@@ -390,10 +389,12 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
     /// get DV ID count
     /// </summary>
     /// <returns>DV ID count.</returns>
-		public int get_id_count() {
-			int  retcode = eng_api.EngGetDvCount();
-			if (retcode < 0) retcode =0;
-			return retcode;
+		public int id_count {
+			get {
+				int  retcode = eng_api.EngGetDvCount();
+				if (retcode < 0) retcode =0;
+				return retcode;
+			}
 		}
     /// <summary>
     /// get ID / NAME list of DV

@@ -12,7 +12,6 @@
 * The ITG (USA edition) of SEMI standard E5.  (reference the Dsh Reference Manual).
 */
 using System;
-using VeltaTo;
 
 namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 

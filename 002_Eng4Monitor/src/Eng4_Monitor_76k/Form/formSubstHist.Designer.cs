@@ -48,7 +48,7 @@ namespace PrinoRix
     Color DBG_CL ;
     Color DBG_CL_DEFAULT;
 
-    ZalvaLin.PrilavelSubst subst_class;
+    ZalvaLin.DshSubst subst_class;
     //---------------------------------------------
    
 

@@ -19,7 +19,7 @@ namespace PrinoRix
         this.Text = "基板ID = " + substid +  " ﾛｹｰｼｮﾝ履歴情報";
         set_color();
         fm.add_form_list(this);
-        subst_class = new ZalvaLin.PrilavelSubst();
+        subst_class = new ZalvaLin.DshSubst();
         subst_class.id=substid;
         subst_class.get();
         setup_dgv();

@@ -5,10 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using DshMonClass;
-using DshFormLib;
-using DshLib;
-using DshGenLib;
 using ZalvaLin;
 
 namespace PrinoRix

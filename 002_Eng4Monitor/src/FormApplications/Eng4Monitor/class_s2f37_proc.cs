@@ -1,4 +1,3 @@
-using PrilavelMonClass ;
 using ZalvaLin;
 
 namespace PrinoRix
@@ -32,7 +31,7 @@ namespace PrinoRix
 					ceed = true ; dt = "o" ;
 				}
 				ssa[1] = dt;
-				PrilavelCE ce = new PrilavelCE();
+				DshCE ce = new DshCE();
 				if ( s2dc.count == 0 ) {
 					s2dc.count = ce.id_count ;
 					s2dc.ce_list = new uint[s2dc.count] ;

@@ -1,4 +1,3 @@
-using PrilavelMonClass ;
 using ZalvaLin ;
 
 namespace PrinoRix
@@ -18,7 +17,7 @@ namespace PrinoRix
 			string[] aw = new string[256];
 			int k ;
 			int i = 0;
-			PrilavelPortAccess spa = new PrilavelPortAccess();
+			DshPortAccess spa = new DshPortAccess();
 			
 			int jret = spa.decode( ref smsg );
 			if ( jret==0) {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DshMonClass;
 using ZalvaLin;
 using System.Drawing;
 

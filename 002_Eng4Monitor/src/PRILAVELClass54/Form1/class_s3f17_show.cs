@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using PrilavelLib;
-using FormLib;
 
 namespace PrinoRix
 {

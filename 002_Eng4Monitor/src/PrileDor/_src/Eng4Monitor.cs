@@ -12,7 +12,6 @@ namespace PrinoRix
   using Microsoft.Win32;
 
   using ZalvaLin;
-  using DshFormLib;
 
 ///////////////////////////////////////////////////////////////////////////////
 // 設定ファイルは、menu_color.txt, hist_disp_order.txt, dgv_backup.txtとなる。
@@ -706,7 +705,7 @@ namespace PrinoRix
     private void
     timer1_Tick(object sender, EventArgs e)
     {
-      int stat = this.eng_class.HSMS_selection_state;
+      int stat = this.eng_class.get_HSMS_selection_state();
       if (stat == 0)
       {
         menuHSMSState.ForeColor = HSMS_F_COLOR;

@@ -5,7 +5,7 @@ namespace ZalvaLin
 
 	// Value classes
 	//
-	public class PrilavelV_Value : IDisposable
+	public class DshV_Value : IDisposable
 	{
 		public uint		vid        = 0;
 		public bool		dbg        = false;
@@ -13,23 +13,23 @@ namespace ZalvaLin
 		public int		size       = 0;
 		public IntPtr	value      = IntPtr.Zero;
 		public int		count      = 0;
-		public PrilavelV_ValueList v_L_list;
+		public DshV_ValueList v_L_list;
 
 		private bool	disposed   = false;
 
 		//==============================================================
 		// Public data function
-		public PrilavelV_Value() {
-			v_L_list = new PrilavelV_ValueList();
+		public DshV_Value() {
+			v_L_list = new DshV_ValueList();
 			new_up();
 		}
-		public PrilavelV_Value(uint vid, int format, int size, IntPtr value) {
-			v_L_list = new PrilavelV_ValueList();
+		public DshV_Value(uint vid, int format, int size, IntPtr value) {
+			v_L_list = new DshV_ValueList();
 			set_v_info(vid, format, size, value);
 			new_up();
 		}
-		public PrilavelV_Value(uint vid, string value) {
-			v_L_list = new PrilavelV_ValueList();
+		public DshV_Value(uint vid, string value) {
+			v_L_list = new DshV_ValueList();
 			if (value == null) value = "";
 			set_v_info(vid, value);
 			new_up();
@@ -37,9 +37,9 @@ namespace ZalvaLin
 
 		//==============================================================
 		// Public class function
-		~PrilavelV_Value() {
+		~DshV_Value() {
 			Dispose();
-			PrilavelDebug.OutLogN(134, -1);
+			DshDebug.OutLogN(134, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
@@ -47,21 +47,21 @@ namespace ZalvaLin
 				v_L_list = null;
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(134, 0);
+				DshDebug.OutLogN(134, 0);
 			}
 		}
 
 		//==============================================================
 		// Private class functions
 		void new_up() {
-			PrilavelDebug.OutLogN(134, 1);
+			DshDebug.OutLogN(134, 1);
 		}
 
 		//==============================================================
 		// Member functions
 		public void resize_v_L_list(int asize) {
-			v_L_list = new PrilavelV_ValueList();
-			v_L_list.list = new PrilavelV_Value[asize];
+			v_L_list = new DshV_ValueList();
+			v_L_list.list = new DshV_Value[asize];
 			count = asize;
 		}
 		void set_v_info(uint vid, int format, int size, IntPtr value) {
@@ -69,12 +69,12 @@ namespace ZalvaLin
 			this.vid    = vid;
 			this.format = format;
 			this.size   = size;
-			this.value  = PrilavelLib.PtrToFormatData(value, format, size);
+			this.value  = DshLib.PtrToFormatData(value, format, size);
 		}
 		void set_v_info(uint vid, string value)
 		{
 			if (value == null) value = "";
-			IntPtr	a_value = PrilavelLib.m_alostr(value);
+			IntPtr	a_value = DshLib.m_alostr(value);
 			this.vid    = vid;
 			this.format = (int)eFORMAT.A;
 			this.size   = value.Length;
@@ -88,23 +88,23 @@ namespace ZalvaLin
 			}
 		}
 	}
-	public class PrilavelV_ValueList : IDisposable
+	public class DshV_ValueList : IDisposable
 	{
 		public int		count	= 0;
-		public PrilavelV_Value[]
+		public DshV_Value[]
 						list	= null;
 		bool			disposed = false;
 		//==============================================================
 		// Public data function
-		public PrilavelV_ValueList() {
+		public DshV_ValueList() {
 			new_up();
 		}
 
 		//==============================================================
 		// Public class function
-		~PrilavelV_ValueList() {
+		~DshV_ValueList() {
 			Dispose();
-			PrilavelDebug.OutLogN(135, -1);
+			DshDebug.OutLogN(135, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
@@ -115,14 +115,14 @@ namespace ZalvaLin
 				Array.Resize(ref list, 0);
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(135, 0);
+				DshDebug.OutLogN(135, 0);
 			}
 		}
 
 		//==============================================================
 		// Private class functions
 		void new_up() {
-			PrilavelDebug.OutLogN(135, 1);
+			DshDebug.OutLogN(135, 1);
 		}
 
 		//==============================================================
@@ -135,15 +135,15 @@ namespace ZalvaLin
 			Array.Resize(ref list, 0);
 		}
 		public int add_v_info(uint vid, int format, int size, IntPtr value) {
-			Array.Resize<PrilavelV_Value>(ref list, count + 1);
-			list[count++] = new PrilavelV_Value(vid, format, size, value);
+			Array.Resize<DshV_Value>(ref list, count + 1);
+			list[count++] = new DshV_Value(vid, format, size, value);
 			return count - 1;
 		}
 	}
 
 	// Variable class
 	//
-	public class PrilavelEC_Name : IDisposable
+	public class DshEC_Name : IDisposable
 	{
 		public uint				vid			= 0;
 		public string			name		= null;
@@ -154,34 +154,34 @@ namespace ZalvaLin
 		public IntPtr			ecdef		= IntPtr.Zero;
 		public string			units		= null;
 		bool					disposed	= false;
-		public PrilavelEC_Name() {
+		public DshEC_Name() {
 			new_up();
 		}
-		public PrilavelEC_Name(uint ecid) {
+		public DshEC_Name(uint ecid) {
 			vid = ecid;
 			new_up();
 		}
-		public PrilavelEC_Name(uint ecid, string name, int format, int size,
+		public DshEC_Name(uint ecid, string name, int format, int size,
 							IntPtr ecmin, IntPtr ecmax, IntPtr ecdef, string units)
 		{
 			vid    = ecid;
 			set_name_info(name, format, size, ecmin, ecmax, ecdef, units);
 			new_up();
 		}
-		~PrilavelEC_Name() {
+		~DshEC_Name() {
 			Dispose();
-			PrilavelDebug.OutLogN(24, -1);
+			DshDebug.OutLogN(24, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				free();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(24, 0);
+				DshDebug.OutLogN(24, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(24, 1);
+			DshDebug.OutLogN(24, 1);
 		}
 		public void set_name_info(string name, int format, int size,
 								IntPtr ecmin, IntPtr ecmax, IntPtr ecdef, string units)
@@ -189,41 +189,41 @@ namespace ZalvaLin
 			this.name   = name;
 			this.format = format;
 			this.size   = size;
-			this.ecmin  = PrilavelLib.PtrToFormatData(ecmin, format, size);
-			this.ecmax  = PrilavelLib.PtrToFormatData(ecmax, format, size);
-			this.ecdef  = PrilavelLib.PtrToFormatData(ecdef, format, size);
+			this.ecmin  = DshLib.PtrToFormatData(ecmin, format, size);
+			this.ecmax  = DshLib.PtrToFormatData(ecmax, format, size);
+			this.ecdef  = DshLib.PtrToFormatData(ecdef, format, size);
 			this.units  = units;
 		}
 		public void free()
 		{
-			if (ecmin != IntPtr.Zero) PrilavelLib.m_free(ecmin);
-			if (ecmax != IntPtr.Zero) PrilavelLib.m_free(ecmax);
-			if (ecdef != IntPtr.Zero) PrilavelLib.m_free(ecdef);
+			if (ecmin != IntPtr.Zero) DshLib.m_free(ecmin);
+			if (ecmax != IntPtr.Zero) DshLib.m_free(ecmax);
+			if (ecdef != IntPtr.Zero) DshLib.m_free(ecdef);
 			ecmin = ecmax = ecdef = IntPtr.Zero;
 		}
 	}
-	public class PrilavelEC_NameList : IDisposable
+	public class DshEC_NameList : IDisposable
 	{
 		public int			count		= 0;
-		public PrilavelEC_Name[]	list		= null;
+		public DshEC_Name[]	list		= null;
 		bool				disposed	= false;
-		public PrilavelEC_NameList() {
+		public DshEC_NameList() {
 			new_up();
 		}
-		~PrilavelEC_NameList() {
+		~DshEC_NameList() {
 			Dispose();
-			PrilavelDebug.OutLogN(25, -1);
+			DshDebug.OutLogN(25, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				clear();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(25, 0);
+				DshDebug.OutLogN(25, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(25, 1);
+			DshDebug.OutLogN(25, 1);
 		}
 		public void clear() {
 			for (int i=0; i<count; i++) {
@@ -236,77 +236,77 @@ namespace ZalvaLin
 			IntPtr ecmin, IntPtr ecmax, IntPtr ecdef, string units)
 		{
 			Array.Resize(ref list, count+1);
-			list[count++] = new PrilavelEC_Name(ecid, name, format, size, ecmin,
+			list[count++] = new DshEC_Name(ecid, name, format, size, ecmin,
 							ecmax, ecdef, units);
 		}
 	}
-	public class PrilavelSV_Name : IDisposable
+	public class DshSV_Name : IDisposable
 	{
 		public uint		vid			= 0;
 		public string		name		= null;
 		public string		units		= null;
 		bool				disposed	= false;
-		public PrilavelSV_Name() {
+		public DshSV_Name() {
 			new_up();
 		}
-		public PrilavelSV_Name(uint svid) {
+		public DshSV_Name(uint svid) {
 			vid = svid;
 			new_up();
 		}
-		public PrilavelSV_Name(uint svid, string name, string units) {
+		public DshSV_Name(uint svid, string name, string units) {
 			vid = svid;
 			this.name  = name;
 			this.units = units;
 			new_up();
 		}
-		~PrilavelSV_Name() {
+		~DshSV_Name() {
 			Dispose();
-			PrilavelDebug.OutLogN(126, -1);
+			DshDebug.OutLogN(126, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(126, 0);
+				DshDebug.OutLogN(126, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(126, 1);
+			DshDebug.OutLogN(126, 1);
 		}
 	}
-	public class PrilavelSV_NameList : IDisposable
+	public class DshSV_NameList : IDisposable
 	{
 		public int			count		= 0;
-		public PrilavelSV_Name[]	list		= null;
+		public DshSV_Name[]	list		= null;
 		bool				disposed	= false;
-		public PrilavelSV_NameList() {
+		public DshSV_NameList() {
 			new_up();
 		}
-		~PrilavelSV_NameList() {
+		~DshSV_NameList() {
 			Dispose();
-			PrilavelDebug.OutLogN(127, -1);
+			DshDebug.OutLogN(127, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				clear();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(127, 0);
+				DshDebug.OutLogN(127, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(127, 1);
+			DshDebug.OutLogN(127, 1);
 		}
 		public void clear() {
 			count = 0;
 			Array.Resize(ref list, 0);
 		}
 		public void add_info(uint svid, string name, string units) {
-			Array.Resize<PrilavelSV_Name>(ref list, count + 1);
-			list[count++] = new PrilavelSV_Name(svid, name, units);
+			Array.Resize<DshSV_Name>(ref list, count + 1);
+			list[count++] = new DshSV_Name(svid, name, units);
 		}
 	}
-	public class PrilavelV : IDisposable
+	public class DshV : IDisposable
 	{
 		public uint		id			= 0;
 		public string	name        = null;
@@ -322,7 +322,7 @@ namespace ZalvaLin
 		public string	units   	= "";
 		public int		lmt_state	= 0;
 		public int		c_limitid	= 0;
-		public PrilavelLimit	limit    	= null;
+		public DshLimit	limit    	= null;
 		public int		lmt_dir		= 0;
 		public int		ce_count    = 0;
 		public string[]	cename_list = null;
@@ -331,27 +331,27 @@ namespace ZalvaLin
 		public uint[]	list_vid_list = null;
 		public string[]	list_vname_list = null;
 		bool			disposed	= false;
-		public PrilavelV() {
+		public DshV() {
 			new_up();
 		}
-		public PrilavelV(uint vid) {
+		public DshV(uint vid) {
 			init_info(vid);
 			new_up();
 		}
-		~PrilavelV() {
+		~DshV() {
 			Dispose();
-			PrilavelDebug.OutLogN(133, -1);
+			DshDebug.OutLogN(133, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				free();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(133, 0);
+				DshDebug.OutLogN(133, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(133, 1);
+			DshDebug.OutLogN(133, 1);
 		}
 		public void clear()
 		{
@@ -371,13 +371,13 @@ namespace ZalvaLin
 				size		= engv.asize;
 				max_size	= engv.max_asize;
 				min_size	= engv.min_asize;
-				value		= PrilavelLib.PtrToFormatData(engv.val,     format, size);
-				nominal		= PrilavelLib.PtrToFormatData(engv.nominal, format, size);
-				max_value   = PrilavelLib.PtrToFormatData(engv.max,     format, size);
-				min_value	= PrilavelLib.PtrToFormatData(engv.min,     format, size);
+				value		= DshLib.PtrToFormatData(engv.val,     format, size);
+				nominal		= DshLib.PtrToFormatData(engv.nominal, format, size);
+				max_value   = DshLib.PtrToFormatData(engv.max,     format, size);
+				min_value	= DshLib.PtrToFormatData(engv.min,     format, size);
 				if (format != (int)eFORMAT.L) {
 					if(engv.limitid_count > 0) {
-						limit = new PrilavelLimit(id);
+						limit = new DshLimit(id);
 					}
 					else {
 						limit = null;
@@ -392,7 +392,7 @@ namespace ZalvaLin
 						list_vname_list = new string[res];
 						for (int i=0; i<res; i++) {
 							list_vid_list[i] = vid_tmp[i];
-							PrilavelV	v = new PrilavelV(list_vid_list[i]);
+							DshV	v = new DshV(list_vid_list[i]);
 							list_vname_list[i]	= v.name;
 						}
 					}
@@ -411,7 +411,7 @@ namespace ZalvaLin
 					}
 				}
 				units		= Marshal.PtrToStringAnsi(engv.units);
-				eng_lib.PrilavelFreeTV_INFO(ref engv);
+				eng_lib.DshFreeTV_INFO(ref engv);
 				this.valid	= true;
 			}
 			else {
@@ -463,15 +463,15 @@ namespace ZalvaLin
 					size = tmp_s.Length;
 				}
 			}
-			return set_value(PrilavelLib.PtrToFormatData(val, format, size), size);
+			return set_value(DshLib.PtrToFormatData(val, format, size), size);
 		}
 		public int set_value(sbyte val) {
-			if(PrilavelLib.num_format_check(format, 1) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr((short)val), 1);
+			if(DshLib.num_format_check(format, 1) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr((short)val), 1);
 		}
 		public int set_value(byte val) {
-			if(PrilavelLib.num_format_check(format, 1) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			if(DshLib.num_format_check(format, 1) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(bool val) {
 			if(!valid || format !=(int)eFORMAT.BOOLEAN) return (int)eRETCODE.NG;
@@ -480,36 +480,36 @@ namespace ZalvaLin
 			return set_value(tmp_val);
 		}
 		public int set_value(short val) {
-			if(PrilavelLib.num_format_check(format, 2) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			if(DshLib.num_format_check(format, 2) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(ushort val) {
-			if(PrilavelLib.num_format_check(format, 2) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr((int)val), 1);
+			if(DshLib.num_format_check(format, 2) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr((int)val), 1);
 		}
 		public int set_value(int val) {
-			if(PrilavelLib.num_format_check(format, 4) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			if(DshLib.num_format_check(format, 4) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(uint val) {
-			if(PrilavelLib.num_format_check(format, 4) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr((long)val), 1);
+			if(DshLib.num_format_check(format, 4) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr((long)val), 1);
 		}
 		public int set_value(long val) {
-			if(PrilavelLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			if(DshLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(ulong val) {
-			if(PrilavelLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr((float)val), 1);
+			if(DshLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
+			return set_value(DshLib.DataToPtr((float)val), 1);
 		}
 		public int set_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(double val) {
 			if(!valid || format != (int)eFORMAT.D) return (int)eRETCODE.NG;
-			return set_value(PrilavelLib.DataToPtr(val), 1);
+			return set_value(DshLib.DataToPtr(val), 1);
 		}
 		public int set_value(string val) {
 			if(!valid || (format != (int)eFORMAT.A && format != (int)eFORMAT.J)) return (int)eRETCODE.NG;
@@ -528,49 +528,49 @@ namespace ZalvaLin
 		}
 		public int check_value(sbyte val) {
 			if(!valid || format != (int)eFORMAT.I0) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr((short)val));
+			return do_check_value(DshLib.DataToPtr((short)val));
 		}
 		public int check_value(byte val) {
 			if(!valid || format != (int)eFORMAT.U0) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(bool val) {
 			if(!valid || format !=(int)eFORMAT.BOOLEAN) return (int)eRETCODE.NG;
 			byte	tmp_val = 0;
 			if(val) tmp_val = 1;
-			return do_check_value(PrilavelLib.DataToPtr(tmp_val));
+			return do_check_value(DshLib.DataToPtr(tmp_val));
 		}
 		public int check_value(short val) {
 			if(!valid || format != (int)eFORMAT.I2) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(ushort val) {
 			if(!valid || (format != (int)eFORMAT.U2 && format != (int)eFORMAT.I2)) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr((int)val));
+			return do_check_value(DshLib.DataToPtr((int)val));
 		}
 		public int check_value(int val) {
 			if(!valid || format != (int)eFORMAT.I4) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(uint val) {
 			if(!valid || format != (int)eFORMAT.U4) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr((long)val));
+			return do_check_value(DshLib.DataToPtr((long)val));
 		}
 		public int check_value(long val) {
 			if(!valid || format != (int)eFORMAT.I8) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(ulong val) {
 			if(!valid || format != (int)eFORMAT.U8) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr((float)val));
+			return do_check_value(DshLib.DataToPtr((float)val));
 		}
 		public int check_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(double val) {
 			if(!valid || format != (int)eFORMAT.D) return (int)eRETCODE.NG;
-			return do_check_value(PrilavelLib.DataToPtr(val));
+			return do_check_value(DshLib.DataToPtr(val));
 		}
 		public int check_value(string val) {
 			if(!valid || (format != (int)eFORMAT.A && format != (int)eFORMAT.J)) return (int)eRETCODE.NG;
@@ -593,77 +593,77 @@ namespace ZalvaLin
 			int		res;
 			res = eng_api.EngGetVList(ref indata);
 			if (res == (int)eRETCODE.OK) {
-				res = PrilavelIdList.StoreBIN_DLIST(indata, id_list, name_list, list_size);
+				res = DshIdList.StoreBIN_DLIST(indata, id_list, name_list, list_size);
 			}
 			return res;
 		}
 	}
-	public class PrilavelS3F18Response : IDisposable
+	public class DshS3F18Response : IDisposable
 	{
 		DSHMSG		prmsg	  = new DSHMSG();
 		byte[]		text_ptr  = new byte[1034];
 		bool		disposed  = false;
-		public PrilavelS3F18Response() {
+		public DshS3F18Response() {
 			new_up();
 		}
-		~PrilavelS3F18Response() {
+		~DshS3F18Response() {
 			Dispose();
-			PrilavelDebug.OutLogN(101, -1);
+			DshDebug.OutLogN(101, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(101, 0);
+				DshDebug.OutLogN(101, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(101, 1);
+			DshDebug.OutLogN(101, 1);
 		}
-		public int response(uint trid, ref PrilavelCarActionRsp rsp_class) {
-			eng_lib.PrilavelSetupMsgForSend(ref prmsg, 3, 18, 0, text_ptr, 1034);
+		public int response(uint trid, ref DshCarActionRsp rsp_class) {
+			eng_lib.DshSetupMsgForSend(ref prmsg, 3, 18, 0, text_ptr, 1034);
 			TCACT_ERR_INFO	rsp = new TCACT_ERR_INFO();
 			int	resp_count = rsp_class.count;
-			eng_lib.PrilavelInitTCACT_ERR_INFO(ref rsp, rsp_class.caack, resp_count);
+			eng_lib.DshInitTCACT_ERR_INFO(ref rsp, rsp_class.caack, resp_count);
 			for (int i=0; i<resp_count; i++) {
-				eng_lib.PrilavelPutTCACT_ERR_INFO(ref rsp, i, rsp_class.list[i].errcode, rsp_class.list[i].errtext);
+				eng_lib.DshPutTCACT_ERR_INFO(ref rsp, i, rsp_class.list[i].errcode, rsp_class.list[i].errtext);
 			}
-			eng_lib.PrilavelMakeS3F17Response(ref rsp, ref prmsg, text_ptr, 1034);
+			eng_lib.DshMakeS3F17Response(ref rsp, ref prmsg, text_ptr, 1034);
 			int		res;
-			res = eng_lib.PrilavelResponseSxFy(trid, ref prmsg, callback_def.cback_rsp);
-			PrilavelEngine.wait_rsp_sent(trid);
-			eng_lib.PrilavelFreeTCACT_ERR_INFO(ref rsp);
+			res = eng_lib.DshResponseSxFy(trid, ref prmsg, callback_def.cback_rsp);
+			DshEngine.wait_rsp_sent(trid);
+			eng_lib.DshFreeTCACT_ERR_INFO(ref rsp);
 			return res;
 		}
 	}
-	public class PrilavelS2F17Send {
+	public class DshS2F17Send {
 		bool			disposed  = false;
-		public PrilavelS2F17Send() {
+		public DshS2F17Send() {
 			new_up();
 		}
-		~PrilavelS2F17Send() {
+		~DshS2F17Send() {
 			Dispose();
-			PrilavelDebug.OutLogN(136, -1);
+			DshDebug.OutLogN(136, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(136, 0);
+				DshDebug.OutLogN(136, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(136, 1);
+			DshDebug.OutLogN(136, 1);
 		}
-		public int send(IntPtr time_buff, PrilavelCallback.callback_s2f17 callback, uint upara) {
+		public int send(IntPtr time_buff, DshCallback.callback_s2f17 callback, uint upara) {
 			return send_S2F17(time_buff, callback, upara);
 		}
 		// attribute data save structure
 		public struct TS2F17_attr_save {
 			public uint							upara;
-			public PrilavelCallback.callback_s2f17	callback;
+			public DshCallback.callback_s2f17	callback;
 		}
-		public int send_S2F17(IntPtr time_buff, PrilavelCallback.callback_s2f17 callback, uint upara) {
+		public int send_S2F17(IntPtr time_buff, DshCallback.callback_s2f17 callback, uint upara) {
 			TS2F17_attr_save	at_save = new TS2F17_attr_save();
 			IntPtr	save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(at_save));
 			at_save.callback		= callback;
@@ -688,24 +688,24 @@ namespace ZalvaLin
 			return res;
 		}
 	}
-	public class PrilavelS16Rsp : IDisposable
+	public class DshS16Rsp : IDisposable
 	{
 		public int				count		= 0;
 		public int				acka		= 0;
 		public string			prjid		= "";
-		public PrilavelObjError[]	list	    = null;
+		public DshObjError[]	list	    = null;
 		bool					disposed	= false;
-		public PrilavelS16Rsp() {
+		public DshS16Rsp() {
 			new_up();
 		}
-		public PrilavelS16Rsp(string prjid, int acka) {
+		public DshS16Rsp(string prjid, int acka) {
 			this.prjid	= prjid;
 			this.acka	= acka;
 			new_up();
 		}
-		~PrilavelS16Rsp() {
+		~DshS16Rsp() {
 			Dispose();
-			PrilavelDebug.OutLogN(92, -1);
+			DshDebug.OutLogN(92, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
@@ -715,18 +715,18 @@ namespace ZalvaLin
 				count = 0;
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(92, 0);
+				DshDebug.OutLogN(92, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(92, 1);
+			DshDebug.OutLogN(92, 1);
 		}
 		public void clear() {
 			for (int i=0; i<count; i++) {
 				list[i].free();
 			}
 			count = 0;
-			Array.Resize<PrilavelObjError>(ref list, 0);
+			Array.Resize<DshObjError>(ref list, 0);
 		}
 		public void set_init_info(string prjid, int acka) {
 			clear();
@@ -735,42 +735,42 @@ namespace ZalvaLin
 		}
 		public void set_count(int count) {
 			this.count	= count;
-			this.list	= new PrilavelObjError[count];
+			this.list	= new DshObjError[count];
 		}
 		public void add_error(int code, string text) {
-			Array.Resize<PrilavelObjError>(ref list, count+1);
-			list[count++] = new PrilavelObjError(code, text);
+			Array.Resize<DshObjError>(ref list, count+1);
+			list[count++] = new DshObjError(code, text);
 		}
 	}
-	public class PrilavelS16MultiPrjRsp : IDisposable
+	public class DshS16MultiPrjRsp : IDisposable
 	{
 		public int				prj_count	= 0;
 		public string[]			prj_list	= null;
 		public int				err_count	= 0;
-		public PrilavelObjError[]	err_list	= null;
+		public DshObjError[]	err_list	= null;
 		public int				acka		= 0;
 		bool					disposed	= false;
-		public PrilavelS16MultiPrjRsp() {
+		public DshS16MultiPrjRsp() {
 			new_up();
 		}
-		public PrilavelS16MultiPrjRsp(int acka) {
+		public DshS16MultiPrjRsp(int acka) {
 			this.acka		= acka;
 			new_up();
 		}
-		~PrilavelS16MultiPrjRsp() {
+		~DshS16MultiPrjRsp() {
 			Dispose();
-			PrilavelDebug.OutLogN(91, -1);
+			DshDebug.OutLogN(91, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				clear();
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(91, 0);
+				DshDebug.OutLogN(91, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(91, 1);
+			DshDebug.OutLogN(91, 1);
 		}
 		public void clear() {
 			for (int i=0; i < err_count; i++) {
@@ -779,14 +779,14 @@ namespace ZalvaLin
 			prj_count = 0;
 			Array.Resize<string>(ref prj_list, 0);
 			err_count = 0;
-			Array.Resize<PrilavelObjError>(ref err_list, 0);
+			Array.Resize<DshObjError>(ref err_list, 0);
 		}
 		public void set_acka(int acka) {
 			this.acka = acka;
 		}
 		public void set_err_count(int count) {
 			this.err_count	= count;
-			Array.Resize<PrilavelObjError>(ref err_list, count);
+			Array.Resize<DshObjError>(ref err_list, count);
 		}
 		public void add_prjid(string prjid) {
 			Array.Resize<string>(ref prj_list, prj_count+1);
@@ -794,32 +794,32 @@ namespace ZalvaLin
 		}
 		public void add_error(int err_code, string err_text) {
 			Array.Resize(ref err_list, err_count+1);
-			err_list[err_count++] = new PrilavelObjError(err_code, err_text);
+			err_list[err_count++] = new DshObjError(err_code, err_text);
 			
 		}
 	}
-	public class PrilavelPrjStateList : IDisposable
+	public class DshPrjStateList : IDisposable
 	{
 		public int			count		= 0;
 		public string[]		prj_list    = null;
 		public int[]		state_list	= null;
 		bool				disposed	= false;
-		public PrilavelPrjStateList() {
+		public DshPrjStateList() {
 			new_up();
 		}
-		~PrilavelPrjStateList() {
+		~DshPrjStateList() {
 			Dispose();
-			PrilavelDebug.OutLogN(52, -1);
+			DshDebug.OutLogN(52, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(52, 0);
+				DshDebug.OutLogN(52, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(52, 1);
+			DshDebug.OutLogN(52, 1);
 		}
 		public void clear() {
 			count = 0;
@@ -837,49 +837,49 @@ namespace ZalvaLin
 		{
 			add_prj_state(Marshal.PtrToStringAnsi(prjid), state);
 		}
-		public void copy(ref PrilavelPrjStateList dst) {
+		public void copy(ref DshPrjStateList dst) {
 			dst.clear();
 			for (int i = 0; i < count; i++) {
 				dst.add_prj_state(prj_list[i], state_list[i]);
 			}
 		}
 	}
-	public class PrilavelS16F27Rsp : IDisposable
+	public class DshS16F27Rsp : IDisposable
 	{
 		public int				acka		= 0;
 		public int				errcode		= 0;
 		public string			errtext		= "";
 		public bool				err_flag	= false;
 		bool					disposed	= false;
-		public PrilavelS16F27Rsp() {
+		public DshS16F27Rsp() {
 			new_up();
 		}
-		public PrilavelS16F27Rsp(int ack, int errcode, string errtext) {
+		public DshS16F27Rsp(int ack, int errcode, string errtext) {
 			acka			= ack;
 			this.errcode	= errcode;
 			this.errtext	= errtext;
 			err_flag		= true;
 			new_up();
 		}
-		public PrilavelS16F27Rsp(int ack) {
+		public DshS16F27Rsp(int ack) {
 			acka			= ack;
 			err_flag		= false;
 			new_up();
 		}
-		~PrilavelS16F27Rsp() {
+		~DshS16F27Rsp() {
 			Dispose();
-			PrilavelDebug.OutLogN(88, -1);
+			DshDebug.OutLogN(88, -1);
 		}
 		public void Dispose() {
 			if(!disposed)
 			{
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(88, 0);
+				DshDebug.OutLogN(88, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(88, 1);
+			DshDebug.OutLogN(88, 1);
 		}
 		public void set_obj_err(int code, string text) {
 			errcode		= code;
@@ -892,63 +892,63 @@ namespace ZalvaLin
 			err_flag	= true;
 		}
 	}
-	public class PrilavelS16F6Response : IDisposable
+	public class DshS16F6Response : IDisposable
 	{
 		DSHMSG		prmsg	  = new DSHMSG();
 		byte[]		text_ptr  = new byte[4096];
 		bool		disposed  = false;
-		public PrilavelS16F6Response() {
+		public DshS16F6Response() {
 			new_up();
 		}
-		~PrilavelS16F6Response() {
+		~DshS16F6Response() {
 			Dispose();
-			PrilavelDebug.OutLogN(90, -1);
+			DshDebug.OutLogN(90, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(90, 0);
+				DshDebug.OutLogN(90, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(90, 1);
+			DshDebug.OutLogN(90, 1);
 		}
-		public int response(uint trid, ref PrilavelS16Rsp rsp_class) {
-			eng_lib.PrilavelSetupMsgForSend(ref prmsg, 16, 6, 0, text_ptr, 4096);
+		public int response(uint trid, ref DshS16Rsp rsp_class) {
+			eng_lib.DshSetupMsgForSend(ref prmsg, 16, 6, 0, text_ptr, 4096);
 			TPRJ_CMD_ERR_INFO	rsp = new TPRJ_CMD_ERR_INFO();
-			eng_lib.PrilavelInitTPRJ_CMD_ERR_INFO(ref rsp, rsp_class.prjid,
+			eng_lib.DshInitTPRJ_CMD_ERR_INFO(ref rsp, rsp_class.prjid,
 				rsp_class.acka, rsp_class.count);
 			for (int i=0; i<rsp_class.count; i++) {
-				eng_lib.PrilavelPutTPRJ_CMD_ERR_INFO(ref rsp,rsp_class.list[i].errcode,rsp_class.list[i].errtext);
+				eng_lib.DshPutTPRJ_CMD_ERR_INFO(ref rsp,rsp_class.list[i].errcode,rsp_class.list[i].errtext);
 			}
-			eng_lib.PrilavelMakeS16F5Response(ref rsp, ref prmsg, text_ptr, 4096);
+			eng_lib.DshMakeS16F5Response(ref rsp, ref prmsg, text_ptr, 4096);
 			int		res;
-			res = eng_lib.PrilavelResponseSxFy(trid, ref prmsg, callback_def.cback_rsp);
-			PrilavelEngine.wait_rsp_sent(trid);
-			eng_lib.PrilavelFreeTPRJ_CMD_ERR_INFO(ref rsp);
+			res = eng_lib.DshResponseSxFy(trid, ref prmsg, callback_def.cback_rsp);
+			DshEngine.wait_rsp_sent(trid);
+			eng_lib.DshFreeTPRJ_CMD_ERR_INFO(ref rsp);
 			return res;
 		}
 	}
-	public class PrilavelS15Rsp : IDisposable
+	public class DshS15Rsp : IDisposable
 	{
 		public int				count		= 0;
 		public int				rmack		= 0;
 		public uint				rmspace		= 0;
 		public int				rcpstate	= 0;
 		public string			rcpver		= "";
-		public PrilavelObjError[]	list		= null;
+		public DshObjError[]	list		= null;
 		bool					disposed	= false;
-		public PrilavelS15Rsp() {
+		public DshS15Rsp() {
 			new_up();
 		}
-		public PrilavelS15Rsp(int ack) {
+		public DshS15Rsp(int ack) {
 			rmack		= ack;
 			new_up();
 		}
-		~PrilavelS15Rsp() {
+		~DshS15Rsp() {
 			Dispose();
-			PrilavelDebug.OutLogN(84, -1);
+			DshDebug.OutLogN(84, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
@@ -958,11 +958,11 @@ namespace ZalvaLin
 				count = 0;
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(84, 0);
+				DshDebug.OutLogN(84, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(84, 1);
+			DshDebug.OutLogN(84, 1);
 		}
 		public void clear() {
 			for (int i=0; i < count; i++) {
@@ -973,11 +973,11 @@ namespace ZalvaLin
 		}
 		public void set_count(int count) {
 			this.count = count;
-			list = new PrilavelObjError[this.count];
+			list = new DshObjError[this.count];
 		}
 		public void add_error(int code, string text) {
 			Array.Resize(ref list, count+1);
-			list[count++] = new PrilavelObjError(code, text);
+			list[count++] = new DshObjError(code, text);
 		}
 		public void set_space(uint space) {
 			rmspace = space;
@@ -987,22 +987,22 @@ namespace ZalvaLin
 			rcpver		= version;
 		}
 	}
-	public class PrilavelRcpSECNM : IDisposable
+	public class DshRcpSECNM : IDisposable
 	{
 		public string			secnm		= "";
 		public int				attr_count	= 0;
-		public PrilavelObjPara[]		attr_list   = null;
+		public DshObjPara[]		attr_list   = null;
 		bool					disposed	= false;
-		public PrilavelRcpSECNM() {
+		public DshRcpSECNM() {
 			new_up();
 		}
-		public PrilavelRcpSECNM(string rcpsecnm) {
+		public DshRcpSECNM(string rcpsecnm) {
 			secnm		= rcpsecnm;
 			new_up();
 		}
-		~PrilavelRcpSECNM() {
+		~DshRcpSECNM() {
 			Dispose();
-			PrilavelDebug.OutLogN(59, -1);
+			DshDebug.OutLogN(59, -1);
 		}
 		public void Dispose() {
 			if(!disposed) {
@@ -1013,11 +1013,11 @@ namespace ZalvaLin
 				Array.Resize(ref attr_list, 0);
 				GC.SuppressFinalize(this);
 				disposed = true;
-				PrilavelDebug.OutLogN(59, 0);
+				DshDebug.OutLogN(59, 0);
 			}
 		}
 		void new_up() {
-			PrilavelDebug.OutLogN(59, 1);
+			DshDebug.OutLogN(59, 1);
 		}
 		public void clear() {
 			for (int i=0; i<attr_count; i++) {
@@ -1028,7 +1028,7 @@ namespace ZalvaLin
 		}
 		public void add_attr(string name, int fmt, int size, IntPtr value) {
 			Array.Resize(ref attr_list, attr_count+1);
-			attr_list[attr_count++] = new PrilavelObjPara(name, fmt, size, value);
+			attr_list[attr_count++] = new DshObjPara(name, fmt, size, value);
 		}
 	}
 }

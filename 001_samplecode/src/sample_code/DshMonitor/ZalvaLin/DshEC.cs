@@ -897,12 +897,15 @@ namespace ZalvaLin
 		 * Returns the number of EC IDs.
 		 * @return Number of EC IDs
 		 */
-		public int get_id_count()
+		public int id_count
 		{
-			int result = eng_api.EngGetEcCount();
-			if (result < 0) result = 0;
+			get
+			{
+				int result = eng_api.EngGetEcCount();
+				if (result < 0) result = 0;
 
-			return result;
+				return result;
+			}
 		}
 
 		/** @~japanese

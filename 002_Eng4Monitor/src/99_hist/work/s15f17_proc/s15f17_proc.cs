@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {

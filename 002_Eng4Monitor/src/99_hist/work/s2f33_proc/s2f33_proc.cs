@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {
@@ -19,8 +18,8 @@ namespace PrinoRix
             req[0] = dgt;
             req[1] = s2f33_class.count.ToString();
 
-            PrilavelReport rp_class = new PrilavelReport();
-            PrilavelV v_class = new PrilavelV();
+            DshReport rp_class = new DshReport();
+            DshV v_class = new DshV();
 
             int x = 2;
             int rp_cnt;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using PrilavelLib;
 using System.IO;
 using ZalvaLin;
 
@@ -44,7 +43,7 @@ namespace PrinoRix
             int ret = 0;
             string cjid = "";
             
-            PrilavelCj cj_class = new PrilavelCj();
+            DshCj cj_class = new DshCj();
             int x = 0;
 
             int mm_function;
@@ -97,7 +96,7 @@ namespace PrinoRix
                         para[x++] = prj_st_list_data;
                         para[x++] = start_method_data;
 
-                        prilavel_lib.var_update(para[0], cj_class.cjid, 0);
+                        dsh_lib.var_update(para[0], cj_class.cjid, 0);
                     }
                 }
                 else
@@ -120,7 +119,7 @@ namespace PrinoRix
 
                     cj_class.delete(cjid);
 
-                    prilavel_lib.var_update(para[0], para[2], 1);
+                    dsh_lib.var_update(para[0], para[2], 1);
                 }
                 else
                 {
@@ -152,7 +151,7 @@ namespace PrinoRix
             return ret;
         }
 
-        public static void setup_cj_data(int hx, PrilavelCj cj_class, int i, ref string[] para, int mark,ref int x,string dt)
+        public static void setup_cj_data(int hx, DshCj cj_class, int i, ref string[] para, int mark,ref int x,string dt)
         {
             int temp;
             // 範囲チェック
@@ -220,10 +219,10 @@ namespace PrinoRix
         // attrデータを変数ファイル化　データ受信時の場合のみ
         //
         // ----------------------------------------
-        public static string make_attr_file_data(int hx,PrilavelCj cj_class, int ax,string dtime,int j_index)
+        public static string make_attr_file_data(int hx,DshCj cj_class, int ax,string dtime,int j_index)
         {
 
-            PrilavelFile file_class = new PrilavelFile();
+            DshFile file_class = new DshFile();
             FileStream wfilestream;
             const int Cnt = 256;
             int i,j,number,count,sp_cnt;
@@ -232,7 +231,7 @@ namespace PrinoRix
             IntPtr data_ptr;
             string fname;
             uint attr_id;
-            ZalvaLin.PrilavelCE ce_class;
+            ZalvaLin.DshCE ce_class;
             int format, size;
             string[] ccs;
 
@@ -343,7 +342,7 @@ namespace PrinoRix
                     for (i = 0; i < count; i++)
                     {
                         attr_id = cj_class.attr_list[ax].pause_event.ceid_list[i];
-                        ce_class = new ZalvaLin.PrilavelCE(attr_id);
+                        ce_class = new ZalvaLin.DshCE(attr_id);
                         data[number++] = ce_class.name;
                     }
                     break;
@@ -369,7 +368,7 @@ namespace PrinoRix
                             data_ptr = cj_class.attr_list[ax].proc_control_spec[i].control_rule_list.control_list[j].value;
                             size = cj_class.attr_list[ax].proc_control_spec[i].control_rule_list.control_list[j].size;
 
-							data[number++] = ZalvaLin.PrilavelLib.ptr_to_string(data_ptr, format);
+							data[number++] = ZalvaLin.DshLib.ptr_to_string(data_ptr, format);
                         }
                         sp_cnt = cj_class.attr_list[ax].proc_control_spec[i].output_rule_list.count;
                         ensure_size(ref data, number + 1 + 2 * sp_cnt);
@@ -380,7 +379,7 @@ namespace PrinoRix
                             format = cj_class.attr_list[ax].proc_control_spec[i].output_rule_list.output_list[j].format;
                             data_ptr = cj_class.attr_list[ax].proc_control_spec[i].output_rule_list.output_list[j].value;
                             size = cj_class.attr_list[ax].proc_control_spec[i].output_rule_list.output_list[j].size;
-							data[number++] = ZalvaLin.PrilavelLib.ptr_to_string(data_ptr, format);
+							data[number++] = ZalvaLin.DshLib.ptr_to_string(data_ptr, format);
                         }
                     }
                     break;

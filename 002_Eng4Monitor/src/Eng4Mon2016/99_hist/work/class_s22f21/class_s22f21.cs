@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {
@@ -28,7 +27,7 @@ namespace PrinoRix
 
             int s_item;
             // 共有領域から変数を取る
-            PrilavelSV sv_class = new PrilavelSV();
+            DshSV sv_class = new DshSV();
             IntPtr mem_id;
 
             mem_id = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(MAX_BUF);
@@ -75,7 +74,7 @@ namespace PrinoRix
             sv_class.Dispose();
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(mem_id);
 
-            PrilavelSV sv_class_ = new PrilavelSV(8193);
+            DshSV sv_class_ = new DshSV(8193);
             sv_class_.set_value(5);
             sv_class_.Dispose();
         }
@@ -85,13 +84,13 @@ namespace PrinoRix
             string[] para = new string[4];
             para[0] = mon_hist.get_dtime();
 
-            PrilavelSV sv_class = new PrilavelSV(id);
+            DshSV sv_class = new DshSV(id);
             para[1] = id.ToString();
             para[2] = sv_class.name;
-            para[3] = ZalvaLin.PrilavelLib.ptr_to_string(sv_class.value, sv_class.format);
+            para[3] = ZalvaLin.DshLib.ptr_to_string(sv_class.value, sv_class.format);
 
             mon_hist.hclass.put_hist_data(1, 4, para);
-            prilavel_lib.var_update(para[0], para[2], 0);
+            dsh_lib.var_update(para[0], para[2], 0);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {
@@ -24,7 +23,7 @@ namespace PrinoRix
             string name="";
             // 共有領域から変数を取る
 
-            PrilavelPP pp_class = new PrilavelPP();
+            DshPP pp_class = new DshPP();
             IntPtr mem;
 
             mem = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(MAX_BUF);
@@ -41,7 +40,7 @@ namespace PrinoRix
                 mon_hist.hclass.put_hist_data(506, 4, para);
 
                 pp_class.delete(name);
-                prilavel_lib.var_update(para[0], para[1], 1);
+                dsh_lib.var_update(para[0], para[1], 1);
 
                 wm_msg.send_refresh_msg(6, name);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {
@@ -19,7 +18,7 @@ namespace PrinoRix
             req[0] = dgt;
             req[1] = s2f15_class.count.ToString();
 
-            PrilavelEC ec_class = new PrilavelEC();
+            DshEC ec_class = new DshEC();
             int x = 2;
             for (int i = 0; i < s2f15_class.count; i++)
             {
@@ -28,7 +27,7 @@ namespace PrinoRix
                     break;
                 req[x++] = s2f15_class.id_list[i].ToString();
                 req[x++] = ec_class.name;
-                string str_val = ZalvaLin.PrilavelLib.PrilavelPtrToFmtDataString(s2f15_class.val_list[i], s2f15_class.format_list[i], s2f15_class.size_list[i]);
+                string str_val = ZalvaLin.DshLib.DshPtrToFmtDataString(s2f15_class.val_list[i], s2f15_class.format_list[i], s2f15_class.size_list[i]);
                 req[x++] = str_val;
             }
             ec_class.Dispose();

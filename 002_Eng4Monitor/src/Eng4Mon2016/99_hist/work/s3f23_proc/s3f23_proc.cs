@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZalvaLin;
-using PrilavelLib;
 
 namespace PrinoRix
 {
@@ -14,7 +13,7 @@ namespace PrinoRix
             int para_count;
             int cnt = 0;
 
-            PrilavelPortGroupAction req_class = new PrilavelPortGroupAction();
+            DshPortGroupAction req_class = new DshPortGroupAction();
             int ret = req_class.decode(ref smsg);
             if (ret == 0)
             {
@@ -41,14 +40,14 @@ namespace PrinoRix
         }
 
         // Ｓ３Ｆ２３の　パラメータをデコードし、ハンドラから送られたときそのままに並ぶ形にしてparaに返し、有効なx値を返す
-        private static void decode_para(PrilavelPortGroupAction req_class, int i,string[] para, ref int para_count)
+        private static void decode_para(DshPortGroupAction req_class, int i,string[] para, ref int para_count)
         {
             int format;
             string data;
 
             format = req_class.list[i].format;
             para[para_count++] = req_class.list[i].name;
-            data = ZalvaLin.PrilavelLib.PrilavelPtrToFmtDataString(req_class.list[i].value, format, 1);
+            data = ZalvaLin.DshLib.DshPtrToFmtDataString(req_class.list[i].value, format, 1);
             para[para_count++] = data;
         }
     }

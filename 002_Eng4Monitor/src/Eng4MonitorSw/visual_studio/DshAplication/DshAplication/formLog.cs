@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using DshFormLib;
 
 namespace PrinoRix
 {

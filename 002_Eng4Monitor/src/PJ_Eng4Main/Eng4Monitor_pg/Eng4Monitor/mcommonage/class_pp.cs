@@ -19,7 +19,7 @@ namespace PrinoRix
         private DataGridView dgv = null;
 
 
-        private ZalvaLin.PrilavelPP pp_class = new ZalvaLin.PrilavelPP();
+        private ZalvaLin.DshPP pp_class = new ZalvaLin.DshPP();
         private class_hist h_class = new class_hist();
 
         private Color DBG_CL_DEFAULT;

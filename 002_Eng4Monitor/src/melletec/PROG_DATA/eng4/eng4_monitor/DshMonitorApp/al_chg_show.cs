@@ -1,4 +1,3 @@
-using DshFormLib;
 using ZalvaLin;
 
 using System.Windows.Forms;

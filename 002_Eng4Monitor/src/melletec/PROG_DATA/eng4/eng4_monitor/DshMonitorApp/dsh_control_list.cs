@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using DshFormLib;
 using ZalvaLin;
 
 namespace PrinoRix

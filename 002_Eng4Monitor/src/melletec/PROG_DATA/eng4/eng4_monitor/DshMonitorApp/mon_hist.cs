@@ -1,5 +1,4 @@
 using System;
-using DshFormLib;
 
 namespace PrinoRix
 {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using System;
 using ZalvaLin;
-using DshFormLib;
 
 namespace PrinoRix
 {

@@ -1,4 +1,3 @@
-using DshFormLib;
 namespace PrinoRix
 {
   class class_s2f31_show

@@ -1,4 +1,3 @@
-using DshFormLib;
 using ZalvaLin;
 
 namespace PrinoRix

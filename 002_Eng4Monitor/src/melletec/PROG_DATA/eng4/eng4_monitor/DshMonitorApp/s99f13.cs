@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using System;
-using DshFormLib;
 using ZalvaLin;
 
 namespace PrinoRix
