@@ -265,13 +265,12 @@ namespace ZalvaLin
             return err;
         }
 
-        //*** TOBJ_INFO から CJID, 属性リストを作る
+        //*** TOBJ_INFO から属性リストを作る
         private void setup_cj(ref TOBJ_INFO info)
         {   int             i;
             TOBJ_ATTR_INFO  ainfo;
             DshCjAttr       attr;
 
-            cjid    = ptr_to_str(info.objid);
             objspec = ptr_to_str(info.objspec);
             objtype = ptr_to_str(info.objtype);
 
@@ -310,14 +309,10 @@ namespace ZalvaLin
             {   case ATTR_CarrierInputSpec:
                 case ATTR_CurrentPRJob:
                             TCJ_TEXT_INFO   tinfo = (TCJ_TEXT_INFO)Marshal.PtrToStructure(data, typeof(TCJ_TEXT_INFO));
-                            string[]        tlist = new string[tinfo.text_count];
-                            if(tinfo.text_count > 0)
-                            {   plist = new IntPtr[tinfo.text_count];
-                                Marshal.Copy(tinfo.text_list, plist, 0, tinfo.text_count);
-                                for(i = 0; i < tinfo.text_count; i++) tlist[i] = ptr_to_str(plist[i]);
-                            }
-                            attr.text_list.text_list = tlist;
-                            attr.text_list.count = tinfo.text_count;
+                            if(tinfo.text_count <= 0) break;
+                            plist = new IntPtr[tinfo.text_count];
+                            Marshal.Copy(tinfo.text_list, plist, 0, tinfo.text_count);
+                            for(i = 0; i < tinfo.text_count; i++) attr.text_list.add_text(ptr_to_str(plist[i]));
                             break;
                 case ATTR_MtrlOutByStatus:
                             TVOID_LIST      slist = (TVOID_LIST)Marshal.PtrToStructure(data, typeof(TVOID_LIST));
@@ -498,12 +493,10 @@ namespace ZalvaLin
                             // L,n { <CARRIERID> or <PRJOBID> }
                             n = get_list(ref smsg);
                             if(n < 0) return -1;
-                            string[]    tlist = new string[n];
                             for(i = 0; i < n; i++)
-                            {   if(get_text(ref smsg, ptr, ref tlist[i]) < 0) return -1;
+                            {   if(get_text(ref smsg, ptr, ref text) < 0) return -1;
+                                attr.text_list.add_text(text);
                             }
-                            attr.text_list.text_list = tlist;
-                            attr.text_list.count = n;
                             break;
                 case ATTR_MtrlOutByStatus:
                             // L,n { L,2 { <STATUS>, L,2 { <CARRIERID>, L,m { <SLOTID> } } } }  (L,2 の中の順は問わない)
@@ -514,8 +507,8 @@ namespace ZalvaLin
                                 int                 stat = (get_list(ref smsg) == 2) ? 0 : -1;
                                 num = 0;
                                 for(j = 0; j < 2 && stat == 0; j++)
-                                {   if(smsg.next == HSMS.ICODE_L)   stat = get_car_slot(ref smsg, ptr, cs);
-                                    else                            stat = get_num(ref smsg, ptr, ref num);
+                                {   if(smsg.next == HSMS.ICODE_L)                stat = get_car_slot(ref smsg, ptr, cs);
+                                    else if(get_num(ref smsg, ptr, ref num) < 0) stat = -1;
                                 }
                                 if(stat == 0)
                                 {   attr.add_MaterialOutStatus(cs.carid, num);

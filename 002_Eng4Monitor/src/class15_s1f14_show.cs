@@ -119,13 +119,11 @@ namespace PrinoRix {
 				 class_dgv.ROW_HEIGHT);
       dgv.RowCount = cur_count;
 
-      int	i = 0;
-
       class_dgv.setup_dgv_align(dgv, cur_count, alig, N_CLM);
       dgv.Left = 0;
 
       if (no_hist == 0) {
-        for (int j = 0; j < hist_count; j++) {
+        for (int j = 0, i = 0; j < hist_count; j++) {
           dgv.Rows[i].Height = class_dgv.ROW_HEIGHT;
           dgv[0, i].Value = (j + 1).ToString();
           dgv[1, i].Value = dt_list[j];

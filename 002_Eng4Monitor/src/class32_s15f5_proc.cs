@@ -39,7 +39,7 @@ namespace PrinoRix
                 }
                 itm = HSMS.D_GetItemExtA(
                         ref smsg,
-                        (uint)ITEMTYPE2.ASC,
+                        HSMS.ICODE_A,
                         ps,
                         128
                 );
@@ -50,7 +50,7 @@ namespace PrinoRix
 
                 itm = HSMS.D_GetItemExtA(
                         ref smsg,
-                        (uint)ITEMTYPE2.ASC,
+                        HSMS.ICODE_A,
                         ps,
                         128
                 );

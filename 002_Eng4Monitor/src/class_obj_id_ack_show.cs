@@ -81,7 +81,7 @@ namespace PrinoRix
             clm_size_OBJ_ID_ACK[2] = clm2_size;
 
             DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
-            HBG_CL = DshFormLib.class_dgv.get_title_color(hx, 1);
+            HBG_CL = class_dgv.get_title_color(hx, 1);
             int col_count = 0;
             int wr1 = 0;
             hist_count = h_class.get_hist_count((uint)hx);
@@ -187,7 +187,7 @@ namespace PrinoRix
                 dgv[0, 0].Value = "---";
             }
             dgv[0, 0].Selected = true;
-            DshFormLib.class_dgv.adjust_form_size_by_dgv(form, ref max_width, ref max_height, dgv,
+            class_dgv.adjust_form_size_by_dgv(form, ref max_width, ref max_height, dgv,
                     class_dgv.DEFAULT_ROWS, class_control_constant.FORM_H_MENU_OFFSET);
 
             if (lab != null)

@@ -82,7 +82,7 @@ namespace PrinoRix
         {
             int no_hist = 0;
             DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
-            HBG_CL = DshFormLib.class_dgv.get_title_color(hx, 1);
+            HBG_CL = class_dgv.get_title_color(hx, 1);
             setup_hist_list(hx); /* p15f18 同様 */
             
             if (hist_count <= 0)

@@ -92,7 +92,7 @@ namespace PrinoRix
             class_hist h = new class_hist();
             mon_hist.hclass.put_hist_data(0, 4, dt);
 
-            dsh_lib.var_update(dt[0], dt[2]);
+            dsh_lib.var_update(dt[0], dt[2], 0);
         }
     }
 }

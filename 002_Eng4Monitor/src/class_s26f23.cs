@@ -71,7 +71,7 @@ namespace PrinoRix
                     // テストモードのときは変化表示＝エラーにならなただけ
                     if (control_info.init_flag == 1)
                     {
-                        dsh_lib.var_update(dt[0], dt[1]);
+                        dsh_lib.var_update(dt[0], dt[1], 0);
                     }
 
                     // 送受信を通知

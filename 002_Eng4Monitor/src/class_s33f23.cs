@@ -18,7 +18,7 @@ namespace PrinoRix
             DshFPP dshfpp = new DshFPP();
             IntPtr ptr = Marshal.AllocCoTaskMem(MAX_BUF);
             HSMS.D_InitItemGet(ref mmsg);
-            rc = HSMS.D_GetItemExtA(ref mmsg, 16, ptr, (uint)MAX_BUF);  /* ASCII */
+            rc = HSMS.D_GetItemExtA(ref mmsg, 16, ptr, MAX_BUF);  /* ASCII */
             if (rc > 0)
             {
                 objid = Marshal.PtrToStringAnsi(ptr);
@@ -26,9 +26,9 @@ namespace PrinoRix
                 wk_rec[0] = mon_hist.get_dtime();
                 wk_rec[1] = "delete";
                 wk_rec[2] = objid;
-                mon_hist.hclass.put_hist_data((int)d_form.RPT_PRJOB_ENG_OBJ_DEL, 4, wk_rec);
+                mon_hist.hclass.put_hist_data(507, 4, wk_rec);
                 dshfpp.delete(objid);
-                wm_msg.send_refresh_msg((int)d_form.RPT_DEF_RECIPE_DEL, objid);
+                wm_msg.send_refresh_msg(formMain.TABX_FPP, objid);
             }
             Marshal.FreeCoTaskMem(ptr);
         }

@@ -49,7 +49,7 @@ namespace PrinoRix
             this.dgv = dgv;
 
             DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
-            HBG_CL = DshFormLib.class_dgv.get_title_color(hx, 0);
+            HBG_CL = class_dgv.get_title_color(hx, 0);
             hist_count = get_hist_list();
             show_s3f23_dgv();
             return hist_count;
@@ -57,7 +57,7 @@ namespace PrinoRix
 
         private int get_hist_list()
         {
-            hist_count = h_class.get_hist_count((uint)d_form.RPT_PATH_ACTION_HOST);
+            hist_count = h_class.get_hist_count(221);
 
             if (hist_count <= 0) return 0;
 
@@ -72,7 +72,7 @@ namespace PrinoRix
             for (int m = 0; m < hist_count; m++)
             {
                 int ix = 0;
-                int r1 = h_class.get_hist_data((uint)d_form.RPT_PATH_ACTION_HOST, m,
+                int r1 = h_class.get_hist_data(221, m,
                                                 (uint)wk_hist.Length, wk_hist);
                 if (r1 < 0)
                 {
@@ -107,7 +107,7 @@ namespace PrinoRix
 
         private void set_color()
         {
-            HBG_CL = DshFormLib.class_dgv.get_title_color(hist_index, 0);
+            HBG_CL = class_dgv.get_title_color(hist_index, 0);
             DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
         }
 

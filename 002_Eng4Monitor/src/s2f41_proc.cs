@@ -44,7 +44,7 @@ namespace PrinoRix
 
         private static int para_size(DshRCmd req_class, int i)
         {
-            if (req_class.list[i].format != ITEM_FORMAT.ITEM_L)
+            if (req_class.list[i].format != HSMS.ICODE_L)
             {
                 return 3;
             }
@@ -52,7 +52,7 @@ namespace PrinoRix
             int size = 4;
             for (int j = 0; j < sub_list.count; j++)
             {
-                size += (sub_list.list[j].format == ITEM_FORMAT.ITEM_L) ? 1 : 2;
+                size += (sub_list.list[j].format == HSMS.ICODE_L) ? 1 : 2;
             }
             return size;
         }
@@ -63,7 +63,7 @@ namespace PrinoRix
             int format = req_class.list[i].format;
 
             para[para_count++] = format_name.get_name(format);
-            if (format == ITEM_FORMAT.ITEM_L)
+            if (format == HSMS.ICODE_L)
             {
                 para[para_count++] = req_class.list[i].name;
                 para[para_count++] = class_control_constant.MULTI_VAL;
@@ -87,7 +87,7 @@ namespace PrinoRix
                 int format = sub_list.list[j].format;
 
                 para[para_count++] = format_name.get_name(format);
-                if (format == ITEM_FORMAT.ITEM_L)
+                if (format == HSMS.ICODE_L)
                 {
                 }
                 else

@@ -20,9 +20,9 @@ namespace PrinoRix
                 wk_rec[3] = dshaid.alcd.ToString();
                 wk_rec[4] = dshaid.on_off.ToString();
                 wk_rec[5] = dshaid.altx;
-                mon_hist.hclass.put_hist_data((int)d_form.RPT_DEF_SECS_ALARM, 6, wk_rec);
-                wm_msg.send_refresh_msg_send((int)d_form.RPT_DEF_ALARM, class_control_constant.SECS_SEND_FLAG);
-                wm_msg.send_refresh_msg_send((int)d_form.RPT_DEF_SECS_ALARM, class_control_constant.SECS_SEND_FLAG);
+                mon_hist.hclass.put_hist_data(103, 6, wk_rec);
+                wm_msg.send_refresh_msg_send(formMain.TABX_AL, class_control_constant.SECS_SEND_FLAG);
+                wm_msg.send_refresh_msg_send(103, class_control_constant.SECS_SEND_FLAG);
             }
             dshaid.Dispose(); /* すでに型チェック済み */
         }

@@ -17,14 +17,14 @@ namespace PrinoRix
                 wk_rec[2] = dshpp.ppbody;
                 if (smsg.stream == 7) /* stream 7の時*/
                 {
-                    mon_hist.hclass.put_hist_data((int)d_form.RPT_OBJ_MSPEC_REQ, 3, wk_rec);
-                    wm_msg.send_refresh_msg_send((int)d_form.RPT_OBJ_MSPEC_REQ, class_control_constant.SECS_SEND_FLAG);
+                    mon_hist.hclass.put_hist_data(106, 3, wk_rec);
+                    wm_msg.send_refresh_msg_send(106, class_control_constant.SECS_SEND_FLAG);
                 }
                 else if (smsg.function != 25)
                 {
-                    mon_hist.hclass.put_hist_data((int)d_form.RPT_PRJOB_ENG_SPEC_GRANT_RES, 3, wk_rec);
-                    wm_msg.send_refresh_msg_send((int)d_form.RPT_PRJOB_ENG_SPEC_GRANT_RES, class_control_constant.SECS_RECV_FLAG);
-                    wm_msg.send_refresh_msg((int)d_form.RPT_DEF_RECIPE_CRE, dshpp.ppid);
+                    mon_hist.hclass.put_hist_data(229, 3, wk_rec);
+                    wm_msg.send_refresh_msg_send(229, class_control_constant.SECS_RECV_FLAG);
+                    wm_msg.send_refresh_msg(formMain.TABX_PP, dshpp.ppid);
                 }
             }
             dshpp.Dispose(); /* すでに型チェックだから、エラーは起きない */

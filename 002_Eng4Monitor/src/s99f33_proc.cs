@@ -34,8 +34,8 @@ namespace PrinoRix
 
             /* Open status */
             HSMS.D_InitItemGet(ref smsg);
-            rc = HSMS.D_GetItem(ref smsg, (byte)format_code.LIST, IntPtr.Zero, (uint)0);  /* LIST 4 */
-            HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, 4);
+            rc = HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);  /* LIST 4 */
+            HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
             if (l_len == 0)
             {
                 para[n_para++] = "Not Opened";
@@ -44,19 +44,19 @@ namespace PrinoRix
             {
                 para[n_para++] = "Opened";
             }
-            HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+            HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
             para[n_para++] = l_len.ToString();
 
             /* Session ID */
-            n_sess = HSMS.D_GetItem(ref smsg, (byte)format_code.LIST, IntPtr.Zero, (uint)0);  /* LIST 24 */
+            n_sess = HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);  /* LIST 24 */
             n_sess = Math.Min(n_sess, (para.Length - n_para - 2) / 3);
             para[n_para++] = n_sess.ToString();
             for (int ix = 0; ix < n_sess; ix++)
             {
-                HSMS.D_GetItem(ref smsg, (byte)format_code.LIST, IntPtr.Zero, (uint)0);  /* LIST 3 */
-                HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);  /* LIST 3 */
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
                 para[n_para++] = l_len.ToString();
-                HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
                 if (l_len == 0)
                 {
                     para[n_para++] = "Not Opened";
@@ -65,7 +65,7 @@ namespace PrinoRix
                 {
                     para[n_para++] = "Opened";
                 }
-                HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
                 switch (l_len)
                 {
                 case 1:
@@ -84,15 +84,15 @@ namespace PrinoRix
             }
 
             /* Ext Session ID */
-            n_ext = HSMS.D_GetItem(ref smsg, (byte)format_code.LIST, IntPtr.Zero, (uint)0);  /* LIST 24 */
+            n_ext = HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);  /* LIST 24 */
             n_ext = Math.Min(n_ext, (para.Length - n_para - 1) / 2);
             para[n_para++] = n_ext.ToString();
             for (int ix = 0; ix < n_ext; ix++)
             {
-                HSMS.D_GetItem(ref smsg, (byte)format_code.LIST, IntPtr.Zero, (uint)0);  /* LIST 2 */
-                HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);  /* LIST 2 */
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
                 para[n_para++] = l_len.ToString();
-                HSMS.D_GetItem(ref smsg, (byte)format_code.U4, ref l_len, (uint)4);
+                HSMS.D_GetItem(ref smsg, HSMS.ICODE_U4, ref l_len, 4);
                 if (l_len == 0)
                 {
                     para[n_para++] = "Not Opened";

@@ -51,7 +51,7 @@ namespace PrinoRix
 		}
 		public static string GetStringValue(RegistryKey regkey)
 		{
-			return (string)regkey.GetValue("string");
+			return (string)regkey.GetValue("String");
 		}
 		public static uint GetDWordValue(RegistryKey regkey)
 		{

@@ -27,7 +27,7 @@ namespace PrinoRix
 	    n = ZalvaLin.HSMS.D_GetItem( ref mmsg , 0 , IntPtr.Zero , 0 ) ;
 	    if( n != 2 ){ n = -1 ; break ;}
 	   //   uint を渡すと ulong で読みだしてしまう
-	    n = ZalvaLin.HSMS.D_GetItem( ref mmsg , hc.TYPE_UINT4 , ref ceid , 1 ) ; // CEID
+	    n = ZalvaLin.HSMS.D_GetItem( ref mmsg , ZalvaLin.HSMS.ICODE_U4 , ref ceid , 1 ) ; // CEID
 	    if( n < 0 ){ break ;}
 	    ce_class.set_ceid( ceid ) ;
 	    n = ZalvaLin.HSMS.D_GetItem( ref mmsg , 9 , ref enable_f , 1 ) ;
@@ -42,7 +42,7 @@ namespace PrinoRix
 	    if( enable_f ) f_data[off++] = "o";
 	    else           f_data[off++] = "x";
 	    class_hist class_h = new class_hist();
-	    class_h.put_hist_data( hc.HOST_CE_CHG , off, f_data ) ;
+	    class_h.put_hist_data( 504 , off, f_data ) ;
 	    // 20190319 追加
 	    if( control_info.init_flag == 1 )
 	    {
@@ -50,7 +50,7 @@ namespace PrinoRix
 	    }
 
 	    ce_class.set_enabled( enable_f ) ;
-	    wm_msg.send_refresh_msg( tmc.CEID,ceid) ;
+	    wm_msg.send_refresh_msg( formMain.TABX_CE,ceid) ;
 	  }
 	}
       }

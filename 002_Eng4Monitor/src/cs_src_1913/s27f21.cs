@@ -42,10 +42,10 @@ namespace PrinoRix
 	    f_data[3] = pprco_class.ppbody ;
 	    if( mmsg.function != 25 )
 	    {
-	      mon_hist.hclass.put_hist_data( hc.HOST_PP_CHG ,4, f_data ) ;
+	      mon_hist.hclass.put_hist_data( 506 ,4, f_data ) ;
 	      // 20190310 追加
 	      dsh_lib.var_update( f_data[0] , f_data[2] , 0 ) ;
-	      wm_msg.send_refresh_msg( tmc.MID,ppid) ;
+	      wm_msg.send_refresh_msg( formMain.TABX_PP,ppid) ;
 	    }
 	    break ;
 	  }

@@ -35,8 +35,8 @@ namespace PrinoRix
       if( num < 0 ) return ;
 
       class_hist class_h = new class_hist();
-      class_h.put_hist_data( hc.HOST_EC_INFO_SEND , offset, f_data ) ;
-      wm_msg.send_refresh_msg_send(hc.HOST_EC_INFO_SEND,class_control_constant.SECS_RECV_FLAG) ;
+      class_h.put_hist_data( 206 , offset, f_data ) ;
+      wm_msg.send_refresh_msg_send(206,class_control_constant.SECS_RECV_FLAG) ;
     }
   }
 }

@@ -24,8 +24,8 @@ namespace PrinoRix
         f_data[1] = Marshal.PtrToStringAnsi(lxp) ;
         f_data[2] = "dummy";
         class_hist class_h = new class_hist();
-        class_h.put_hist_data( hc.HOST_PP_SEND , 3 , f_data ) ;
-	wm_msg.send_refresh_msg_send(hc.HOST_PP_SEND,class_control_constant.SECS_RECV_FLAG) ;
+        class_h.put_hist_data( 211 , 3 , f_data ) ;
+	wm_msg.send_refresh_msg_send(211,class_control_constant.SECS_RECV_FLAG) ;
       }
       Marshal.FreeCoTaskMem( lxp ) ;
     }

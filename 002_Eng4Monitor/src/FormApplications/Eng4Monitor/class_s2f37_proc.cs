@@ -54,7 +54,7 @@ namespace PrinoRix
 				if ( jret < 0 ) { return ; }
 				class_hist hc = new class_hist();
 				hc.put_hist_data(214, i, ssa);
-				wm_msg.send_refresh_msg( (int)formCjHist.REFRESH_INFO.S2F37_CEDA_ATTACH_CHG, ce1 );
+				wm_msg.send_refresh_msg( formMain.TABX_CE, ce1 );
 				wm_msg.send_refresh_msg_send( 214, class_control_constant.SECS_RECV_FLAG );
 
 			}

@@ -116,7 +116,7 @@ namespace PrinoRix
             else
                 show_list(row_count);
             class_dgv.adjust_form_size_by_dgv(f_caller, ref max_width, ref max_height,
-                    dgv, class_dgv.DEFAULT_ROWS, DshMonClass.class_control_constant.FORM_H_MENU_OFFSET);
+                    dgv, class_dgv.DEFAULT_ROWS, class_control_constant.FORM_H_MENU_OFFSET);
         }
 
         private void show_list(int row_count)

@@ -757,12 +757,12 @@ namespace PrinoRix
       msgdat.length = class_control_constant.MSG_BUFFER_SIZE;
 
       HSMS.D_InitItemPut(ref msgdat);
-      HSMS.D_PutItem(ref msgdat, DshCode.LIST, IntPtr.Zero, class_hsms.LISTITEM);
+      HSMS.D_PutItem(ref msgdat, HSMS.ICODE_L, IntPtr.Zero, class_hsms.LISTITEM);
       byte ack = class_hsms.ACK0;
-      HSMS.D_PutItem(ref msgdat, DshCode.U1, ref ack, class_hsms.SECS2BYTE);
-      HSMS.D_PutItem(ref msgdat, DshCode.LIST, IntPtr.Zero, class_hsms.LISTITEM);
-      HSMS.D_PutItem(ref msgdat, DshCode.A, "MONITR", 6);
-      HSMS.D_PutItem(ref msgdat, DshCode.A, "VER1.0", 6);
+      HSMS.D_PutItem(ref msgdat, HSMS.ICODE_U1, ref ack, class_hsms.SECS2BYTE);
+      HSMS.D_PutItem(ref msgdat, HSMS.ICODE_L, IntPtr.Zero, class_hsms.LISTITEM);
+      HSMS.D_PutItem(ref msgdat, HSMS.ICODE_A, "MONITR", 6);
+      HSMS.D_PutItem(ref msgdat, HSMS.ICODE_A, "VER1.0", 6);
       HSMS.D_SendRequest(1, ref msgdat, ref dynid);
     }
 

@@ -179,7 +179,7 @@ namespace PrinoRix
 		
 			if ( h_carin=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( h_carin );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -236,7 +236,7 @@ namespace PrinoRix
 		
 			if ( this.h_prjob=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( this.h_prjob );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -340,7 +340,7 @@ namespace PrinoRix
 			
 			if ( this.h_mobs=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( this.h_mobs );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -454,7 +454,7 @@ namespace PrinoRix
 			
 			if ( this.h_mos=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( this.h_mos );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -530,7 +530,7 @@ namespace PrinoRix
 		public void make_PauseEvent_dgv( DataGridView dgvPEV, Label labPEV ) {
 			if ( h_pevent=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( h_pevent );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -593,7 +593,7 @@ namespace PrinoRix
 		
 			if ( h_pcs=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( h_pcs );
 			string s = df.ReadString( 2000 );
 			df.FileClose();
@@ -689,7 +689,7 @@ namespace PrinoRix
 		
 			if ( this.h_psl=="") return ;
 			
-			ZalvaLin.DshFile df = new ZalvaLin.DshFile();
+			DshFile df = new DshFile();
 			df.FileOpenRead( this.h_psl );
 			string s = df.ReadString( 2000 );
 			df.FileClose();

@@ -346,7 +346,7 @@ namespace PrinoRix
 
 		private void btnResetFile_Click(object sender, System.EventArgs e)
 		{
-			if( Dlg.DlgConfirm("ﾛｸﾞﾌｧｲﾙのﾘｾｯﾄ確認", "リセットしてもよろしいですか ?" )){
+			if( class_dgv.confirm_Y_N("リセットしてもよろしいですか ?") == 0){
 				strm.Close();
 				File.Delete( log_file );
 				strm = new System.IO.StreamWriter( log_file );

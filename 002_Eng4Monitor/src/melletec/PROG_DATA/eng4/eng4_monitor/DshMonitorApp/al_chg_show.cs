@@ -41,7 +41,7 @@ namespace PrinoRix
     }
     private void set_color()
     {
-      this.HBG_CL = class_dgv.get_title_color(hist_index);
+      this.HBG_CL = class_dgv.get_title_color(hist_index, 0);
       this.DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
     }
     private void setup_dgv()
@@ -116,7 +116,7 @@ namespace PrinoRix
     {
       if (specified_id == "")
       {
-        HBG_CL=class_dgv.get_title_color(class_hist.alarm_chg_mess);
+        HBG_CL=class_dgv.get_title_color(class_hist.alarm_chg_mess, 0);
       }
       else
       {

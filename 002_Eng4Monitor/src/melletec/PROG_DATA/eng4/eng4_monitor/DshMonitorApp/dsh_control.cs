@@ -45,6 +45,15 @@ namespace PrinoRix
     //--------
     public static int NORMAL_LIST = 0;
     public static int HISTORY_LIST = 1;
+    //-------- formCommonのhist_index (装置情報一覧 0..12, 変更履歴一覧 500..512)
+    public const int END_HIST_INDEX_NO = 12;
+    public const int CJ_HISTORY_LIST = 10;
+    public const int SUBST_HISTORY_LIST = 12;
+    public const int CHG_HISTORY_LIST = 500;
+    public const int CHG_SUBST_SET_LIST = 505;    // 名前3列目, ID4列目の変更履歴(ALARM)
+    public const int CHG_ANALOGOUT_LIST = 506;    // 506..512: ID(=名前)3列目の変更履歴
+    public const int CHG_CJ_HISTORY_LIST = 510;
+    public const int CHG_END_HIST_INDEX_NO = 512;
     //--------
     public static string HISTORY_DIR = "c:\\dsheng4\\history";
     public static string DEFAULT_HTML_DIR = "c:\\DshEng4\\html";
@@ -56,6 +65,17 @@ namespace PrinoRix
     public static int SECS_RECV_FLAG = 0;
     public static int SECS_SEND_FLAG = 1;
     public static int REFRESH_INTERVAL = 2000;
+    public const int SECS_F21 = 21;
+    public const int MSG_BUFFER_SIZE = 0x4000;
+    //-------- formCommon WndProc (wm_msg と同じ番号)
+    public const int WM_SHOW_COMMON_INFO = 4000;            // wm_msg.WM_Refresh
+    public const int WM_SHOW_COMMON_INFO_REFRESH1 = 4010;   // wm_msg.WM_SECS_SMSG
+    public const int WM_SHOW_COMMON_INFO_REFRESH2 = 4011;   // wm_msg.WM_SECS_RMSG
+    public const int WM_FORM_NOTIFY = 4014;                 // formSearch 検索結果(列,行)
+    public const int WM_FORM_CLOSE_VARI_ITEM = 4015;        // 変更履歴画面の終了通知
+    public const int WM_UPDATE_HIST_LIST = 4016;
+    public const int WM_SHOW_COMMON_INFO_SORT_SORT = 4017;
+    public const int WM_DSHCOMMON_DELETE_SEARCH_FORM = 3043; // formSearch 終了通知
     //----
     public static string COMMA_STR = "///";
     public static System.Drawing.Color COLOR_SEL_BG = System.Drawing.Color.FromArgb(255, 255, 128);

@@ -21,7 +21,7 @@ namespace PrinoRix
       string prjid = "";
 
       int cnt = 0;
-      string[] para = new string[DshFormLib.class_hist.MAX_COLUMN];
+      string[] para = new string[class_hist.MAX_COLUMN];
       para[cnt++] = mon_hist.get_dtime();
 
       DshPrj req_class = new DshPrj();
@@ -36,7 +36,7 @@ namespace PrinoRix
         if (rc == 0)
         {
           lib_prj.setup_prj_info(req_class, mark, ref para, ref cnt);
-          dsh_lib.var_update(para[0], para[2]);
+          dsh_lib.var_update(para[0], para[2], 0);
           req_class.Dispose();
         }
       }
@@ -55,7 +55,7 @@ namespace PrinoRix
           para[cnt++] = "delete";
 
           para[cnt++] = prjid;
-          dsh_lib.var_update(para[0], para[2]);
+          dsh_lib.var_update(para[0], para[2], 1);
           req_class.delete(prjid);
         }
         Marshal.FreeCoTaskMem(pt);
@@ -135,7 +135,7 @@ namespace PrinoRix
       para[x++] = req_class.prjid;
       para[x++] = req_class.mf.ToString();
 
-      if (req_class.mf == DEnum.MFS_CJ)
+      if (req_class.mf == dsh_const.MF_CARRIER)
       {
         int cnt = req_class.carid_count;
         para[x++] = cnt.ToString();
@@ -208,7 +208,7 @@ namespace PrinoRix
       string prjid = "";
 
       int cnt = 0;
-      string[] para = new string[DshFormLib.class_hist.MAX_COLUMN];
+      string[] para = new string[class_hist.MAX_COLUMN];
 
 
       para[cnt++] = mon_hist.get_dtime();

@@ -20,7 +20,7 @@ namespace PrinoRix
 
       this.DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
 
-      this.HBG_CL = class_dgv.get_title_color(hx);
+      this.HBG_CL = class_dgv.get_title_color(hx, 0);
 
       hist_count = get_hist_list();
 
@@ -65,7 +65,7 @@ namespace PrinoRix
     }
     private void set_color()
     {
-      this.HBG_CL = class_dgv.get_title_color(hist_index);
+      this.HBG_CL = class_dgv.get_title_color(hist_index, 0);
       this.DBG_CL_DEFAULT = System.Drawing.Color.FromArgb(255, 255, 255);
     }
     //----

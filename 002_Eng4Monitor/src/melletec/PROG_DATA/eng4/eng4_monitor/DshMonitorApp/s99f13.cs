@@ -22,7 +22,7 @@ namespace PrinoRix
 
       // DshAppへ、ファイルを読み込ませる
       if (formMain.fm.h_EngSys != (IntPtr)0)
-        WinAPI.SendMessage(formMain.fm.h_EngSys, (uint)WM.WM_DSHENG_USER, 0, (uint)(USER_CMD.UC_READ_EVENT));
+        WinAPI.SendMessage(formMain.fm.h_EngSys, wm_msg.WM_Refresh, 0, (int)(USER_CMD.UC_READ_EVENT));
     }
 
     private static int decode_s99f13(ref DSHMSG smsg, ref string[] para)

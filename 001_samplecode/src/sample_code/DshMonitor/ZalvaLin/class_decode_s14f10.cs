@@ -1,0 +1,223 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ZalvaLin
+{
+	/**
+	 * @~japanese
+	 * S14F10 オブジェクト生成応答 デコーダー
+	 * 
+	 * L,3 { <OBJSPEC>, L,a { L,2 { <ATTRID>, <ATTRDATA> } }, L,2 { <OBJACK>, L,p { L,2 { <ERRCODE>, <ERRTEXT> } } } }
+	 * 
+	 * @~English
+	 * S14F10 Create Object Acknowledge decoder
+	 * 
+	 * L,3 { <OBJSPEC>, L,a { L,2 { <ATTRID>, <ATTRDATA> } }, L,2 { <OBJACK>, L,p { L,2 { <ERRCODE>, <ERRTEXT> } } } }
+	 */
+	public class class_decode_s14f10
+	{
+		/** @~japanese 生成されたCJ (cjid) @~English Created CJ (cjid) */
+		public DshCj cj_class;				//生成されたCJ
+		/** @~japanese OBJACK @~English OBJACK */
+		public int objack = 0;				//OBJACK
+		/** @~japanese エラーの個数 @~English Number of errors */
+		public int err_count = 0;			//エラーの個数
+		/** @~japanese エラーリスト(ERRCODE, ERRTEXT) @~English Error list (ERRCODE, ERRTEXT) */
+		public DshObjError[] err_list;		//エラーリスト
+
+		private IntPtr buff = IntPtr.Zero;	//アイテム読み出しバッファ
+		private int buff_size = 0;			//アイテム読み出しバッファのサイズ
+		private const int BUFF_SIZE = 256;	//アイテム読み出しバッファの初期サイズ
+
+		private bool disposed = false;
+
+		/**
+		 * @~japanese
+		 * S14F10 オブジェクト生成応答 デコーダー
+		 * @~English
+		 * S14F10 Create Object Acknowledge decoder
+		 */
+		public class_decode_s14f10()
+		{
+			cj_class = new DshCj();
+		}
+
+		/**
+		 * @~japanese
+		 * デコードする．
+		 * 
+		 * cj_class.cjid には OBJSPEC の OBJID ("OBJTYPE:OBJID" の OBJID) を，属性 ObjID があればその値を入れる．
+		 * @param [in] smsg 受信したセカンダリメッセージ
+		 * @return 結果
+		 * - 0 - 成功
+		 * - -1 - 失敗
+		 * 
+		 * @~English
+		 * Decode.
+		 * 
+		 * cj_class.cjid gets the OBJID of OBJSPEC ("OBJTYPE:OBJID"), or the value of the ObjID attribute if any.
+		 * @param [in] smsg Received secondary message
+		 * @return Result
+		 * - 0 - success
+		 * - -1 - failure
+		 */
+		public int decode(ref DSHMSG smsg)
+		{
+			int result = -1;
+			string objspec = "";
+
+			free_err_list();
+			cj_class.cjid = "";
+			objack = 0;
+
+			alloc_buff(BUFF_SIZE);
+			HSMS.D_InitItemGet(ref smsg);
+			for (; ; )
+			{
+				if (get_list(ref smsg) != 3) break;
+				if (get_text(ref smsg, ref objspec) < 0) break;
+				cj_class.cjid = objspec.Substring(objspec.LastIndexOf(':') + 1);
+				if (decode_attr_list(ref smsg) < 0) break;
+				if (decode_err_info(ref smsg) < 0) break;
+				result = 0;
+				break;
+			}
+			Marshal.FreeCoTaskMem(buff);
+			buff = IntPtr.Zero;
+			buff_size = 0;
+
+			return result;
+		}
+
+		//* L,a { L,2 { <ATTRID>, <ATTRDATA> } }  (ObjID の値を cjid とする)
+		private int decode_attr_list(ref DSHMSG smsg)
+		{
+			int n;
+			int fmt = 0;
+			string attrid = "";
+
+			n = get_list(ref smsg);
+			if (n < 0) return -1;
+			for (int i = 0; i < n; i++)
+			{
+				if (get_list(ref smsg) != 2) return -1;
+				if (get_text(ref smsg, ref attrid) < 0) return -1;
+				if (get_value(ref smsg, ref fmt) < 0) return -1;
+				if (attrid == "ObjID" && (fmt == HSMS.ICODE_A || fmt == HSMS.ICODE_J))
+				{
+					cj_class.cjid = Marshal.PtrToStringAnsi(buff);
+				}
+			}
+			return 0;
+		}
+
+		//* L,2 { <OBJACK>, L,p { L,2 { <ERRCODE>, <ERRTEXT> } } }
+		private int decode_err_info(ref DSHMSG smsg)
+		{
+			int n;
+			int errcode = 0;
+			string errtext = "";
+
+			if (get_list(ref smsg) != 2) return -1;
+			if (get_num(ref smsg, ref objack) < 0) return -1;
+			n = get_list(ref smsg);
+			if (n < 0) return -1;
+			err_list = new DshObjError[n];
+			for (int i = 0; i < n; i++)
+			{
+				if (get_list(ref smsg) != 2) return -1;
+				if (get_num(ref smsg, ref errcode) < 0) return -1;
+				if (get_text(ref smsg, ref errtext) < 0) return -1;
+				err_list[err_count++] = new DshObjError(errcode, errtext);
+			}
+			return 0;
+		}
+
+		//* L,n の n を得る
+		private static int get_list(ref DSHMSG smsg)
+		{
+			return HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);
+		}
+
+		//* 次のアイテムの値を buff に得る, 戻り値は個数, fmt はフォーマット
+		//* (リストは個数を値とし, 中身は読み飛ばす)
+		private int get_value(ref DSHMSG smsg, ref int fmt)
+		{
+			int n;
+			int sub_fmt = 0;
+
+			fmt = smsg.next;
+			if (fmt == HSMS.ICODE_L)
+			{
+				n = get_list(ref smsg);
+				for (int i = 0; i < n; i++)
+				{
+					if (get_value(ref smsg, ref sub_fmt) < 0) return -1;
+				}
+				if (n >= 0) Marshal.WriteInt32(buff, n);
+				return n;
+			}
+			n = HSMS.D_GetItemSize(ref smsg, fmt, int.MaxValue);
+			if (n < 0) return n;
+			alloc_buff(n * HSMS.D_GetItemCodeSize(fmt) + 1);
+			return HSMS.D_GetItemExtA(ref smsg, fmt, buff, buff_size);
+		}
+
+		//* 次のアイテムを文字列で得る
+		private int get_text(ref DSHMSG smsg, ref string text)
+		{
+			int fmt = 0;
+			int n = get_value(ref smsg, ref fmt);
+			if (n >= 0) text = (n > 0) ? DshLib.ptr_to_string(buff, fmt) : "";
+			return n;
+		}
+
+		//* 次のアイテムを数値で得る
+		private int get_num(ref DSHMSG smsg, ref int num)
+		{
+			int fmt = 0;
+			int n = get_value(ref smsg, ref fmt);
+			if (n >= 0) num = (n > 0) ? DshLib.DshPtrFmtDataInt(fmt, buff) : 0;
+			return n;
+		}
+
+		//* アイテム読み出しバッファを size バイト以上にする
+		private void alloc_buff(int size)
+		{
+			if (size <= buff_size) return;
+			if (buff != IntPtr.Zero) Marshal.FreeCoTaskMem(buff);
+			buff = Marshal.AllocCoTaskMem(size);
+			buff_size = size;
+		}
+
+		private void free_err_list()
+		{
+			for (int i = 0; i < err_count; i++)
+			{
+				err_list[i].Dispose();
+			}
+			err_count = 0;
+		}
+
+		/** @~japanese
+		 * メモリを解放する 
+		 * @~English
+		 * Free memory
+		 */
+		public void Dispose()
+		{
+			if (!disposed)
+			{
+				free_err_list();
+				if (cj_class != null)
+				{
+					cj_class.Dispose();
+					cj_class = null;
+				}
+
+				GC.SuppressFinalize(this);
+				disposed = true;
+			}
+		}
+	}
+}
