@@ -332,7 +332,7 @@ public class DshDebug
     	if(h_log == IntPtr.Zero) return;
 
     	IntPtr p = Marshal.StringToCoTaskMemAnsi(str + "\n");
-		eng_lib.SendMessage(h_log, wm_id, (int)p, 0);
+		eng_lib.SendMessage(h_log, wm_id, p, 0);
 		Marshal.FreeCoTaskMem(p);
 	}
 

@@ -360,7 +360,7 @@ namespace PrinoRix
 			System.Threading.Monitor.Enter(syncObjectLog);
 			try{
 				IntPtr p = Marshal.StringToCoTaskMemAnsi( str );
-				WinAPI.SendMessage( h, WM_DSH_LOG_MSG, (int)p, 0 );
+				WinAPI.SendMessage( h, WM_DSH_LOG_MSG, p, 0 );
 				Marshal.FreeCoTaskMem( p );
 			}
 			finally{

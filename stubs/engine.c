@@ -1,0 +1,1174 @@
+/*
+ * engine.c - STAND-IN for the engine maker's MonEngDll.dll (Eng* API, Dsh* helpers) and for the
+ * HSMS link of its dshdr2.dll. NOT the real DSH engine: it does only what Eng4Monitor and
+ * its library call, for real: an HSMS-SS link (SEMI E37.1) over TCP, the queue of received
+ * messages whose stream/function was registered (read by DshEngine's poll thread), and the
+ * status variables of equip_mon.cnf.
+ *
+ * comm_mon.def (EngStart's comm_file) - plain "KEY=VALUE" lines, '#' starts a comment:
+ *     ADDRESS=127.0.0.1    IPv4 address: the one to listen on (PASSIVE) or to connect to (ACTIVE)
+ *     PORT=5000            TCP port
+ *     MODE=PASSIVE         PASSIVE: wait for the peer's connect and select.req;
+ *                          ACTIVE: connect (again every T5 = 10 s) and send select.req
+ *     DEVICE_ID=0          HSMS session id of the data messages (0..32767)
+ * equip_mon.cnf (EngStart's sysconf) - the equipment's status variables, '#' starts a comment:
+ *     SV=<svid>,<format>,<name>     format: L A J B BOOLEAN I1 I2 I4 I8 U1 U2 U4 U8 F4 F8
+ * A '\' in a path handed to EngStart is read as '/'.
+ *
+ * The link is the driver's device number 1 (EngGetHSMS_DEVICE, D_CheckReady, D_SendRequest).
+ * HSMS: select.req/rsp, linktest.req/rsp, separate.req, reject.req (unsupported SType or
+ * PType, data before select), data messages of stream 0..127 (+ W-bit) and function 0..255.
+ * T3 = 45 s (reply), T5 = 10 s (connect separation), T8 = 5 s (inside a message).
+ * A received primary whose stream/function is registered (EngRegSecsMsg) goes to the queue
+ * (EngCheckMsgQueueList, EngGetSecsMsgReq) with a TrID; D_SendResponse answers it. Any other
+ * primary with the W-bit gets the SxF0 abort. A reply to D_SendRequest ends its transaction.
+ * Engine log lines go to the window given by EngSetLogHandle (SendMessage, wParam = text).
+ */
+#define _GNU_SOURCE
+#include <arpa/inet.h>
+#include <ctype.h>
+#include <errno.h>
+#include <netinet/in.h>
+#include <netinet/tcp.h>
+#include <poll.h>
+#include <pthread.h>
+#include <stdarg.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <sys/socket.h>
+#include <time.h>
+#include <unistd.h>
+#include "engstub.h"
+
+#define HSMS_DVNO	1		/* the driver's device number of the HSMS link */
+#define T3_SEC		45
+#define T5_SEC		10
+#define T8_SEC		5
+#define MAX_MSG_LEN	(16 * 1024 * 1024)
+#define MAX_RESERVED	256
+#define ST_NOT_CONNECTED 0
+#define ST_NOT_SELECTED	1
+#define ST_SELECTED	2
+
+/* TMSG_QUEUE_INFO (eng_cpp.cs) */
+typedef struct {
+	uint32_t trid;
+	DSHMSG *smsg;
+	DSHMSG *prmsg;
+	void *callback;
+} TMSG_QUEUE_INFO;
+
+typedef struct {
+	uint16_t wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds;
+} SYSTEMTIME;
+
+/* TV_INFO (eng_cpp.cs) */
+typedef struct {
+	uint32_t vid;
+	char *name;
+	uint8_t format;
+	int32_t asize, min_asize, max_asize;
+	void *val, *min, *max, *nominal;
+	char *units;
+	int32_t lmt_state, c_limitid, lmt_dir, limitid_count;
+	void *limitid_list;
+	int32_t ce_count;
+	void *ce_name, *ceid;
+	int32_t count;
+	void *valx, *capt, *old_min, *old_max;
+	SYSTEMTIME tstamp;
+} TV_INFO;
+
+typedef struct sv {
+	uint32_t svid;
+	int format;
+	char *name;
+	int asize;
+	uint8_t *val;		/* asize elements, host byte order */
+	struct sv *next;
+} SV;
+
+typedef struct trans {
+	uint32_t trid, sysbytes;
+	int stream;
+	int sent;		/* 1: our primary awaiting its reply, 0: a received primary awaiting ours */
+	time_t deadline;
+	struct trans *next;
+} TRANS;
+
+typedef struct qmsg {
+	uint32_t trid;
+	int stream, function, wbit, length;
+	uint8_t *text;
+	struct qmsg *next;
+} QMSG;
+
+typedef struct lline {
+	char *text;
+	struct lline *next;
+} LLINE;
+
+typedef struct handed {
+	DSHMSG *msg;
+	struct handed *next;
+} HANDED;
+
+static struct {
+	pthread_mutex_t lock;		/* everything below but the sockets' writes */
+	pthread_mutex_t send_lock;	/* writes to conn_fd; conn_fd closed only under it */
+	pthread_cond_t log_cond;
+	int monitor_flag;
+	int started, stop;
+	/* comm_mon.def */
+	struct in_addr addr;
+	int port, passive, device_id;
+	/* link */
+	pthread_t thread;
+	int listen_fd, conn_fd, state;
+	uint32_t select_sysbytes;
+	uint32_t next_sysbytes, next_trid;
+	TRANS *trans;
+	/* registered messages and the queue */
+	int reg_count;
+	int reg_list[128 * 256];
+	uint8_t reg[128][256];
+	int q_max, q_count;
+	void *q_event;
+	QMSG *q_head, *q_tail;
+	HANDED *handed;
+	/* equipment */
+	SV *svs;
+	uint32_t reserved_ceid[MAX_RESERVED], reserved_ecid[MAX_RESERVED], reserved_svid[MAX_RESERVED];
+	/* log window */
+	void *log_hwnd, *log_domain;
+	int log_wm, log_running, log_gen, log_count;
+	LLINE *log_head, *log_tail;
+} eng = {
+	.lock = PTHREAD_MUTEX_INITIALIZER,
+	.send_lock = PTHREAD_MUTEX_INITIALIZER,
+	.log_cond = PTHREAD_COND_INITIALIZER,
+	.listen_fd = -1,
+	.conn_fd = -1,
+	.next_sysbytes = 1,
+	.next_trid = 1,
+};
+
+/* ---------------------------------------------------------------- log window */
+
+static void *log_thread(void *arg)
+{
+	int gen = (int)(intptr_t)arg;
+	LLINE *l;
+
+	pthread_mutex_lock(&eng.lock);
+	while (eng.log_running && gen == eng.log_gen) {
+		if ((l = eng.log_head) == NULL) {
+			pthread_cond_wait(&eng.log_cond, &eng.lock);
+			continue;
+		}
+		eng.log_head = l->next;
+		if (eng.log_head == NULL)
+			eng.log_tail = NULL;
+		eng.log_count--;
+		void *hwnd = eng.log_hwnd, *domain = eng.log_domain;
+		int wm = eng.log_wm;
+		pthread_mutex_unlock(&eng.lock);
+		/* outside the lock: the window's thread may be calling the engine meanwhile */
+		winapi_send_message(domain, hwnd, wm, (intptr_t)l->text, 0);
+		free(l->text);
+		free(l);
+		pthread_mutex_lock(&eng.lock);
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return NULL;
+}
+
+/* called with eng.lock held */
+static void eng_log(const char *fmt, ...)
+{
+	char buf[512];
+	va_list ap;
+	LLINE *l;
+	pthread_t t;
+
+	if (eng.log_hwnd == NULL || eng.log_count >= 1000)
+		return;
+	va_start(ap, fmt);
+	vsnprintf(buf, sizeof buf - 1, fmt, ap);
+	va_end(ap);
+	strcat(buf, "\n");
+	if ((l = calloc(1, sizeof *l)) == NULL || (l->text = strdup(buf)) == NULL) {
+		free(l);
+		return;
+	}
+	if (eng.log_tail)
+		eng.log_tail->next = l;
+	else
+		eng.log_head = l;
+	eng.log_tail = l;
+	eng.log_count++;
+	if (!eng.log_running && pthread_create(&t, NULL, log_thread, (void *)(intptr_t)(eng.log_gen + 1)) == 0) {
+		pthread_detach(t);
+		eng.log_gen++;
+		eng.log_running = 1;
+	}
+	pthread_cond_broadcast(&eng.log_cond);
+}
+
+void EngSetLogHandle(void *handle, int32_t wm)
+{
+	void *domain = winapi_current_domain();
+
+	pthread_mutex_lock(&eng.lock);
+	eng.log_hwnd = handle;
+	eng.log_wm = wm;
+	eng.log_domain = domain;
+	pthread_mutex_unlock(&eng.lock);
+}
+
+/* ---------------------------------------------------------------- monitor flag */
+
+void DH_set_monitor_flag(int32_t flag)
+{
+	eng.monitor_flag = flag;
+}
+
+int32_t DH_get_monitor_flag(void)
+{
+	return eng.monitor_flag;
+}
+
+/* >= 0: the monitor's engine is there (this library is it) */
+int32_t DH_ck_monitor_flag(void)
+{
+	return 0;
+}
+
+/* ---------------------------------------------------------------- files */
+
+static void unix_path(char *dst, const char *src, size_t n)
+{
+	snprintf(dst, n, "%s", src ? src : "");
+	for (; *dst; dst++)
+		if (*dst == '\\')
+			*dst = '/';
+}
+
+/* next "KEY=VALUE" line of f: trimmed, comments dropped; 0 at the end */
+static int next_line(FILE *f, char *line, size_t n, int *lineno, char **key, char **value)
+{
+	char *p, *e;
+
+	while (fgets(line, (int)n, f)) {
+		(*lineno)++;
+		if ((p = strchr(line, '#')) != NULL)
+			*p = 0;
+		for (p = line; isspace((unsigned char)*p); p++)
+			;
+		for (e = p + strlen(p); e > p && isspace((unsigned char)e[-1]); e--)
+			;
+		*e = 0;
+		if (*p == 0)
+			continue;
+		*key = p;
+		if ((e = strchr(p, '=')) == NULL) {
+			*value = NULL;
+			return 1;
+		}
+		*value = e + 1;
+		for (*e-- = 0; e >= p && isspace((unsigned char)*e); e--)
+			*e = 0;
+		while (isspace((unsigned char)**value))
+			(*value)++;
+		return 1;
+	}
+	return 0;
+}
+
+static int read_comm_def(const char *file, char *err)
+{
+	char path[1024], line[512], *key, *value, *end;
+	int lineno = 0, have_addr = 0, have_port = 0;
+	long v;
+	FILE *f;
+
+	unix_path(path, file, sizeof path);
+	if ((f = fopen(path, "r")) == NULL) {
+		snprintf(err, 256, "cannot open comm file %s: %s", path, strerror(errno));
+		return -1;
+	}
+	eng.passive = 1;
+	eng.device_id = 0;
+	while (next_line(f, line, sizeof line, &lineno, &key, &value)) {
+		if (value == NULL || *value == 0)
+			goto bad;
+		if (strcasecmp(key, "ADDRESS") == 0) {
+			if (inet_pton(AF_INET, value, &eng.addr) != 1)
+				goto bad;
+			have_addr = 1;
+		} else if (strcasecmp(key, "PORT") == 0) {
+			v = strtol(value, &end, 10);
+			if (*end || v < 1 || v > 65535)
+				goto bad;
+			eng.port = (int)v;
+			have_port = 1;
+		} else if (strcasecmp(key, "MODE") == 0) {
+			if (strcasecmp(value, "PASSIVE") == 0)
+				eng.passive = 1;
+			else if (strcasecmp(value, "ACTIVE") == 0)
+				eng.passive = 0;
+			else
+				goto bad;
+		} else if (strcasecmp(key, "DEVICE_ID") == 0) {
+			v = strtol(value, &end, 10);
+			if (*end || v < 0 || v > 32767)
+				goto bad;
+			eng.device_id = (int)v;
+		} else
+			goto bad;
+	}
+	fclose(f);
+	if (!have_addr || !have_port) {
+		snprintf(err, 256, "%s: ADDRESS and PORT are needed", path);
+		return -1;
+	}
+	return 0;
+bad:
+	fclose(f);
+	snprintf(err, 256, "%s line %d: bad line (ADDRESS=, PORT=, MODE=PASSIVE|ACTIVE, DEVICE_ID=)", path, lineno);
+	return -1;
+}
+
+static const struct { const char *name; int icode; } formats[] = {
+	{ "L", ICODE_L }, { "A", ICODE_A }, { "J", ICODE_J }, { "B", ICODE_B }, { "BOOLEAN", ICODE_BOOLEAN },
+	{ "I1", ICODE_I1 }, { "I2", ICODE_I2 }, { "I4", ICODE_I4 }, { "I8", ICODE_I8 },
+	{ "U1", ICODE_U1 }, { "U2", ICODE_U2 }, { "U4", ICODE_U4 }, { "U8", ICODE_U8 },
+	{ "F4", ICODE_F4 }, { "F8", ICODE_F8 },
+};
+
+static void free_svs(void)
+{
+	SV *s;
+
+	while ((s = eng.svs) != NULL) {
+		eng.svs = s->next;
+		free(s->name);
+		free(s->val);
+		free(s);
+	}
+}
+
+static int read_equip_cnf(const char *file, char *err)
+{
+	char path[1024], line[512], *key, *value, *fmt, *name, *end;
+	int lineno = 0, format;
+	unsigned long id;
+	size_t i;
+	SV *s;
+	FILE *f;
+
+	unix_path(path, file, sizeof path);
+	if ((f = fopen(path, "r")) == NULL) {
+		snprintf(err, 256, "cannot open equipment file %s: %s", path, strerror(errno));
+		return -1;
+	}
+	while (next_line(f, line, sizeof line, &lineno, &key, &value)) {
+		if (strcasecmp(key, "SV") != 0 || value == NULL)
+			goto bad;
+		if ((fmt = strchr(value, ',')) == NULL || (name = strchr(fmt + 1, ',')) == NULL)
+			goto bad;
+		*fmt++ = 0;
+		*name++ = 0;
+		id = strtoul(value, &end, 10);
+		if (*end || end == value || id > 0xFFFFFFFFul)
+			goto bad;
+		for (i = 0, format = -1; i < sizeof formats / sizeof formats[0]; i++)
+			if (strcasecmp(fmt, formats[i].name) == 0)
+				format = formats[i].icode;
+		if (format < 0 || *name == 0)
+			goto bad;
+		if ((s = calloc(1, sizeof *s)) == NULL || (s->name = strdup(name)) == NULL) {
+			free(s);
+			goto bad;
+		}
+		s->svid = (uint32_t)id;
+		s->format = format;
+		s->asize = (format == ICODE_A || format == ICODE_J || format == ICODE_L) ? 0 : 1;
+		s->val = calloc((size_t)(s->asize ? secs2_elem_size(format) : 0) + 1, 1);	/* 0 */
+		s->next = eng.svs;
+		eng.svs = s;
+	}
+	fclose(f);
+	return 0;
+bad:
+	fclose(f);
+	snprintf(err, 256, "%s line %d: bad line (SV=<svid>,<format>,<name>)", path, lineno);
+	return -1;
+}
+
+/* ---------------------------------------------------------------- HSMS */
+
+static uint32_t new_trid(void)
+{
+	uint32_t t = eng.next_trid++;
+
+	if (eng.next_trid == 0)
+		eng.next_trid = 1;
+	return t;
+}
+
+static TRANS *add_trans(uint32_t sysbytes, int stream, int sent)
+{
+	TRANS *t = calloc(1, sizeof *t);
+
+	if (t == NULL)
+		return NULL;
+	t->trid = new_trid();
+	t->sysbytes = sysbytes;
+	t->stream = stream;
+	t->sent = sent;
+	t->deadline = time(NULL) + T3_SEC;
+	t->next = eng.trans;
+	eng.trans = t;
+	return t;
+}
+
+/* unlinks and returns the transaction matching trid (or sysbytes/stream of a sent one) */
+static TRANS *take_trans(int by_trid, uint32_t key, int stream)
+{
+	TRANS **pp, *t;
+
+	for (pp = &eng.trans; (t = *pp) != NULL; pp = &t->next)
+		if (by_trid ? t->trid == key : (t->sent && t->sysbytes == key && t->stream == stream)) {
+			*pp = t->next;
+			return t;
+		}
+	return NULL;
+}
+
+static void drop_trans(int expired_only)
+{
+	TRANS **pp = &eng.trans, *t;
+	time_t now = time(NULL);
+
+	while ((t = *pp) != NULL) {
+		if (!expired_only || now >= t->deadline) {
+			if (expired_only && t->sent)
+				eng_log("HSMS: T3 timeout, no reply to S%dF* (TrID %u)", t->stream, t->trid);
+			*pp = t->next;
+			free(t);
+		} else
+			pp = &t->next;
+	}
+}
+
+static int write_all(int fd, const uint8_t *p, size_t n)
+{
+	ssize_t w;
+
+	while (n > 0) {
+		w = send(fd, p, n, MSG_NOSIGNAL);
+		if (w < 0 && errno == EINTR)
+			continue;
+		if (w <= 0)
+			return -1;
+		p += w;
+		n -= (size_t)w;
+	}
+	return 0;
+}
+
+/* one HSMS message; data messages only while selected (need_selected) */
+static int hsms_send(int need_selected, uint16_t session, uint8_t b2, uint8_t b3, uint8_t stype,
+		     uint32_t sysbytes, const uint8_t *text, int length)
+{
+	uint8_t h[14];
+	uint32_t n = 10u + (uint32_t)length;
+	int fd, r = -1;
+
+	h[0] = n >> 24; h[1] = n >> 16; h[2] = n >> 8; h[3] = n;
+	h[4] = session >> 8; h[5] = session; h[6] = b2; h[7] = b3; h[8] = 0; h[9] = stype;
+	h[10] = sysbytes >> 24; h[11] = sysbytes >> 16; h[12] = sysbytes >> 8; h[13] = sysbytes;
+	pthread_mutex_lock(&eng.send_lock);
+	pthread_mutex_lock(&eng.lock);
+	fd = eng.conn_fd;
+	if (need_selected && eng.state != ST_SELECTED)
+		fd = -1;
+	pthread_mutex_unlock(&eng.lock);
+	if (fd >= 0 && write_all(fd, h, sizeof h) == 0 && (length == 0 || write_all(fd, text, (size_t)length) == 0))
+		r = 0;
+	pthread_mutex_unlock(&eng.send_lock);
+	return r;
+}
+
+static void close_conn(const char *why)
+{
+	int fd;
+
+	pthread_mutex_lock(&eng.send_lock);
+	pthread_mutex_lock(&eng.lock);
+	fd = eng.conn_fd;
+	eng.conn_fd = -1;
+	eng.state = ST_NOT_CONNECTED;
+	drop_trans(0);
+	if (fd >= 0)
+		eng_log("HSMS: not connected (%s)", why);
+	pthread_mutex_unlock(&eng.lock);
+	if (fd >= 0)
+		close(fd);
+	pthread_mutex_unlock(&eng.send_lock);
+}
+
+static void set_state(int state, const char *what)
+{
+	pthread_mutex_lock(&eng.lock);
+	eng.state = state;
+	eng_log("HSMS: %s", what);
+	pthread_mutex_unlock(&eng.lock);
+}
+
+static uint32_t new_sysbytes(void)
+{
+	uint32_t s;
+
+	pthread_mutex_lock(&eng.lock);
+	s = eng.next_sysbytes++;
+	if (eng.next_sysbytes == 0)
+		eng.next_sysbytes = 1;
+	pthread_mutex_unlock(&eng.lock);
+	return s;
+}
+
+/* reads n bytes; T8 between the parts of one message */
+static int read_all(int fd, uint8_t *p, size_t n)
+{
+	struct pollfd pf = { .fd = fd, .events = POLLIN };
+	ssize_t r;
+
+	while (n > 0) {
+		if (poll(&pf, 1, T8_SEC * 1000) <= 0)
+			return -1;
+		r = recv(fd, p, n, 0);
+		if (r < 0 && errno == EINTR)
+			continue;
+		if (r <= 0)
+			return -1;
+		p += r;
+		n -= (size_t)r;
+	}
+	return 0;
+}
+
+static void data_message(uint8_t b2, uint8_t b3, uint32_t sysbytes, uint8_t *text, int length)
+{
+	int s = b2 & 0x7f, w = b2 >> 7, f = b3, abort = 0;
+	TRANS *t;
+	QMSG *q;
+
+	pthread_mutex_lock(&eng.lock);
+	if (!w && (t = take_trans(0, sysbytes, s)) != NULL) {	/* the reply to our primary */
+		eng_log("HSMS: received S%dF%d, reply of TrID %u", s, f, t->trid);
+		free(t);
+	} else if (!eng.reg[s][f]) {
+		eng_log("HSMS: received S%dF%d%s, not registered", s, f, w ? " W" : "");
+		abort = w;
+	} else if (eng.q_count >= eng.q_max || (q = calloc(1, sizeof *q)) == NULL) {
+		eng_log("HSMS: received S%dF%d%s, queue full (%d)", s, f, w ? " W" : "", eng.q_max);
+		abort = w;
+	} else {
+		t = w ? add_trans(sysbytes, s, 0) : NULL;
+		q->trid = t ? t->trid : new_trid();
+		q->stream = s;
+		q->function = f;
+		q->wbit = w;
+		q->length = length;
+		q->text = text;
+		text = NULL;
+		if (eng.q_tail)
+			eng.q_tail->next = q;
+		else
+			eng.q_head = q;
+		eng.q_tail = q;
+		eng.q_count++;
+		if (eng.q_event)
+			SetEvent(eng.q_event);
+	}
+	pthread_mutex_unlock(&eng.lock);
+	free(text);
+	if (abort)	/* SxF0: nobody here answers it */
+		hsms_send(1, (uint16_t)eng.device_id, (uint8_t)s, 0, 0, sysbytes, NULL, 0);
+}
+
+static void reject(const uint8_t *h, uint8_t what, uint8_t reason)
+{
+	hsms_send(0, (uint16_t)(h[0] << 8 | h[1]), what, reason, 7,
+		  (uint32_t)h[6] << 24 | (uint32_t)h[7] << 16 | (uint32_t)h[8] << 8 | h[9], NULL, 0);
+}
+
+/* one message from the peer; 0 to go on, -1 to close the connection */
+static int receive_message(int fd)
+{
+	uint8_t lb[4], h[10], *text = NULL;
+	uint32_t n, sysbytes;
+	int state;
+
+	if (read_all(fd, lb, 4) < 0)
+		return -1;
+	n = (uint32_t)lb[0] << 24 | (uint32_t)lb[1] << 16 | (uint32_t)lb[2] << 8 | lb[3];
+	if (n < 10 || n > MAX_MSG_LEN || read_all(fd, h, 10) < 0)
+		return -1;
+	if (n > 10 && ((text = malloc(n - 10)) == NULL || read_all(fd, text, n - 10) < 0)) {
+		free(text);
+		return -1;
+	}
+	sysbytes = (uint32_t)h[6] << 24 | (uint32_t)h[7] << 16 | (uint32_t)h[8] << 8 | h[9];
+	pthread_mutex_lock(&eng.lock);
+	state = eng.state;
+	pthread_mutex_unlock(&eng.lock);
+	if (h[4] != 0) {
+		reject(h, h[4], 2);			/* PType not supported */
+		free(text);
+		return 0;
+	}
+	switch (h[5]) {
+	case 0:						/* data message */
+		if (state != ST_SELECTED) {
+			reject(h, 0, 4);		/* entity not selected */
+			break;
+		}
+		data_message(h[2], h[3], sysbytes, text, (int)(n - 10));
+		return 0;
+	case 1:						/* select.req */
+		hsms_send(0, 0xFFFF, 0, state == ST_SELECTED ? 1 : 0, 2, sysbytes, NULL, 0);
+		if (state != ST_SELECTED)
+			set_state(ST_SELECTED, "selected");
+		break;
+	case 2:						/* select.rsp */
+		if (state == ST_NOT_SELECTED && sysbytes == eng.select_sysbytes) {
+			if (h[3] != 0) {
+				free(text);
+				return -1;
+			}
+			set_state(ST_SELECTED, "selected");
+		} else
+			reject(h, 2, 3);		/* transaction not open */
+		break;
+	case 5:						/* linktest.req */
+		hsms_send(0, 0xFFFF, 0, 0, 6, sysbytes, NULL, 0);
+		break;
+	case 7:						/* reject.req */
+		pthread_mutex_lock(&eng.lock);
+		eng_log("HSMS: reject.req from the peer (SType %d, reason %d)", h[2], h[3]);
+		pthread_mutex_unlock(&eng.lock);
+		break;
+	case 9:						/* separate.req */
+		free(text);
+		return -1;
+	default:					/* deselect, linktest.rsp...: not in HSMS-SS here */
+		reject(h, h[5], 1);
+		break;
+	}
+	free(text);
+	return 0;
+}
+
+static int stopping(void)
+{
+	int s;
+
+	pthread_mutex_lock(&eng.lock);
+	s = eng.stop;
+	drop_trans(1);
+	pthread_mutex_unlock(&eng.lock);
+	return s;
+}
+
+static int connect_peer(void)
+{
+	struct sockaddr_in sa = { .sin_family = AF_INET, .sin_port = htons((uint16_t)eng.port), .sin_addr = eng.addr };
+	int fd = socket(AF_INET, SOCK_STREAM | SOCK_CLOEXEC, 0);
+
+	if (fd >= 0 && connect(fd, (struct sockaddr *)&sa, sizeof sa) == 0)
+		return fd;
+	if (fd >= 0)
+		close(fd);
+	return -1;
+}
+
+static void *comm_thread(void *arg)
+{
+	struct pollfd pf;
+	int fd, one = 1, i;
+	char who[64];
+
+	(void)arg;
+	while (!stopping()) {
+		if (eng.conn_fd < 0) {
+			if (eng.passive) {
+				pf.fd = eng.listen_fd;
+				pf.events = POLLIN;
+				if (poll(&pf, 1, 200) <= 0 || (fd = accept4(eng.listen_fd, NULL, NULL, SOCK_CLOEXEC)) < 0)
+					continue;
+			} else if ((fd = connect_peer()) < 0) {
+				for (i = 0; i < T5_SEC * 5 && !stopping(); i++)
+					usleep(200000);
+				continue;
+			}
+			setsockopt(fd, IPPROTO_TCP, TCP_NODELAY, &one, sizeof one);
+			inet_ntop(AF_INET, &eng.addr, who, sizeof who);
+			pthread_mutex_lock(&eng.lock);
+			eng.conn_fd = fd;
+			eng.state = ST_NOT_SELECTED;
+			eng_log("HSMS: connected (%s %s:%d)", eng.passive ? "passive" : "active", who, eng.port);
+			pthread_mutex_unlock(&eng.lock);
+			if (!eng.passive) {
+				eng.select_sysbytes = new_sysbytes();
+				if (hsms_send(0, 0xFFFF, 0, 0, 1, eng.select_sysbytes, NULL, 0) < 0)
+					close_conn("select.req not sent");
+			}
+			continue;
+		}
+		pf.fd = eng.conn_fd;
+		pf.events = POLLIN;
+		if (poll(&pf, 1, 200) <= 0)
+			continue;
+		if (receive_message(eng.conn_fd) < 0) {
+			close_conn("separated or connection lost");
+			if (!eng.passive)		/* T5 before connecting again */
+				for (i = 0; i < T5_SEC * 5 && !stopping(); i++)
+					usleep(200000);
+		}
+	}
+	if (eng.conn_fd >= 0) {
+		hsms_send(0, 0xFFFF, 0, 0, 9, new_sysbytes(), NULL, 0);	/* separate.req */
+		close_conn("engine stopped");
+	}
+	return NULL;
+}
+
+/* ---------------------------------------------------------------- start / stop */
+
+static void clear_queue(void)
+{
+	QMSG *q;
+
+	while ((q = eng.q_head) != NULL) {
+		eng.q_head = q->next;
+		free(q->text);
+		free(q);
+	}
+	eng.q_tail = NULL;
+	eng.q_count = 0;
+}
+
+int32_t EngStart(const char *comm_file, const char *sysconf, int32_t restore_bkup, char *err_str)
+{
+	char err[256] = "";
+	struct sockaddr_in sa;
+	int one = 1, fd = -1;
+
+	pthread_mutex_lock(&eng.lock);
+	if (eng.started) {
+		pthread_mutex_unlock(&eng.lock);
+		if (err_str != NULL)
+			snprintf(err_str, 256, "the engine has already been started");
+		return -1;
+	}
+	if (restore_bkup != 0)
+		snprintf(err, sizeof err, "restore from backup: the stand-in engine keeps no backup");
+	else if (read_comm_def(comm_file, err) == 0 && read_equip_cnf(sysconf, err) == 0 && eng.passive) {
+		memset(&sa, 0, sizeof sa);
+		sa.sin_family = AF_INET;
+		sa.sin_port = htons((uint16_t)eng.port);
+		sa.sin_addr = eng.addr;
+		fd = socket(AF_INET, SOCK_STREAM | SOCK_CLOEXEC, 0);
+		if (fd < 0 || setsockopt(fd, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one) < 0 ||
+		    bind(fd, (struct sockaddr *)&sa, sizeof sa) < 0 || listen(fd, 1) < 0) {
+			snprintf(err, sizeof err, "HSMS port %d: %s", eng.port, strerror(errno));
+			if (fd >= 0)
+				close(fd);
+			fd = -1;
+		}
+	}
+	if (err[0] == 0) {
+		eng.listen_fd = fd;
+		eng.conn_fd = -1;
+		eng.state = ST_NOT_CONNECTED;
+		eng.stop = 0;
+		if (pthread_create(&eng.thread, NULL, comm_thread, NULL) != 0) {
+			snprintf(err, sizeof err, "cannot start the HSMS thread");
+			if (fd >= 0)
+				close(fd);
+			eng.listen_fd = -1;
+		}
+	}
+	if (err[0] != 0) {
+		free_svs();
+		pthread_mutex_unlock(&eng.lock);
+		if (err_str != NULL)
+			snprintf(err_str, 256, "%s", err);
+		return -1;
+	}
+	eng.started = 1;
+	eng_log("engine started: HSMS %s, port %d, device id %d", eng.passive ? "passive" : "active",
+		eng.port, eng.device_id);
+	pthread_mutex_unlock(&eng.lock);
+	if (err_str != NULL)
+		err_str[0] = 0;
+	return 0;
+}
+
+int32_t EngStop(void)
+{
+	LLINE *l;
+
+	pthread_mutex_lock(&eng.lock);
+	if (!eng.started) {
+		pthread_mutex_unlock(&eng.lock);
+		return -1;
+	}
+	eng.stop = 1;
+	pthread_mutex_unlock(&eng.lock);
+	pthread_join(eng.thread, NULL);
+	pthread_mutex_lock(&eng.lock);
+	if (eng.listen_fd >= 0)
+		close(eng.listen_fd);
+	eng.listen_fd = -1;
+	eng.started = 0;
+	clear_queue();
+	memset(eng.reg, 0, sizeof eng.reg);
+	eng.reg_count = 0;
+	eng.q_max = 0;
+	eng.q_event = NULL;
+	free_svs();
+	memset(eng.reserved_ceid, 0, sizeof eng.reserved_ceid);
+	memset(eng.reserved_ecid, 0, sizeof eng.reserved_ecid);
+	memset(eng.reserved_svid, 0, sizeof eng.reserved_svid);
+	eng.log_running = 0;		/* the log thread ends after the line it may be delivering */
+	while ((l = eng.log_head) != NULL) {
+		eng.log_head = l->next;
+		free(l->text);
+		free(l);
+	}
+	eng.log_tail = NULL;
+	eng.log_count = 0;
+	pthread_cond_broadcast(&eng.log_cond);
+	pthread_mutex_unlock(&eng.lock);
+	return 0;
+}
+
+int32_t EngGetHSMS_DEVICE(void)
+{
+	return eng.started ? HSMS_DVNO : EI_DEVICE_NOT_OPENED;
+}
+
+/* ---------------------------------------------------------------- reserved ids */
+
+static int set_reserved(uint32_t *tab, int index, uint32_t id)
+{
+	if (index < 0 || index >= MAX_RESERVED)
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	tab[index] = id;
+	pthread_mutex_unlock(&eng.lock);
+	return 0;
+}
+
+int EngSetReservedCeid(int index, uint32_t ceid) { return set_reserved(eng.reserved_ceid, index, ceid); }
+int EngSetReservedEcid(int index, uint32_t ecid) { return set_reserved(eng.reserved_ecid, index, ecid); }
+int EngSetReservedSvid(int index, uint32_t svid) { return set_reserved(eng.reserved_svid, index, svid); }
+
+/* ---------------------------------------------------------------- status variables */
+
+static SV *find_sv(uint32_t svid)
+{
+	SV *s;
+
+	for (s = eng.svs; s != NULL && s->svid != svid; s = s->next)
+		;
+	return s;
+}
+
+int EngGetSvInfo(uint32_t svid, TV_INFO *info)
+{
+	SV *s;
+	int es, r = -1;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((s = find_sv(svid)) != NULL && info != NULL) {
+		es = secs2_elem_size(s->format);
+		memset(info, 0, sizeof *info);
+		info->vid = s->svid;
+		info->name = strdup(s->name);
+		info->format = (uint8_t)s->format;
+		info->asize = s->asize;
+		info->min_asize = 0;
+		info->max_asize = s->asize > 1 ? s->asize : 1;
+		info->val = calloc((size_t)(s->asize * es) + 1, 1);
+		if (info->val)
+			memcpy(info->val, s->val, (size_t)(s->asize * es));
+		info->units = strdup("");
+		r = 0;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+void DshFreeTV_INFO(TV_INFO *info)
+{
+	if (info == NULL)
+		return;
+	free(info->name);
+	free(info->val);
+	free(info->min);
+	free(info->max);
+	free(info->nominal);
+	free(info->units);
+	info->name = info->units = NULL;
+	info->val = info->min = info->max = info->nominal = NULL;
+}
+
+/* val: arraysize elements of the variable's format, host byte order (a text: its characters) */
+int EngSetSvVal(uint32_t svid, const void *val, int arraysize)
+{
+	SV *s;
+	uint8_t *v;
+	int es, r = -1;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((s = find_sv(svid)) != NULL && arraysize >= 0 && (val != NULL || arraysize == 0) && s->format != ICODE_L) {
+		es = secs2_elem_size(s->format);
+		if ((v = calloc((size_t)(arraysize * es) + 1, 1)) != NULL) {
+			if (arraysize > 0)
+				memcpy(v, val, (size_t)(arraysize * es));
+			free(s->val);
+			s->val = v;
+			s->asize = arraysize;
+			r = 0;
+		}
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+/* ---------------------------------------------------------------- registered messages, queue */
+
+void EngInitSecsMsgReq(int count, void *evt)
+{
+	pthread_mutex_lock(&eng.lock);
+	clear_queue();
+	eng.q_max = count > 0 ? count : 0;
+	eng.q_event = evt;
+	pthread_mutex_unlock(&eng.lock);
+}
+
+/* 0: registered, 1: it was already, < 0: bad stream/function or a callback (queue only here) */
+int EngRegSecsMsg(int stream, int function, int queue_flag, void *callback)
+{
+	int r;
+
+	(void)queue_flag;
+	if (stream < 0 || stream > 127 || function < 0 || function > 255 || callback != NULL)
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	r = eng.reg[stream][function];
+	if (!r) {
+		eng.reg[stream][function] = 1;
+		eng.reg_list[eng.reg_count++] = stream * 256 + function;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+/* the registered messages as stream * 256 + function, in the order of registration */
+int EngGetRegSecsMsg(int *buffer, int max_buff)
+{
+	int i, n;
+
+	pthread_mutex_lock(&eng.lock);
+	n = eng.reg_count < max_buff ? eng.reg_count : max_buff;
+	for (i = 0; i < n && buffer != NULL; i++)
+		buffer[i] = eng.reg_list[i];
+	pthread_mutex_unlock(&eng.lock);
+	return n < 0 ? 0 : n;
+}
+
+int EngCheckMsgQueueList(void)
+{
+	int n;
+
+	pthread_mutex_lock(&eng.lock);
+	n = eng.q_count;
+	pthread_mutex_unlock(&eng.lock);
+	return n;
+}
+
+/* the oldest queued message: info.trid, info.smsg (allocated; DshFreeMsg or DshFreeMem) */
+int EngGetSecsMsgReq(TMSG_QUEUE_INFO *info)
+{
+	QMSG *q;
+	DSHMSG *m = NULL;
+	HANDED *h = NULL;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((q = eng.q_head) != NULL && (m = calloc(1, sizeof *m)) != NULL && (h = calloc(1, sizeof *h)) != NULL) {
+		eng.q_head = q->next;
+		if (eng.q_head == NULL)
+			eng.q_tail = NULL;
+		eng.q_count--;
+		m->stream = q->stream;
+		m->function = q->function;
+		m->wbit = q->wbit;
+		m->length = q->length;
+		m->buffer = q->text;
+		D_InitItemGet(m);
+		h->msg = m;
+		h->next = eng.handed;
+		eng.handed = h;
+		info->trid = q->trid;
+		info->smsg = m;
+		info->prmsg = NULL;
+		info->callback = NULL;
+		free(q);
+	} else {
+		free(m);
+		m = NULL;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return m ? 0 : -1;
+}
+
+/* 1 if m is a DSHMSG that EngGetSecsMsgReq handed out (then no longer counted as such) */
+static int take_handed(void *m)
+{
+	HANDED **pp, *h;
+	int r = 0;
+
+	pthread_mutex_lock(&eng.lock);
+	for (pp = &eng.handed; (h = *pp) != NULL; pp = &h->next)
+		if (h->msg == m) {
+			*pp = h->next;
+			free(h);
+			r = 1;
+			break;
+		}
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+/* frees the message's buffer, and the DSHMSG itself when the engine allocated it */
+void DshFreeMsg(DSHMSG *m)
+{
+	if (m == NULL)
+		return;
+	free(m->buffer);
+	m->buffer = NULL;
+	m->length = 0;
+	if (take_handed(m))
+		free(m);
+}
+
+void DshFreeMem(void *p)
+{
+	take_handed(p);
+	free(p);
+}
+
+/* ---------------------------------------------------------------- dshdr2 link calls */
+
+static int check_device(int dvno)
+{
+	if (dvno != HSMS_DVNO)
+		return EI_DEVICE_UNDEFINED;
+	if (!eng.started)
+		return EI_DEVICE_NOT_OPENED;
+	return EI_NORMAL;
+}
+
+/* EI_NORMAL once the link is selected, EI_NOT_READY before */
+int D_CheckReady(int dvno)
+{
+	int r = check_device(dvno);
+
+	if (r < 0)
+		return r;
+	pthread_mutex_lock(&eng.lock);
+	r = eng.state == ST_SELECTED ? EI_NORMAL : EI_NOT_READY;
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+static int check_msg(const DSHMSG *m)
+{
+	if (m == NULL || m->stream < 0 || m->stream > 127 || m->function < 0 || m->function > 255 ||
+	    m->length < 0 || (m->length > 0 && m->buffer == NULL))
+		return EI_MSG_FORMAT_ERR;
+	return EI_NORMAL;
+}
+
+/* sends msg as a primary; *trid = its TrID (busy until the reply when msg.wbit) */
+int D_SendRequest(int dvno, DSHMSG *m, int *trid)
+{
+	uint32_t sysbytes, t;
+	TRANS *tr = NULL;
+	int r = check_device(dvno);
+
+	if (r < 0 || (r = check_msg(m)) < 0)
+		return r;
+	sysbytes = new_sysbytes();
+	pthread_mutex_lock(&eng.lock);
+	if (m->wbit && (tr = add_trans(sysbytes, m->stream, 1)) == NULL) {
+		pthread_mutex_unlock(&eng.lock);
+		return EI_ERROR;
+	}
+	t = tr ? tr->trid : new_trid();
+	pthread_mutex_unlock(&eng.lock);
+	if (hsms_send(1, (uint16_t)eng.device_id, (uint8_t)((m->wbit ? 0x80 : 0) | m->stream), (uint8_t)m->function,
+		      0, sysbytes, m->buffer, m->length) < 0) {
+		pthread_mutex_lock(&eng.lock);
+		free(take_trans(1, t, 0));
+		pthread_mutex_unlock(&eng.lock);
+		return EI_SEND_FAIL;
+	}
+	if (trid != NULL)
+		*trid = (int)t;
+	return EI_NORMAL;
+}
+
+/* sends msg as the reply to the received primary of trid */
+int D_SendResponse(DSHMSG *m, int trid)
+{
+	TRANS *t;
+	int r = check_msg(m);
+
+	if (r < 0)
+		return r;
+	pthread_mutex_lock(&eng.lock);
+	t = take_trans(1, (uint32_t)trid, 0);
+	if (t != NULL && t->sent) {		/* a TrID of ours: no reply to give */
+		t->next = eng.trans;
+		eng.trans = t;
+		t = NULL;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	if (t == NULL)
+		return EI_TRID_NOT_FOUND;
+	r = hsms_send(1, (uint16_t)eng.device_id, (uint8_t)m->stream, (uint8_t)m->function, 0, t->sysbytes,
+		      m->buffer, m->length) < 0 ? EI_SEND_FAIL : EI_NORMAL;
+	free(t);
+	return r;
+}
+
+/* EI_TRID_BUSY while the transaction is open, 0 once done */
+int D_CheckTridBusy(uint32_t trid)
+{
+	TRANS *t;
+
+	pthread_mutex_lock(&eng.lock);
+	for (t = eng.trans; t != NULL && t->trid != trid; t = t->next)
+		;
+	pthread_mutex_unlock(&eng.lock);
+	return t ? EI_TRID_BUSY : 0;
+}
