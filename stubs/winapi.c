@@ -3,7 +3,7 @@
  * library make. NOT Windows: a Linux library that keeps their meaning where the program
  * depends on it.
  *
- *   CreateMutex(attr, own, name)  a named mutex is a lock file /tmp/engstub-mutex-<name>.lock
+ *   CreateMutex(attr, own, name)  a named mutex is a lock file $TMPDIR (or /tmp)/engstub-mutex-<name>.lock
  *                                 held with flock for as long as its handle is open; when
  *                                 another handle (another process, or this one) holds it,
  *                                 GetLastError() gives ERROR_ALREADY_EXISTS (183)
@@ -22,6 +22,7 @@
 #include <fcntl.h>
 #include <pthread.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 #include <sys/file.h>
 #include <time.h>
@@ -80,14 +81,17 @@ int GetLastError(void)
 
 void *CreateMutex(void *attr, int own, const char *name)
 {
-	char path[300], *p;
+	char path[600], *p;
+	const char *tmp = getenv("TMPDIR");
 	int fd = -1, exists = 0, i;
 	void *h;
 
 	(void)attr;
+	if (tmp == NULL || *tmp == '\0')
+		tmp = "/tmp";
 	if (name != NULL) {
-		snprintf(path, sizeof path, "/tmp/engstub-mutex-%.200s.lock", name);
-		for (p = path + strlen("/tmp/"); *p; p++)
+		snprintf(path, sizeof path, "%.300s/engstub-mutex-%.200s.lock", tmp, name);
+		for (p = path + strlen(tmp) + 1; *p; p++)
 			if (*p == '/' || *p == '\\')
 				*p = '_';
 		fd = open(path, O_RDONLY | O_CREAT | O_CLOEXEC, 0666);
