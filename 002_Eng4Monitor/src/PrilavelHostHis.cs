@@ -239,17 +239,17 @@ namespace PrinoRix
 
 		private void del_all_eq_req()
 		{
-			for (int hx = 100; hx < 116; hx++) h_class.remove_file(hx);
+			for (int hx = 100; hx < 117; hx++) h_class.remove_file(hx);
 		}
 
 		private void del_all_eq_rsp()
 		{
-			for (int hx = 400; hx < 451; hx++) h_class.remove_file(hx);
+			for (int hx = 400; hx < 452; hx++) h_class.remove_file(hx);
 		}
 
 		private void del_all_host_req()
 		{
-			for (int hx = 200; hx < 251; hx++)
+			for (int hx = 200; hx < 252; hx++)
 			{
 				if (hx == 237) remove_attr_file(hx);
 				h_class.remove_file(hx);
@@ -258,7 +258,7 @@ namespace PrinoRix
 
 		private void del_all_host_rsp()
 		{
-			for (int hx = 300; hx < 316; hx++) h_class.remove_file(hx);
+			for (int hx = 300; hx < 317; hx++) h_class.remove_file(hx);
 		}
 
 		private void do_delete(int kind)

@@ -290,7 +290,6 @@ namespace PrinoRix
       ZalvaLin.eng_lib.DH_set_monitor_flag(0);
       log_file = BASE_DIR + "\\" + log_file;
 
-      dsh_hist_dir.read_hist_dir();
       read_editor();
 
       class_control_constant.DEFAULT_HTML_HEADER = BASE_DIR + "\\html_head.txt";
@@ -298,6 +297,7 @@ namespace PrinoRix
       if (EVAL_FLAG != 0) str = " - 試用版";
       this.Text = "DSHEng4通信エンジン - 装置情報、通信メッセージ モニタリングプログラム" + str;
       class_control_constant.init_control_constant(menuFile.Height, this);
+      dsh_hist_dir.read_hist_dir();
 
       Directory.SetCurrentDirectory(BASE_DIR);
       if (check_multiple_app_start())
@@ -488,6 +488,7 @@ namespace PrinoRix
           if ((ln = strmR.ReadLine()) == null)
             break;
           b = Convert.ToInt32(ln);
+          class_control_constant.MENU_COLOR = Color.FromArgb(r, g, b);
 
         } while (false);
         strmR.Close();
