@@ -916,6 +916,60 @@ int EngGetSvInfo(uint32_t svid, TV_INFO *info)
 	return r;
 }
 
+/* A VID is an SV, DV or EC: the engine knows the SVs of equip_mon.cnf. */
+int EngGetVInfo(uint32_t vid, TV_INFO *info)
+{
+	return EngGetSvInfo(vid, info);
+}
+
+/* equip_mon.cnf defines no EC, CE, report or alarm: the engine knows none of them. */
+int EngGetEcInfo(uint32_t ecid, void *info)
+{
+	(void)ecid;
+	(void)info;
+	return -1;
+}
+
+int EngGetCeInfo(uint32_t ceid, void *info)
+{
+	(void)ceid;
+	(void)info;
+	return -1;
+}
+
+int EngGetRpInfo(uint32_t rpid, void *info)
+{
+	(void)rpid;
+	(void)info;
+	return -1;
+}
+
+int EngGetAlInfo(uint32_t alid, void *info)
+{
+	(void)alid;
+	(void)info;
+	return -1;
+}
+
+/* DshStartPerformanceTimer / DshStopPerformanceTimer: milliseconds between the two, per index */
+static struct timespec perf_start[16];
+
+void DshStartPerformanceTimer(int32_t index)
+{
+	if (index >= 0 && index < 16)
+		clock_gettime(CLOCK_MONOTONIC, &perf_start[index]);
+}
+
+float DshStopPerformanceTimer(int32_t index)
+{
+	struct timespec now;
+
+	if (index < 0 || index >= 16)
+		return 0;
+	clock_gettime(CLOCK_MONOTONIC, &now);
+	return (float)((now.tv_sec - perf_start[index].tv_sec) * 1000.0 + (now.tv_nsec - perf_start[index].tv_nsec) / 1e6);
+}
+
 void DshFreeTV_INFO(TV_INFO *info)
 {
 	if (info == NULL)

@@ -101,6 +101,7 @@ namespace PrinoRix
                 case 1 * 256 + 1: s1f1_proc.s1f1(trid, ref msg); break;
                 case 1 * 256 + 3: s1f3_proc.s1f3(trid, ref msg); break;
                 case 1 * 256 + 11: s1f11_proc.s1f11(trid, ref msg); break;
+                case 1 * 256 + 13: s1f13_proc.s1f13(trid, ref msg); break;
                 case 1 * 256 + 15: s1f15_proc.s1f15(trid, ref msg); break;
                 case 1 * 256 + 17: s1f17_proc.s1f17(trid, ref msg); break;
 
@@ -130,6 +131,7 @@ namespace PrinoRix
 
                 case 6 * 256 + 1: s6f1_proc.s6f1(trid, ref msg); break;
                 case 6 * 256 + 11: s6f11_proc.s6f11(trid, ref msg); break;
+                case 6 * 256 + 15: s6f15_proc.s6f15(trid, ref msg); break;
                 case 6 * 256 + 19: s6f19_proc.s6f19(trid, ref msg); break;
                 case 6 * 256 + 23: s6f23_proc.s6f23(trid, ref msg); break;
 
@@ -137,6 +139,7 @@ namespace PrinoRix
                 case 7 * 256 + 5: s7f5_proc.s7f5(trid, ref msg); break;
                 case 7 * 256 + 17: s7f17_proc.s7f17(trid, ref msg); break;
                 case 7 * 256 + 19: s7f19_proc.s7f19(trid, ref msg); break;
+                case 7 * 256 + 23: s7f23_proc.s7f23(trid, ref msg); break;
                 case 7 * 256 + 25: s7f25_proc.s7f25(trid, ref msg); break;
 
                 case 10 * 256 + 1: s10f1_proc.s10f1(trid, ref msg); break;
@@ -148,11 +151,13 @@ namespace PrinoRix
 
                 case 15 * 256 + 3: s15f3_proc.s15f3(trid, ref msg); break;
                 case 15 * 256 + 5: s15f5_proc.s15f5(trid, ref msg); break;
+                case 15 * 256 + 7: s15f7_proc.s15f7(trid, ref msg); break;
                 case 15 * 256 + 9: s15f9_proc.s15f9(trid, ref msg); break;
                 case 15 * 256 + 13: s15f13_proc.s15f13(trid, ref msg); break;
                 case 15 * 256 + 17: s15f17_proc.s15f17(trid, ref msg); break;
 
                 case 16 * 256 + 5: s16f5_proc.s16f5(trid, ref msg); break;
+                case 16 * 256 + 11: s16f11_proc.s16f11(trid, ref msg); break;
                 case 16 * 256 + 15: s16f15_proc.s16f15(trid, ref msg); break;
                 case 16 * 256 + 17: s16f17_proc.s16f17(trid, ref msg); break;
                 case 16 * 256 + 19: s16f19_proc.s16f19(trid, ref msg); break;

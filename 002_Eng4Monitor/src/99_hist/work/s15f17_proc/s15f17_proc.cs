@@ -51,7 +51,8 @@ namespace PrinoRix
                 {
                     if (smsg.stream != 15)
                         h_class.put_hist_data(244, 3, s15f17_para);
-                    h_class.put_hist_data(116, 3, s15f17_para);
+                    else
+                        h_class.put_hist_data(116, 3, s15f17_para);
                 }
                 ret = 0;
                 break;

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using PrinoRix;
+using Xunit;
+using static Eng4Monitor.Tests.HsmsPeer;
+
+namespace Eng4Monitor.Tests
+{
+	// 通信メッセージ履歴 (poll_msg_proc の振り分け): ﾎｽﾄ/装置の一次メッセージ, 応答, 本体の不一致
+	public class MessageTests : IClassFixture<ProgramFixture>
+	{
+		private readonly ProgramFixture p;
+		private readonly class_hist h = new class_hist();
+
+		public MessageTests(ProgramFixture p)
+		{
+			this.p = p;
+			if (control_info.init_flag == 0)
+			{
+				p.peer.send(100, 1, false, new byte[0]);
+				Assert.True(ProgramFixture.wait(() => control_info.init_flag != 0));
+			}
+			class_control_constant.s100f1_flag = 0;	// S100F1 後 60 秒の更新停止を待たない
+		}
+
+		// 送って hx に 1 行増えるのを待ち, その行を返す
+		private string[] send(int s, int f, byte[] body, int hx)
+		{
+			int n = h.get_hist_count(hx);
+			p.peer.send(s, f, false, body);
+			Assert.True(ProgramFixture.wait(() => h.get_hist_count(hx) > n), "S" + s + "F" + f + " -> " + hx);
+			string[] row = new string[16];
+			int c = h.get_hist_count(hx);
+			int m = h.get_hist_data(hx, (h.get_direction() == 0) ? c - 1 : 0, 16, row);	// 最新の行
+			Array.Resize(ref row, m);
+			return row;
+		}
+
+		private static string[] rest(string[] row)
+		{
+			string[] r = new string[row.Length - 1];
+			Array.Copy(row, 1, r, 0, r.Length);
+			return r;
+		}
+
+		[Fact]
+		public void host_primaries_land_in_the_received_lists()
+		{
+			Assert.Equal(new[] { "1", "8193", "CONTROL_STATE" }, rest(send(1, 3, L(U4(8193)), 201)));
+
+			Assert.Equal(new[] { "", "" }, rest(send(0x51, 13, L(), 203)));			// S1F13 (ﾎｽﾄ)
+			Assert.Equal("OBJ2", send(0x5F, 7, A("OBJ2"), 241)[1]);				// S15F7 (ﾎｽﾄ)
+			Assert.Equal("0", send(0x51, 1, new byte[0], 200)[1]);				// S1F1 (ﾎｽﾄ)
+		}
+
+		[Fact]
+		public void equipment_primaries_land_in_the_sent_lists()
+		{
+			Assert.Equal(new[] { "MDL1", "REV1" }, rest(send(1, 13, L(A("MDL1"), A("REV1")), 101)));
+			Assert.Equal("PP1", send(7, 23, L(A("PP1"), A("MDL1"), A("REV1"), L()), 108)[1]);
+			int sent = h.get_hist_count(116);
+			Assert.Equal(new[] { "RCP2", "2" }, rest(send(0x5F, 17, L(A("RCP2"), U1(2)), 244)));	// 受信は 244 のみ
+			Assert.Equal(sent, h.get_hist_count(116));
+			Assert.Equal(new[] { "RCP1", "1" }, rest(send(15, 17, L(A("RCP1"), U1(1)), 116)));
+		}
+
+		[Fact]
+		public void equipment_and_host_replies_are_recorded_at_their_indexes()
+		{
+			Assert.Equal(new[] { "0", "2", "MDL1", "REV1" }, rest(send(1, 0xC1 + 14, L(B(0), L(A("MDL1"), A("REV1"))), 403)));
+			Assert.Equal("0", send(6, 0x81 + 12, B(0), 305)[1]);
+			Assert.Equal("20261210120000", send(2, 0x81 + 18, A("20261210120000"), 302)[1]);
+		}
+
+		[Fact]
+		public void a_body_that_does_not_match_its_kind_is_dropped_and_the_poll_goes_on()
+		{
+			int s1f3 = h.get_hist_count(201), s15f9 = h.get_hist_count(114), s1f13 = h.get_hist_count(101);
+			p.peer.send(1, 3, false, L(A("x")));				// S1F3 : SVID が U4 でない
+			p.peer.send(15, 9, false, L());					// S15F9 : A でない
+			p.peer.send(1, 13, false, U4(1));				// S1F13 : 項目が A でない -> 空欄
+			Assert.Equal("offline", send(1, 15, new byte[0], 204)[1]);	// 後の正しいﾒｯｾｰｼﾞは届く
+			Assert.Equal(s1f3, h.get_hist_count(201));
+			Assert.Equal(s15f9, h.get_hist_count(114));
+			Assert.Equal(s1f13 + 1, h.get_hist_count(101));
+		}
+	}
+}
