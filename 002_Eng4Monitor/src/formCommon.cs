@@ -316,7 +316,6 @@ namespace PrinoRix
             f_chg = new formCommon();
             this.menuChgAll.Enabled = false;
             f_chg.fm = fm;
-            f_chg.Height = 1;
             f_chg.f_caller = this;
             f_chg.hist_index = form_index;
             f_chg.chg_flag = 1;
@@ -354,7 +353,6 @@ namespace PrinoRix
                 class_form_info.set_id_form_list(hist_index, fg, id);
                 fg.fm = fm;
                 fg.f_caller = this;
-                fg.Height = 1; // Hide
                 fg.hist_index = form_index;
                 fg.id_name = dgv[name_clm_x, x].Value.ToString();
                 fg.id_string = id;

@@ -916,7 +916,6 @@ namespace PrinoRix
             f_EngSys = new formEngSys();
             f_EngSys.fm = fm;
             h_EngSys = f_EngSys.Handle;
-            this.f_EngSys.Height = 1;
             f_EngSys.Show();
           }
           else
@@ -931,7 +930,6 @@ namespace PrinoRix
             f_DshDr2 = new formDshDr2();
             f_DshDr2.fm = fm;
             h_DshDr2 = f_DshDr2.Handle;
-            this.f_DshDr2.Height = 1;
             f_DshDr2.Show();
           }
           else
@@ -949,7 +947,6 @@ namespace PrinoRix
       else
       {
         f = new formCommon();
-        f.Height = 1;
         f.fm = this;
         f.Visible = false;
         f.hist_index = fx;
@@ -1099,7 +1096,6 @@ namespace PrinoRix
         f = new formSecsMsg();
         f.Visible = false;
         f.fm = this;
-        f.Height = 1;
         f.hist_index = x;
         f.Visible = false;
         f.Show();
@@ -1357,7 +1353,6 @@ namespace PrinoRix
         f.Visible = false;
         f.fm = this;
         f.hist_index = x;
-        f.Height = 1;
         f.Visible = false;
         f.Show();
       }

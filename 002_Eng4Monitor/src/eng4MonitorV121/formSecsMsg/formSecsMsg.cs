@@ -240,7 +240,6 @@ namespace PrinoRix
             menuRsp.Enabled = false;
             formSecsMsg f = new formSecsMsg();
             f.fm = fm;
-            f.Height = 1;
             f.f_caller = this;
             f_rsp = f;
             f.hist_index = hist_index + 200;
