@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using PrinoRix;
 using Xunit;
 using static Eng4Monitor.Tests.HsmsPeer;
@@ -83,6 +84,21 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(s1f3, h.get_hist_count(201));
 			Assert.Equal(s15f9, h.get_hist_count(114));
 			Assert.Equal(s1f13 + 1, h.get_hist_count(101));
+		}
+
+		[Fact]
+		public void open_list_shows_every_row_and_refreshes_itself()
+		{
+			send(1, 3, L(U4(8193)), 201);
+			p.on_ui(() => ProgramFixture.field<TabControl>(p.form, "tabConRecv").SelectedIndex = 1);	// S1F3
+			p.call("tabConRecv_SelectedIndexChanged", null, EventArgs.Empty);
+			DataGridView dgv = null;
+			p.on_ui(() => { foreach (Form f in Application.OpenForms) if (f is formSecsMsg) dgv = (DataGridView)f.Controls.Find("dgv", true)[0]; });
+			int rows = h.get_hist_count(201);
+			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == rows; }));
+
+			send(1, 3, L(U4(8193)), 201);
+			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == rows + 1; }));
 		}
 	}
 }

@@ -119,6 +119,7 @@ namespace PrinoRix
             dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
             dgv.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
             dgv.AllowUserToResizeRows = true;
+            dgv.AllowUserToAddRows = false;
             dgv.ColumnCount = c_count;
             dgv.ColumnHeadersHeight = row_height + 4;
             dgv.RowCount = row_count;
