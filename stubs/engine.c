@@ -568,7 +568,7 @@ static void data_message(uint8_t b2, uint8_t b3, uint32_t sysbytes, uint8_t *tex
 	QMSG *q;
 
 	pthread_mutex_lock(&eng.lock);
-	if (!w && (t = take_trans(0, sysbytes, s)) != NULL) {	/* the reply to our primary */
+	if (!w && f % 2 == 0 && (t = take_trans(0, sysbytes, s)) != NULL) {	/* the reply to our primary (even function) */
 		eng_log("HSMS: received S%dF%d, reply of TrID %u", s, f, t->trid);
 		free(t);
 	} else if (!eng.reg[s][f]) {
