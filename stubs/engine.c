@@ -11,8 +11,12 @@
  *     MODE=PASSIVE         PASSIVE: wait for the peer's connect and select.req;
  *                          ACTIVE: connect (again every T5 = 10 s) and send select.req
  *     DEVICE_ID=0          HSMS session id of the data messages (0..32767)
- * equip_mon.cnf (EngStart's sysconf) - the equipment's status variables, '#' starts a comment:
+ * equip_mon.cnf (EngStart's sysconf) - the equipment's variables, '#' starts a comment:
  *     SV=<svid>,<format>,<name>     format: L A J B BOOLEAN I1 I2 I4 I8 U1 U2 U4 U8 F4 F8
+ *     EC=<ecid>,<format>,<name>     equipment constants, same form
+ *     DV=<dvid>,<format>,<name>     data values, same form
+ * Eng{Get,Set}{Sv,Ec,Dv}* read and set them (values start at 0 / empty); Eng{Sv,Ec,Dv}List
+ * give their ids and names in ascending id order.
  * A '\' in a path handed to EngStart is read as '/'.
  *
  * The link is the driver's device number 1 (EngGetHSMS_DEVICE, D_CheckReady, D_SendRequest).
@@ -83,6 +87,7 @@ typedef struct {
 
 typedef struct sv {
 	uint32_t svid;
+	int kind;		/* VK_SV, VK_EC, VK_DV: the equip_mon.cnf key */
 	int format;
 	char *name;
 	int asize;
@@ -348,6 +353,9 @@ static const struct { const char *name; int icode; } formats[] = {
 	{ "F4", ICODE_F4 }, { "F8", ICODE_F8 },
 };
 
+enum { VK_SV, VK_EC, VK_DV };
+static const char *var_keys[3] = { "SV", "EC", "DV" };
+
 static void free_svs(void)
 {
 	SV *s;
@@ -363,7 +371,7 @@ static void free_svs(void)
 static int read_equip_cnf(const char *file, char *err)
 {
 	char path[1024], line[512], *key, *value, *fmt, *name, *end;
-	int lineno = 0, format;
+	int lineno = 0, format, kind;
 	unsigned long id;
 	size_t i;
 	SV *s;
@@ -375,7 +383,9 @@ static int read_equip_cnf(const char *file, char *err)
 		return -1;
 	}
 	while (next_line(f, line, sizeof line, &lineno, &key, &value)) {
-		if (strcasecmp(key, "SV") != 0 || value == NULL)
+		for (kind = 0; kind < 3 && strcasecmp(key, var_keys[kind]) != 0; kind++)
+			;
+		if (kind == 3 || value == NULL)
 			goto bad;
 		if ((fmt = strchr(value, ',')) == NULL || (name = strchr(fmt + 1, ',')) == NULL)
 			goto bad;
@@ -394,6 +404,7 @@ static int read_equip_cnf(const char *file, char *err)
 			goto bad;
 		}
 		s->svid = (uint32_t)id;
+		s->kind = kind;
 		s->format = format;
 		s->asize = (format == ICODE_A || format == ICODE_J || format == ICODE_L) ? 0 : 1;
 		s->val = calloc((size_t)(s->asize ? secs2_elem_size(format) : 0) + 1, 1);	/* 0 */
@@ -404,7 +415,7 @@ static int read_equip_cnf(const char *file, char *err)
 	return 0;
 bad:
 	fclose(f);
-	snprintf(err, 256, "%s line %d: bad line (SV=<svid>,<format>,<name>)", path, lineno);
+	snprintf(err, 256, "%s line %d: bad line (SV|EC|DV=<id>,<format>,<name>)", path, lineno);
 	return -1;
 }
 
@@ -882,22 +893,22 @@ int EngSetReservedSvid(int index, uint32_t svid) { return set_reserved(eng.reser
 
 /* ---------------------------------------------------------------- status variables */
 
-static SV *find_sv(uint32_t svid)
+static SV *find_var(int kind, uint32_t id)
 {
 	SV *s;
 
-	for (s = eng.svs; s != NULL && s->svid != svid; s = s->next)
+	for (s = eng.svs; s != NULL && (s->svid != id || s->kind != kind); s = s->next)
 		;
 	return s;
 }
 
-int EngGetSvInfo(uint32_t svid, TV_INFO *info)
+static int get_var_info(int kind, uint32_t svid, TV_INFO *info)
 {
 	SV *s;
 	int es, r = -1;
 
 	pthread_mutex_lock(&eng.lock);
-	if ((s = find_sv(svid)) != NULL && info != NULL) {
+	if ((s = find_var(kind, svid)) != NULL && info != NULL) {
 		es = secs2_elem_size(s->format);
 		memset(info, 0, sizeof *info);
 		info->vid = s->svid;
@@ -931,14 +942,14 @@ void DshFreeTV_INFO(TV_INFO *info)
 }
 
 /* val: arraysize elements of the variable's format, host byte order (a text: its characters) */
-int EngSetSvVal(uint32_t svid, const void *val, int arraysize)
+static int set_var_val(int kind, uint32_t svid, const void *val, int arraysize)
 {
 	SV *s;
 	uint8_t *v;
 	int es, r = -1;
 
 	pthread_mutex_lock(&eng.lock);
-	if ((s = find_sv(svid)) != NULL && arraysize >= 0 && (val != NULL || arraysize == 0) && s->format != ICODE_L) {
+	if ((s = find_var(kind, svid)) != NULL && arraysize >= 0 && (val != NULL || arraysize == 0) && s->format != ICODE_L) {
 		es = secs2_elem_size(s->format);
 		if ((v = calloc((size_t)(arraysize * es) + 1, 1)) != NULL) {
 			if (arraysize > 0)
@@ -952,6 +963,78 @@ int EngSetSvVal(uint32_t svid, const void *val, int arraysize)
 	pthread_mutex_unlock(&eng.lock);
 	return r;
 }
+
+static int var_count(int kind)
+{
+	SV *s;
+	int n = 0;
+
+	pthread_mutex_lock(&eng.lock);
+	for (s = eng.svs; s != NULL; s = s->next)
+		n += s->kind == kind;
+	pthread_mutex_unlock(&eng.lock);
+	return n;
+}
+
+/* TBIN_DLIST (eng_cpp.cs): count, id_list (int32[]), name_list (char *[]); DshFreeTBIN_DLIST frees it */
+typedef struct { int32_t count; int32_t *id_list; char **name_list; } TBIN_DLIST;
+
+static int var_list(int kind, TBIN_DLIST **list)
+{
+	TBIN_DLIST *l;
+	SV *s;
+	int n = 0, i, j;
+
+	if (list == NULL || (l = calloc(1, sizeof *l)) == NULL)
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	for (s = eng.svs; s != NULL; s = s->next)
+		n += s->kind == kind;
+	l->id_list = calloc((size_t)n + 1, sizeof *l->id_list);
+	l->name_list = calloc((size_t)n + 1, sizeof *l->name_list);
+	for (s = eng.svs; s != NULL && l->id_list && l->name_list; s = s->next) {
+		if (s->kind != kind)
+			continue;
+		for (i = l->count; i > 0 && (uint32_t)l->id_list[i - 1] > s->svid; i--)
+			;
+		for (j = l->count; j > i; j--) {
+			l->id_list[j] = l->id_list[j - 1];
+			l->name_list[j] = l->name_list[j - 1];
+		}
+		l->id_list[i] = (int32_t)s->svid;
+		l->name_list[i] = strdup(s->name);
+		l->count++;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	*list = l;
+	return 0;
+}
+
+void DshFreeTBIN_DLIST(TBIN_DLIST *l)
+{
+	int i;
+
+	if (l == NULL)
+		return;
+	for (i = 0; i < l->count; i++)
+		free(l->name_list[i]);
+	free(l->id_list);
+	free(l->name_list);
+	free(l);
+}
+
+int EngGetSvInfo(uint32_t id, TV_INFO *info) { return get_var_info(VK_SV, id, info); }
+int EngGetEcInfo(uint32_t id, TV_INFO *info) { return get_var_info(VK_EC, id, info); }
+int EngGetDvInfo(uint32_t id, TV_INFO *info) { return get_var_info(VK_DV, id, info); }
+int EngSetSvVal(uint32_t id, const void *val, int n) { return set_var_val(VK_SV, id, val, n); }
+int EngSetEcVal(uint32_t id, const void *val, int n) { return set_var_val(VK_EC, id, val, n); }
+int EngSetDvVal(uint32_t id, const void *val, int n) { return set_var_val(VK_DV, id, val, n); }
+int EngGetSvCount(void) { return var_count(VK_SV); }
+int EngGetEcCount(void) { return var_count(VK_EC); }
+int EngGetDvCount(void) { return var_count(VK_DV); }
+int EngGetSvList(TBIN_DLIST **l) { return var_list(VK_SV, l); }
+int EngGetEcList(TBIN_DLIST **l) { return var_list(VK_EC, l); }
+int EngGetDvList(TBIN_DLIST **l) { return var_list(VK_DV, l); }
 
 /* ---------------------------------------------------------------- registered messages, queue */
 
