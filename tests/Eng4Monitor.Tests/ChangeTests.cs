@@ -15,7 +15,7 @@ namespace Eng4Monitor.Tests
 		}
 
 		[Fact]
-		public void sv_change_notice_is_kept_after_init_end_only()
+		public void variable_change_notice_is_kept_after_init_end_for_a_known_id_only()
 		{
 			class_hist h = new class_hist();
 			byte[] body = L(L(U4(8193), U1(4)));
@@ -31,6 +31,12 @@ namespace Eng4Monitor.Tests
 			string[] row = new string[4];
 			h.get_hist_data(1, (h.get_direction() == 0) ? n : 0, 4, row);
 			Assert.Equal(new[] { "8193", "CONTROL_STATE", "4" }, new[] { row[1], row[2], row[3] });
+
+			int ec = h.get_hist_count(0);
+			p.peer.send(101, 21, false, L(L(U4(999), U4(1))));		// 知らない EC: 捨てる
+			p.peer.send(102, 21, false, body);
+			Assert.True(ProgramFixture.wait(() => h.get_hist_count(1) == n + 2));
+			Assert.Equal(ec, h.get_hist_count(0));
 		}
 	}
 }
