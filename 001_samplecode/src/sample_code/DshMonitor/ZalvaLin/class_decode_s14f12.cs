@@ -63,7 +63,14 @@ namespace ZalvaLin
 		 */
 		public int decode(ref DSHMSG smsg)
 		{
+			return decode_msg(ref smsg, false);
+		}
+
+		//* objspec_flag : 先頭に <OBJSPEC> がある (S14F10), cjid はその ID 部分
+		protected int decode_msg(ref DSHMSG smsg, bool objspec_flag)
+		{
 			int result = -1;
+			string objspec = "";
 
 			free_err_list();
 			cj_class.cjid = "";
@@ -73,7 +80,12 @@ namespace ZalvaLin
 			HSMS.D_InitItemGet(ref smsg);
 			for (; ; )
 			{
-				if (get_list(ref smsg) != 2) break;
+				if (get_list(ref smsg) != (objspec_flag ? 3 : 2)) break;
+				if (objspec_flag)
+				{
+					if (get_text(ref smsg, ref objspec) < 0) break;
+					cj_class.cjid = objspec.Substring(objspec.LastIndexOf(':') + 1);
+				}
 				if (decode_attr_list(ref smsg) < 0) break;
 				if (decode_err_info(ref smsg) < 0) break;
 				result = 0;
