@@ -139,6 +139,7 @@ namespace Eng4Monitor.Tests
 			modal("menuColor_Click", x => { f<ColorDialog>(p.form, "dlgColor").Color = c; x.DialogResult = DialogResult.OK; });
 			Assert.Equal(c.ToArgb(), class_control_constant.MENU_COLOR.ToArgb());
 			Color sel = class_control_constant.COLOR_SEL_BG;
+			p.on_ui(() => f<ComboBox>(p.form.fLog, "cbLogLevel").SelectedIndex = 0);	// formLog の Log Off
 
 			p.stop();
 			dgv("DEFAULT_ROWS").SetValue(null, 40);
@@ -150,6 +151,8 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(19, dgv("ROW_HEIGHT").GetValue(null));
 			Assert.Equal(sel.ToArgb(), class_control_constant.COLOR_SEL_BG.ToArgb());
 			Assert.Equal(c.ToArgb(), class_control_constant.MENU_COLOR.ToArgb());
+			Assert.Equal(0, p.form.fLog.get_log_level());
+			p.on_ui(() => f<ComboBox>(p.form.fLog, "cbLogLevel").SelectedIndex = 1);
 		}
 	}
 }

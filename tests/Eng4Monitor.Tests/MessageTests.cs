@@ -100,5 +100,46 @@ namespace Eng4Monitor.Tests
 			send(1, 3, L(U4(8193)), 201);
 			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == rows + 1; }));
 		}
+
+		// 一覧の 検索 (formSearch の 次を検索) と CSVﾌｧｲﾙ出力 (ﾌｧｲﾙ名を選んだ後の dgv_out, 選んだ Excel の起動)
+		[Fact]
+		public void search_finds_the_next_matching_cell_and_csv_writes_the_list()
+		{
+			send(1, 3, L(U4(8193)), 201);
+			send(1, 3, L(U4(8193)), 201);
+			p.on_ui(() => ProgramFixture.field<TabControl>(p.form, "tabConRecv").SelectedIndex = 1);	// S1F3
+			p.call("tabConRecv_SelectedIndexChanged", null, EventArgs.Empty);
+			formSecsMsg list = null;
+			DataGridView dgv = null;
+			p.on_ui(() => { foreach (Form f in Application.OpenForms) if (f is formSecsMsg) list = (formSecsMsg)f; dgv = ProgramFixture.field<DataGridView>(list, "dgv"); });
+			int rows = h.get_hist_count(201);
+			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == rows; }));
+
+			string found = null;
+			p.on_ui(() =>
+			{
+				dgv.CurrentCell = dgv[4, 0];
+				formSearch s = new formSearch();
+				s.set_caller_form(list);
+				s.set_dgv(dgv);
+				s.Show();
+				ProgramFixture.field<TextBox>(s, "txtSearch").Text = "state";	// 大文字小文字を区別しない, 次のｾﾙから
+				typeof(formSearch).GetMethod("btnNext_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(s, new object[] { null, EventArgs.Empty });
+				found = dgv.CurrentCell.Value + "|" + dgv.CurrentCell.RowIndex;
+				s.Close();
+			});
+			Assert.Equal("CONTROL_STATE|1", found);
+
+			string csv = Path.Combine(p.dir, "out", "S1F3.csv");
+			System.Reflection.Assembly a = typeof(formMain).Assembly;	// class_dgv, class_dgv_file は internal
+			a.GetType("PrinoRix.class_dgv").GetField("excel_program").SetValue(null, "/bin/true");
+			object ret = null;
+			p.on_ui(() => ret = a.GetType("PrinoRix.class_dgv_file").GetMethod("dgv_out").Invoke(null, new object[] { dgv, csv, class_control_constant.HISTORY_LIST }));
+			Assert.Equal(0, ret);
+			string[] lines = File.ReadAllLines(csv, System.Text.Encoding.GetEncoding("Shift_JIS"));
+			Assert.Equal("\"番号\",\"日付時刻\",\"順位\",\"SVID\",\"SVNAME\"", lines[0]);
+			Assert.Equal(rows + 1, lines.Length);
+			Assert.Matches("^\"[0-9]+\",\"<[0-9]{8}-[0-9]{9}>\",\"0\",\"8193\",\"CONTROL_STATE\"$", lines[rows]);
+		}
 	}
 }

@@ -492,6 +492,8 @@ namespace PrinoRix
             {
                 MessageBox.Show("!! "+path+" ﾌｧｲﾙが見つかりませんでした。");
             }
+            else if (!File.Exists(ie_program))
+                MessageBox.Show(ie_program + " プログラムが見つかりません");
             else
             {
                 /*----IE起動,html画面表示-----*/
@@ -512,6 +514,8 @@ namespace PrinoRix
             {
                 MessageBox.Show("!! " + path + " ﾌｧｲﾙが見つかりませんでした。");
             }
+            else if (!File.Exists(excel_program))
+                MessageBox.Show(excel_program + " プログラムが見つかりません");
             else
             {
                 string csv_path;

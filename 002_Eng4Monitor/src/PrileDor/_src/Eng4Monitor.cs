@@ -1815,7 +1815,7 @@ namespace PrinoRix
 
       Process p = new Process();
       p.StartInfo.FileName = EDITOR;
-      p.StartInfo.Arguments = log_file;
+      p.StartInfo.Arguments = "\"" + log_file + "\"";
       p.Start();
     }
 

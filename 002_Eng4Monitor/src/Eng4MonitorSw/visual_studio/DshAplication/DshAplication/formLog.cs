@@ -165,6 +165,7 @@ namespace PrinoRix
             this.cbLogLevel.Size = new System.Drawing.Size(67, 20);
             this.cbLogLevel.TabIndex = 106;
             this.cbLogLevel.Text = "Log On";
+            this.cbLogLevel.SelectedIndexChanged += new System.EventHandler(this.cbLogLevel_SelectedIndexChanged);
             // 
             // labCount
             // 
@@ -392,7 +393,7 @@ namespace PrinoRix
 			}
 			Process p = new System.Diagnostics.Process();
 			p.StartInfo.FileName = editor;
-			p.StartInfo.Arguments = log_file;
+			p.StartInfo.Arguments = "\"" + log_file + "\"";
 			p.Start();
 		}
 
