@@ -492,8 +492,6 @@ namespace PrinoRix
             {
                 MessageBox.Show("!! "+path+" ﾌｧｲﾙが見つかりませんでした。");
             }
-            else if (!File.Exists(ie_program))
-                MessageBox.Show(ie_program + " プログラムが見つかりません");
             else
             {
                 /*----IE起動,html画面表示-----*/
@@ -514,8 +512,6 @@ namespace PrinoRix
             {
                 MessageBox.Show("!! " + path + " ﾌｧｲﾙが見つかりませんでした。");
             }
-            else if (!File.Exists(excel_program))
-                MessageBox.Show(excel_program + " プログラムが見つかりません");
             else
             {
                 string csv_path;
