@@ -15,6 +15,13 @@
  *     SV=<svid>,<format>,<name>     format: L A J B BOOLEAN I1 I2 I4 I8 U1 U2 U4 U8 F4 F8
  *     EC=<ecid>,<format>,<name>     equipment constants, same form
  *     DV=<dvid>,<format>,<name>     data values, same form
+ *         a variable of format L may name its element variables: <format> = L,<name>,<vid> <vid>...
+ *     CE=<ceid>,<name>              collection events (enabled at the start, no report linked)
+ *     RP=<rpid>,<name>              reports known by name (no variable linked at the start)
+ *     AL=<alid>,<alcd>,<name>,<altx>  alarms (alcd: category 0..127; enabled at the start)
+ * Reports and links change as the engine is told (EngSetRpVLink: a report not in the file is
+ * made by its first link and dropped, with its CE links, when its list is emptied;
+ * EngSetCeRpLink, EngSetCeEnabled, EngSetAlEnabled); Eng{Get}{Ce,Rp,Al}{Info,Count,List} read them.
  * Eng{Get,Set}{Sv,Ec,Dv}* read and set them (values start at 0 / empty); Eng{Sv,Ec,Dv}List
  * give their ids and names in ascending id order.
  * A '\' in a path handed to EngStart is read as '/'.
@@ -92,8 +99,23 @@ typedef struct sv {
 	char *name;
 	int asize;
 	uint8_t *val;		/* asize elements, host byte order */
+	int lcount;		/* format L: its element variables */
+	uint32_t *lvids;
 	struct sv *next;
 } SV;
+
+/* a CE, report or alarm: id, name, and its links (CE: RPIDs, report: VIDs) */
+typedef struct obj {
+	uint32_t id;
+	char *name;
+	int enabled;		/* CE, alarm */
+	int alcd;		/* alarm */
+	char *altx;		/* alarm */
+	int from_cnf;		/* report of RP= (kept when its list is emptied) */
+	int count;
+	uint32_t *ids;
+	struct obj *next;
+} OBJ;
 
 typedef struct trans {
 	uint32_t trid, sysbytes;
@@ -145,6 +167,7 @@ static struct {
 	HANDED *handed;
 	/* equipment */
 	SV *svs;
+	OBJ *objs[3];		/* OK_CE, OK_RP, OK_AL */
 	uint32_t reserved_ceid[MAX_RESERVED], reserved_ecid[MAX_RESERVED], reserved_svid[MAX_RESERVED];
 	/* log window */
 	void *log_hwnd, *log_domain;
@@ -355,22 +378,94 @@ static const struct { const char *name; int icode; } formats[] = {
 
 enum { VK_SV, VK_EC, VK_DV };
 static const char *var_keys[3] = { "SV", "EC", "DV" };
+enum { OK_CE, OK_RP, OK_AL };
+static const char *obj_keys[3] = { "CE", "RP", "AL" };
+
+static void free_obj(OBJ *o)
+{
+	free(o->name);
+	free(o->altx);
+	free(o->ids);
+	free(o);
+}
 
 static void free_svs(void)
 {
 	SV *s;
+	OBJ *o;
+	int k;
 
 	while ((s = eng.svs) != NULL) {
 		eng.svs = s->next;
 		free(s->name);
 		free(s->val);
+		free(s->lvids);
 		free(s);
+	}
+	for (k = 0; k < 3; k++)
+		while ((o = eng.objs[k]) != NULL) {
+			eng.objs[k] = o->next;
+			free_obj(o);
+		}
+}
+
+/* "<id>,<name>" (CE, RP) or "<alid>,<alcd>,<name>,<altx>" (AL) */
+static int read_obj_line(int kind, char *value)
+{
+	char *name, *end, *altx = NULL;
+	unsigned long id, alcd = 0;
+	OBJ *o;
+
+	if ((name = strchr(value, ',')) == NULL)
+		return -1;
+	*name++ = 0;
+	id = strtoul(value, &end, 10);
+	if (*end || end == value || id > 0xFFFFFFFFul)
+		return -1;
+	if (kind == OK_AL) {
+		alcd = strtoul(name, &end, 10);
+		if (*end != ',' || end == name || alcd > 127 || (altx = strchr(end + 1, ',')) == NULL)
+			return -1;
+		name = end + 1;
+		*altx++ = 0;
+	}
+	if (*name == 0 || (o = calloc(1, sizeof *o)) == NULL)
+		return -1;
+	o->id = (uint32_t)id;
+	o->name = strdup(name);
+	o->altx = strdup(altx ? altx : "");
+	o->alcd = (int)alcd;
+	o->enabled = 1;
+	o->from_cnf = 1;
+	o->next = eng.objs[kind];
+	eng.objs[kind] = o;
+	return 0;
+}
+
+/* "<vid> <vid>..." of a variable of format L */
+static int read_lvids(SV *s, char *p)
+{
+	char *end;
+	unsigned long v;
+
+	for (;;) {
+		while (isspace((unsigned char)*p))
+			p++;
+		if (*p == 0)
+			return 0;
+		v = strtoul(p, &end, 10);
+		if (end == p || v > 0xFFFFFFFFul || (*end && !isspace((unsigned char)*end)))
+			return -1;
+		if ((s->lvids = realloc(s->lvids, sizeof *s->lvids * (size_t)(s->lcount + 1))) == NULL)
+			return -1;
+		s->lvids[s->lcount++] = (uint32_t)v;
+		p = end;
 	}
 }
 
 static int read_equip_cnf(const char *file, char *err)
 {
-	char path[1024], line[512], *key, *value, *fmt, *name, *end;
+	char path[1024], line[512], *key, *value, *fmt, *name, *end, *lv;
 	int lineno = 0, format, kind;
 	unsigned long id;
 	size_t i;
@@ -383,6 +478,13 @@ static int read_equip_cnf(const char *file, char *err)
 		return -1;
 	}
 	while (next_line(f, line, sizeof line, &lineno, &key, &value)) {
+		for (kind = 0; kind < 3 && strcasecmp(key, obj_keys[kind]) != 0; kind++)
+			;
+		if (kind < 3) {
+			if (value == NULL || read_obj_line(kind, value) < 0)
+				goto bad;
+			continue;
+		}
 		for (kind = 0; kind < 3 && strcasecmp(key, var_keys[kind]) != 0; kind++)
 			;
 		if (kind == 3 || value == NULL)
@@ -397,6 +499,8 @@ static int read_equip_cnf(const char *file, char *err)
 		for (i = 0, format = -1; i < sizeof formats / sizeof formats[0]; i++)
 			if (strcasecmp(fmt, formats[i].name) == 0)
 				format = formats[i].icode;
+		if ((lv = format == ICODE_L ? strchr(name, ',') : NULL) != NULL)
+			*lv++ = 0;
 		if (format < 0 || *name == 0)
 			goto bad;
 		if ((s = calloc(1, sizeof *s)) == NULL || (s->name = strdup(name)) == NULL) {
@@ -410,12 +514,14 @@ static int read_equip_cnf(const char *file, char *err)
 		s->val = calloc((size_t)(s->asize ? secs2_elem_size(format) : 0) + 1, 1);	/* 0 */
 		s->next = eng.svs;
 		eng.svs = s;
+		if (lv != NULL && read_lvids(s, lv) < 0)
+			goto bad;
 	}
 	fclose(f);
 	return 0;
 bad:
 	fclose(f);
-	snprintf(err, 256, "%s line %d: bad line (SV|EC|DV=<id>,<format>,<name>)", path, lineno);
+	snprintf(err, 256, "%s line %d: bad line (SV|EC|DV=<id>,<format>,<name>, CE|RP=<id>,<name>, AL=<alid>,<alcd>,<name>,<altx>)", path, lineno);
 	return -1;
 }
 
@@ -927,29 +1033,6 @@ static int get_var_info(int kind, uint32_t svid, TV_INFO *info)
 	return r;
 }
 
-/* equip_mon.cnf defines no CE, report or alarm: the engine knows none of them. */
-
-int EngGetCeInfo(uint32_t ceid, void *info)
-{
-	(void)ceid;
-	(void)info;
-	return -1;
-}
-
-int EngGetRpInfo(uint32_t rpid, void *info)
-{
-	(void)rpid;
-	(void)info;
-	return -1;
-}
-
-int EngGetAlInfo(uint32_t alid, void *info)
-{
-	(void)alid;
-	(void)info;
-	return -1;
-}
-
 /* DshStartPerformanceTimer / DshStopPerformanceTimer: milliseconds between the two, per index */
 static struct timespec perf_start[16];
 
@@ -1006,14 +1089,22 @@ static int set_var_val(int kind, uint32_t svid, const void *val, int arraysize)
 	return r;
 }
 
-static int var_count(int kind)
+static int var_count_locked(int kind)
 {
 	SV *s;
 	int n = 0;
 
-	pthread_mutex_lock(&eng.lock);
 	for (s = eng.svs; s != NULL; s = s->next)
 		n += s->kind == kind;
+	return n;
+}
+
+static int var_count(int kind)
+{
+	int n;
+
+	pthread_mutex_lock(&eng.lock);
+	n = var_count_locked(kind);
 	pthread_mutex_unlock(&eng.lock);
 	return n;
 }
@@ -1021,35 +1112,54 @@ static int var_count(int kind)
 /* TBIN_DLIST (eng_cpp.cs): count, id_list (int32[]), name_list (char *[]); DshFreeTBIN_DLIST frees it */
 typedef struct { int32_t count; int32_t *id_list; char **name_list; } TBIN_DLIST;
 
+/* adds id and a copy of name to l (room made by the caller), in ascending id order */
+static void dlist_add(TBIN_DLIST *l, uint32_t id, const char *name)
+{
+	int i, j;
+
+	for (i = l->count; i > 0 && (uint32_t)l->id_list[i - 1] > id; i--)
+		;
+	for (j = l->count; j > i; j--) {
+		l->id_list[j] = l->id_list[j - 1];
+		l->name_list[j] = l->name_list[j - 1];
+	}
+	l->id_list[i] = (int32_t)id;
+	l->name_list[i] = strdup(name);
+	l->count++;
+}
+
+static TBIN_DLIST *dlist_new(int n)
+{
+	TBIN_DLIST *l = calloc(1, sizeof *l);
+
+	if (l == NULL)
+		return NULL;
+	l->id_list = calloc((size_t)n + 1, sizeof *l->id_list);
+	l->name_list = calloc((size_t)n + 1, sizeof *l->name_list);
+	if (l->id_list == NULL || l->name_list == NULL) {
+		free(l->id_list);
+		free(l->name_list);
+		free(l);
+		return NULL;
+	}
+	return l;
+}
+
 static int var_list(int kind, TBIN_DLIST **list)
 {
 	TBIN_DLIST *l;
 	SV *s;
-	int n = 0, i, j;
 
-	if (list == NULL || (l = calloc(1, sizeof *l)) == NULL)
+	if (list == NULL)
 		return -1;
 	pthread_mutex_lock(&eng.lock);
-	for (s = eng.svs; s != NULL; s = s->next)
-		n += s->kind == kind;
-	l->id_list = calloc((size_t)n + 1, sizeof *l->id_list);
-	l->name_list = calloc((size_t)n + 1, sizeof *l->name_list);
-	for (s = eng.svs; s != NULL && l->id_list && l->name_list; s = s->next) {
-		if (s->kind != kind)
-			continue;
-		for (i = l->count; i > 0 && (uint32_t)l->id_list[i - 1] > s->svid; i--)
-			;
-		for (j = l->count; j > i; j--) {
-			l->id_list[j] = l->id_list[j - 1];
-			l->name_list[j] = l->name_list[j - 1];
-		}
-		l->id_list[i] = (int32_t)s->svid;
-		l->name_list[i] = strdup(s->name);
-		l->count++;
-	}
+	if ((l = dlist_new(var_count_locked(kind))) != NULL)
+		for (s = eng.svs; s != NULL; s = s->next)
+			if (s->kind == kind)
+				dlist_add(l, s->svid, s->name);
 	pthread_mutex_unlock(&eng.lock);
 	*list = l;
-	return 0;
+	return l ? 0 : -1;
 }
 
 void DshFreeTBIN_DLIST(TBIN_DLIST *l)
@@ -1085,6 +1195,308 @@ int EngGetDvCount(void) { return var_count(VK_DV); }
 int EngGetSvList(TBIN_DLIST **l) { return var_list(VK_SV, l); }
 int EngGetEcList(TBIN_DLIST **l) { return var_list(VK_EC, l); }
 int EngGetDvList(TBIN_DLIST **l) { return var_list(VK_DV, l); }
+
+/* ---------------------------------------------------------------- CEs, reports, alarms */
+
+/* TCE_INFO, TRP_INFO, TAL_INFO (eng_cpp.cs) */
+typedef struct { uint32_t ceid; char *name; int32_t ceed, rp_count; char **rpname; int32_t *rpid; } TCE_INFO;
+typedef struct { uint32_t rpid; char *name; int32_t v_count; char **vname; int32_t *vid; void *attr; } TRP_INFO;
+typedef struct {
+	uint32_t alid; char *name; uint8_t alcd; char *altx; int32_t aled;
+	char *ceon_name; uint32_t ceid_on; char *ceoff_name; uint32_t ceid_off;
+} TAL_INFO;
+/* TRP_DEFINE / TCE_LINK: id, count, ids; TRP_LIST / TCE_LIST: count, array of pointers to them */
+typedef struct { uint32_t id; int32_t count; int32_t *ids; } TLINK;
+typedef struct { int32_t count; TLINK **list; } TLINK_LIST;
+
+static OBJ *find_obj(int kind, uint32_t id)
+{
+	OBJ *o;
+
+	for (o = eng.objs[kind]; o != NULL && o->id != id; o = o->next)
+		;
+	return o;
+}
+
+/* name of a CE/report/alarm or variable (SV, DV, EC), "" if unknown */
+static const char *obj_name(int kind, uint32_t id)
+{
+	OBJ *o = find_obj(kind, id);
+
+	return o ? o->name : "";
+}
+
+static const char *var_name(uint32_t vid)
+{
+	SV *s = find_var(VK_SV, vid);
+
+	if (s == NULL && (s = find_var(VK_DV, vid)) == NULL)
+		s = find_var(VK_EC, vid);
+	return s ? s->name : "";
+}
+
+/* the links of o as ids (int32[]) and their names (char *[]) */
+static void links_out(const OBJ *o, int name_kind, char ***names, int32_t **ids)
+{
+	int i;
+
+	*names = calloc((size_t)o->count + 1, sizeof **names);
+	*ids = calloc((size_t)o->count + 1, sizeof **ids);
+	for (i = 0; i < o->count && *names && *ids; i++) {
+		(*ids)[i] = (int32_t)o->ids[i];
+		(*names)[i] = strdup(name_kind < 0 ? var_name(o->ids[i]) : obj_name(name_kind, o->ids[i]));
+	}
+}
+
+static void free_names(char **names, int n)
+{
+	int i;
+
+	for (i = 0; names != NULL && i < n; i++)
+		free(names[i]);
+	free(names);
+}
+
+int EngGetCeInfo(uint32_t ceid, TCE_INFO *info)
+{
+	OBJ *o;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((o = find_obj(OK_CE, ceid)) != NULL && info != NULL) {
+		memset(info, 0, sizeof *info);
+		info->ceid = ceid;
+		info->name = strdup(o->name);
+		info->ceed = o->enabled;
+		info->rp_count = o->count;
+		links_out(o, OK_RP, &info->rpname, &info->rpid);
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return o && info ? 0 : -1;
+}
+
+int EngGetRpInfo(uint32_t rpid, TRP_INFO *info)
+{
+	OBJ *o;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((o = find_obj(OK_RP, rpid)) != NULL && info != NULL) {
+		memset(info, 0, sizeof *info);
+		info->rpid = rpid;
+		info->name = strdup(o->name);
+		info->v_count = o->count;
+		links_out(o, -1, &info->vname, &info->vid);
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return o && info ? 0 : -1;
+}
+
+int EngGetAlInfo(uint32_t alid, TAL_INFO *info)
+{
+	OBJ *o;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((o = find_obj(OK_AL, alid)) != NULL && info != NULL) {
+		memset(info, 0, sizeof *info);
+		info->alid = alid;
+		info->name = strdup(o->name);
+		info->alcd = (uint8_t)o->alcd;
+		info->altx = strdup(o->altx);
+		info->aled = o->enabled;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return o && info ? 0 : -1;
+}
+
+void DshFreeTCE_INFO(TCE_INFO *info)
+{
+	if (info == NULL)
+		return;
+	free(info->name);
+	free_names(info->rpname, info->rp_count);
+	free(info->rpid);
+	memset(info, 0, sizeof *info);
+}
+
+void DshFreeTRP_INFO(TRP_INFO *info)
+{
+	if (info == NULL)
+		return;
+	free(info->name);
+	free_names(info->vname, info->v_count);
+	free(info->vid);
+	memset(info, 0, sizeof *info);
+}
+
+void DshFreeTAL_INFO(TAL_INFO *info)
+{
+	if (info == NULL)
+		return;
+	free(info->name);
+	free(info->altx);
+	free(info->ceon_name);
+	free(info->ceoff_name);
+	memset(info, 0, sizeof *info);
+}
+
+static int obj_count(int kind)
+{
+	OBJ *o;
+	int n = 0;
+
+	pthread_mutex_lock(&eng.lock);
+	for (o = eng.objs[kind]; o != NULL; o = o->next)
+		n++;
+	pthread_mutex_unlock(&eng.lock);
+	return n;
+}
+
+static int obj_list(int kind, TBIN_DLIST **list)
+{
+	TBIN_DLIST *l;
+	OBJ *o;
+	int n = 0;
+
+	if (list == NULL)
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	for (o = eng.objs[kind]; o != NULL; o = o->next)
+		n++;
+	if ((l = dlist_new(n)) != NULL)
+		for (o = eng.objs[kind]; o != NULL; o = o->next)
+			dlist_add(l, o->id, o->name);
+	pthread_mutex_unlock(&eng.lock);
+	*list = l;
+	return l ? 0 : -1;
+}
+
+int EngGetCeCount(void) { return obj_count(OK_CE); }
+int EngGetRpCount(void) { return obj_count(OK_RP); }
+int EngGetAlCount(void) { return obj_count(OK_AL); }
+int EngGetCeList(TBIN_DLIST **l) { return obj_list(OK_CE, l); }
+int EngGetRpList(TBIN_DLIST **l) { return obj_list(OK_RP, l); }
+int EngGetAlList(TBIN_DLIST **l) { return obj_list(OK_AL, l); }
+
+static int set_links(OBJ *o, const TLINK *t)
+{
+	uint32_t *ids = NULL;
+
+	if (t->count < 0 || (t->count > 0 && (t->ids == NULL || (ids = malloc(sizeof *ids * (size_t)t->count)) == NULL)))
+		return -1;
+	if (t->count > 0)
+		memcpy(ids, t->ids, sizeof *ids * (size_t)t->count);
+	free(o->ids);
+	o->ids = ids;
+	o->count = t->count;
+	return 0;
+}
+
+/* drops a report made by a link, and its place in the CEs' links */
+static void drop_report(uint32_t rpid)
+{
+	OBJ **pp, *o;
+	int i, j;
+
+	for (pp = &eng.objs[OK_RP]; (o = *pp) != NULL; pp = &o->next)
+		if (o->id == rpid) {
+			*pp = o->next;
+			free_obj(o);
+			break;
+		}
+	for (o = eng.objs[OK_CE]; o != NULL; o = o->next) {
+		for (i = j = 0; i < o->count; i++)
+			if (o->ids[i] != rpid)
+				o->ids[j++] = o->ids[i];
+		o->count = j;
+	}
+}
+
+/* each report's variables (S2F33): a new RPID makes the report, an empty list drops it */
+int EngSetRpVLink(TLINK_LIST *list)
+{
+	OBJ *o;
+	int i, r = 0;
+
+	if (list == NULL || list->count < 0 || (list->count > 0 && list->list == NULL))
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	for (i = 0; i < list->count; i++) {
+		TLINK *t = list->list[i];
+
+		if (t == NULL) {
+			r = -1;
+			continue;
+		}
+		if ((o = find_obj(OK_RP, t->id)) == NULL && t->count > 0 && (o = calloc(1, sizeof *o)) != NULL) {
+			o->id = t->id;
+			o->name = strdup("");
+			o->altx = strdup("");
+			o->next = eng.objs[OK_RP];
+			eng.objs[OK_RP] = o;
+		}
+		if (o != NULL && t->count == 0 && !o->from_cnf)
+			drop_report(t->id);
+		else if (o == NULL || set_links(o, t) < 0)
+			r = -1;
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+/* each CE's reports (S2F35); the CE must be one of equip_mon.cnf */
+int EngSetCeRpLink(TLINK_LIST *list)
+{
+	OBJ *o;
+	int i, r = 0;
+
+	if (list == NULL || list->count < 0 || (list->count > 0 && list->list == NULL))
+		return -1;
+	pthread_mutex_lock(&eng.lock);
+	for (i = 0; i < list->count; i++)
+		if (list->list[i] == NULL || (o = find_obj(OK_CE, list->list[i]->id)) == NULL || set_links(o, list->list[i]) < 0)
+			r = -1;
+	pthread_mutex_unlock(&eng.lock);
+	return r;
+}
+
+static int set_enabled(int kind, uint32_t id, int on_off)
+{
+	OBJ *o;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((o = find_obj(kind, id)) != NULL)
+		o->enabled = on_off != 0;
+	pthread_mutex_unlock(&eng.lock);
+	return o ? 0 : -1;
+}
+
+int EngSetCeEnabled(uint32_t ceid, int32_t on_off) { return set_enabled(OK_CE, ceid, on_off); }
+int EngSetAlEnabled(uint32_t alid, int32_t on_off) { return set_enabled(OK_AL, alid, on_off); }
+
+/* the element variables of a variable of format L (kind, or any kind: -1): their count (at most
+ * max in list), -1 if unknown */
+static int list_vid(int kind, uint32_t vid, uint32_t *list, int32_t max)
+{
+	SV *s = NULL;
+	int i, n = -1;
+
+	pthread_mutex_lock(&eng.lock);
+	if (kind >= 0)
+		s = find_var(kind, vid);
+	else if ((s = find_var(VK_SV, vid)) == NULL && (s = find_var(VK_DV, vid)) == NULL)
+		s = find_var(VK_EC, vid);
+	if (s != NULL) {
+		n = s->format == ICODE_L ? s->lcount : 0;
+		for (i = 0; i < n && i < max && list != NULL; i++)
+			list[i] = s->lvids[i];
+	}
+	pthread_mutex_unlock(&eng.lock);
+	return n > max ? max : n;
+}
+
+int EngGetVListVid(uint32_t vid, uint32_t *list, int32_t max) { return list_vid(-1, vid, list, max); }
+int EngGetSvListVid(uint32_t vid, uint32_t *list, int32_t max) { return list_vid(VK_SV, vid, list, max); }
+int EngGetEcListVid(uint32_t vid, uint32_t *list, int32_t max) { return list_vid(VK_EC, vid, list, max); }
+int EngGetDvListVid(uint32_t vid, uint32_t *list, int32_t max) { return list_vid(VK_DV, vid, list, max); }
 
 /* ---------------------------------------------------------------- registered messages, queue */
 

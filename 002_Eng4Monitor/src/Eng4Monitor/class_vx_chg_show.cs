@@ -160,7 +160,7 @@ namespace PrinoRix
             h_class.lock_hist("class_vv_chg_show.get_hist_list()");
             for (int i = 0; i < h_count; i++)
             {
-                ret = h_class.get_hist_data(hist_index, i, 4, h_d);
+                ret = h_class.get_hist_data(v_index, i, 4, h_d);
                 if (ret < 0)
                 {
                     break;

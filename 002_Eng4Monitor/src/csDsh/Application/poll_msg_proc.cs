@@ -225,6 +225,7 @@ namespace PrinoRix
         {
             switch (msg.stream * 256 + msg.function)
             {
+                case S_ENG * 256 + 3: s99f3_proc.s99f3(trid, ref msg); break;
                 case S_ENG * 256 + 13: s99f13_proc.s99f13(trid, ref msg); break;
                 case S_ENG * 256 + 23: s99f23_proc.s99f23(trid, ref msg); break;
                 case S_ENG * 256 + 33: s99f33_proc.s99f33(trid, ref msg); break;

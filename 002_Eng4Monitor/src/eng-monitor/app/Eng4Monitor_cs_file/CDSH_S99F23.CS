@@ -14,7 +14,7 @@ namespace PrinoRix
             class_hist.write_file(class_hist.dshdr2_config_file, para, pc);
             if (formMain.fm.h_DshDr2 != IntPtr.Zero)
             {
-                WinAPI.SendMessage(formMain.fm.h_DshDr2, 0xfa0, 0, 1);
+                WinAPI.SendMessage(formMain.fm.h_DshDr2, 0xfa0, 0, 0);
             }
         }
 
