@@ -15,15 +15,16 @@
  *     SV=<svid>,<format>,<name>     format: L A J B BOOLEAN I1 I2 I4 I8 U1 U2 U4 U8 F4 F8
  *     EC=<ecid>,<format>,<name>     equipment constants, same form
  *     DV=<dvid>,<format>,<name>     data values, same form
- *         a variable of format L may name its element variables: <format> = L,<name>,<vid> <vid>...
+ *     <id>,L,<name>,<vid> <vid>...  a variable of format L may name its element variables
+ *                                   (Eng{Get}{V,Sv,Ec,Dv}ListVid)
  *     CE=<ceid>,<name>              collection events (enabled at the start, no report linked)
  *     RP=<rpid>,<name>              reports known by name (no variable linked at the start)
  *     AL=<alid>,<alcd>,<name>,<altx>  alarms (alcd: category 0..127; enabled at the start)
- * Reports and links change as the engine is told (EngSetRpVLink: a report not in the file is
- * made by its first link and dropped, with its CE links, when its list is emptied;
- * EngSetCeRpLink, EngSetCeEnabled, EngSetAlEnabled); Eng{Get}{Ce,Rp,Al}{Info,Count,List} read them.
- * Eng{Get,Set}{Sv,Ec,Dv}* read and set them (values start at 0 / empty); Eng{Sv,Ec,Dv}List
- * give their ids and names in ascending id order.
+ * Eng{Get,Set}{Sv,Ec,Dv}* read and set the variables (values start at 0 / empty); Eng{Sv,Ec,Dv}List
+ * give their ids and names in ascending id order. Reports and links change as the engine is told
+ * (EngSetRpVLink: a report not in the file is made by its first link and dropped, with its CE
+ * links, when its list is emptied; EngSetCeRpLink, EngSetCeEnabled, EngSetAlEnabled);
+ * EngGet{Ce,Rp,Al}{Info,Count,List} read them, in ascending id order.
  * A '\' in a path handed to EngStart is read as '/'.
  *
  * The link is the driver's device number 1 (EngGetHSMS_DEVICE, D_CheckReady, D_SendRequest).
