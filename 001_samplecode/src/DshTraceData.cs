@@ -112,6 +112,8 @@ namespace ZalvaLin
 				// トレースの定義 (S2F23 でエンジンに登録したもの)
 				this.trace_class.get( this.traceid);
 				this.vid_count = this.trace_class.svid_count;
+				if ( this.count < this.trace_class.group_size * this.vid_count)
+					break;		// サンプル数 x SVID 数 に足りない
 				
 				result = 0;
 				break;

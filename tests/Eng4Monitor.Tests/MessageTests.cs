@@ -16,12 +16,18 @@ namespace Eng4Monitor.Tests
 		public MessageTests(ProgramFixture p)
 		{
 			this.p = p;
+			init_end(p);
+		}
+
+		// 初期化終了 (S100F1) を送る; S100F1 後 60 秒の更新停止は待たない
+		internal static void init_end(ProgramFixture p)
+		{
 			if (control_info.init_flag == 0)
 			{
 				p.peer.send(100, 1, false, new byte[0]);
 				Assert.True(ProgramFixture.wait(() => control_info.init_flag != 0));
 			}
-			class_control_constant.s100f1_flag = 0;	// S100F1 後 60 秒の更新停止を待たない
+			class_control_constant.s100f1_flag = 0;
 		}
 
 		// 送って hx に 1 行増えるのを待ち, その行を返す
