@@ -973,6 +973,7 @@ namespace PrinoRix
                 }
                 else
                 {
+                    para[x++] = ret.ToString();
                     para[x++] = class_control_constant.MULTI_VAL;
                     para[x++] = ret.ToString();
                     int count = ret;
