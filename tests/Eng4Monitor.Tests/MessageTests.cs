@@ -25,7 +25,7 @@ namespace Eng4Monitor.Tests
 		}
 
 		// 送って hx に 1 行増えるのを待ち, その行を返す
-		private string[] send(int s, int f, byte[] body, int hx)
+		internal string[] send(int s, int f, byte[] body, int hx)
 		{
 			int n = h.get_hist_count(hx);
 			p.peer.send(s, f, false, body);
@@ -37,7 +37,7 @@ namespace Eng4Monitor.Tests
 			return row;
 		}
 
-		private static string[] rest(string[] row)
+		internal static string[] rest(string[] row)
 		{
 			string[] r = new string[row.Length - 1];
 			Array.Copy(row, 1, r, 0, r.Length);
