@@ -12,6 +12,8 @@
  *     S3F25  port action      L,3 <PORTACTION A> <PTN> L,n { L,2 <PARAMNAME A> <PARAMVAL> }
  *     S3F27  port access      L,2 <ACCESSMODE> L,n { <PTN> }
  *     S16F5  PRJob command    L,4 <DATAID> <PRJOBID A> <PRCMDNAME A> L,n { L,2 <CPNAME A> <CPVAL> }
+ *     S16F15 PRJob create     L,2 <DATAID> L,n { L,6 <PRJOBID A> <MF> ... } : each PRJob is read
+ *            (multi)          by DshDecodeS16F11 (objects.c) as the body of an S16F11 with its items
  *     S16F17 PRJob dequeue    L,n { <PRJOBID A> }
  *
  * DshGetCaAttrIdIndex / DshGetCjObjAttrIdIndex give the index of a carrier attribute (E87,
@@ -77,6 +79,18 @@ static int get_value(DSHMSG *m, int32_t *fmt, int32_t *size, void **data)
 	*size = D_GetItem(m, ic, p, len + 1);
 	*fmt = ic;
 	*data = p;
+	return 0;
+}
+
+/* an item not kept (DATAID: any format) */
+static int skip_value(DSHMSG *m)
+{
+	int32_t fmt, size;
+	void *d;
+
+	if (get_value(m, &fmt, &size, &d) < 0)
+		return BAD;
+	free(d);
 	return 0;
 }
 
@@ -241,11 +255,9 @@ void DshFreeTPRJ_CMD_INFO(TPRJ_CMD_INFO *info)
 
 int DshDecodeS16F5(DSHMSG *m, TPRJ_CMD_INFO *info)
 {
-	int32_t dataid;
-
 	memset(info, 0, sizeof(*info));
 	info->cmd_index = -1;
-	if (D_InitItemGet(m) < 0 || get_list(m, 4) < 0 || get_int(m, &dataid) < 0 ||
+	if (D_InitItemGet(m) < 0 || get_list(m, 4) < 0 || skip_value(m) < 0 ||
 	    get_text(m, &info->prjobid) < 0 || get_text(m, &info->cmd) < 0 ||
 	    get_each(m, &info->cp_count, &info->cp_list, sizeof(void *), get_pair) < 0) {
 		DshFreeTPRJ_CMD_INFO(info);
@@ -272,6 +284,77 @@ int DshDecodeS16F17(DSHMSG *m, TPRJ_DEQ_INFO *info)
 	memset(info, 0, sizeof(*info));
 	if (D_InitItemGet(m) < 0 || get_each(m, &info->prj_count, &info->prj_list, sizeof(char *), get_text) < 0) {
 		DshFreeTPRJ_DEQ_INFO(info);
+		return BAD;
+	}
+	return EI_NORMAL;
+}
+
+/* ---- S16F15 ---- */
+
+typedef struct {		/* TPRJ_LIST */
+	int32_t prj_count;
+	void **prj_list;	/* TPRJ_INFO * */
+	int32_t err_count;
+	void **err_list;
+} TPRJ_LIST;
+
+#define TPRJ_INFO_SIZE	88	/* eng_cpp.cs TPRJ_INFO, pause_ceid_list at 80 */
+int DshDecodeS16F11(DSHMSG *m, void *prj);	/* objects.c */
+void DshFreeTPRJ_INFO(void *prj);
+
+/* position after the item at pos (a list with all its items) */
+static int item_end(const DSHMSG *m, int pos)
+{
+	int ic, hdr, len, n;
+
+	if (secs2_peek(m, pos, &ic, &hdr, &len) < 0)
+		return BAD;
+	pos += hdr;
+	if (ic != ICODE_L)
+		return pos + len;
+	for (n = 0; n < len && pos >= 0; n++)
+		pos = item_end(m, pos);
+	return pos;
+}
+
+void DshFreeTPRJ_LIST(TPRJ_LIST *list)
+{
+	int i;
+
+	for (i = 0; list->prj_list != NULL && list->prj_list[i] != NULL; i++)
+		DshFreeTPRJ_INFO(list->prj_list[i]);
+	free_list(list->prj_list);
+	free_list(list->err_list);
+	memset(list, 0, sizeof(*list));
+}
+
+/* L,6 { PRJOBID .. } at m's position -> S16F11 body L,7 { U1 0, PRJOBID .. } -> *slot */
+static int get_prj(DSHMSG *m, void *slot)
+{
+	static const uint8_t head[] = { ICODE_L << 2 | 1, 7, ICODE_U1 << 2 | 1, 1, 0 };
+	int ic, hdr, len, end = item_end(m, m->txtp), r = BAD;
+	DSHMSG sub = { 16, 11, 0, 0, NULL, 0, 0, 0, 0, 0, 0 };
+
+	if (end < 0 || secs2_peek(m, m->txtp, &ic, &hdr, &len) < 0 || ic != ICODE_L || len != 6 ||
+	    (sub.buffer = malloc(sizeof(head) + (size_t)(end - m->txtp - hdr))) == NULL)
+		return BAD;
+	memcpy(sub.buffer, head, sizeof(head));
+	memcpy(sub.buffer + sizeof(head), m->buffer + m->txtp + hdr, (size_t)(end - m->txtp - hdr));
+	sub.length = (int32_t)sizeof(head) + end - m->txtp - hdr;
+	if ((*(void **)slot = calloc(1, TPRJ_INFO_SIZE)) != NULL)
+		r = DshDecodeS16F11(&sub, *(void **)slot);
+	free(sub.buffer);
+	m->txtp = end;
+	secs2_set_next(m);
+	return r < 0 ? BAD : 0;
+}
+
+int DshDecodeS16F15(DSHMSG *m, TPRJ_LIST *list)
+{
+	memset(list, 0, sizeof(*list));
+	if (D_InitItemGet(m) < 0 || get_list(m, 2) < 0 || skip_value(m) < 0 ||
+	    get_each(m, &list->prj_count, &list->prj_list, sizeof(void *), get_prj) < 0) {
+		DshFreeTPRJ_LIST(list);
 		return BAD;
 	}
 	return EI_NORMAL;
