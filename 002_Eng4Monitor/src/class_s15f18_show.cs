@@ -176,9 +176,9 @@ namespace PrinoRix
                     }
                     n_clmp = n_clm; n_clm = 0;
 
-                    rcp_body[n1] = wk_rec[ix++];
+                    rcp_body[n1] = (q >= 2) ? wk_rec[ix++] : "";
                     /* s15f18 , rcpbody */
-                    m_list[n1] = Convert.ToInt32(wk_rec[ix++]);
+                    m_list[n1] = (q >= 3) ? Convert.ToInt32(wk_rec[ix++]) : 0;
                     if (m_list[n1] > 0)
                     {
                         secnm_list[n1] = new class_secnm_list();

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using PrinoRix;
 using Xunit;
 using static Eng4Monitor.Tests.HsmsPeer;
@@ -21,6 +22,18 @@ namespace Eng4Monitor.Tests
 		private string[] send(int s, int f, byte[] body, int hx)
 		{
 			return MessageTests.rest(m.send(s, f, body, hx));
+		}
+
+		// hx の一覧を開き, 最後の行の見出し col の値
+		private string cell(int hx, string col)
+		{
+			formSecsMsg f = null;
+			DataGridView dgv = null;
+			string v = null;
+			p.on_ui(() => { f = new formSecsMsg(); f.fm = p.form; f.hist_index = hx; f.Show(); dgv = (DataGridView)f.Controls.Find("dgv", true)[0]; });
+			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == h.get_hist_count(hx); }));
+			p.on_ui(() => { foreach (DataGridViewColumn c in dgv.Columns) if (c.HeaderText.Trim() == col) v = (string)dgv.Rows[dgv.Rows.Count - 1].Cells[c.Index].Value; f.Close(); });
+			return v;
 		}
 
 		private static byte[] pair(string name, byte[] val) { return L(A(name), val); }
@@ -53,6 +66,11 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "RSP", "true", "0", "2", "1", "e1", "2", "e2" }, send(15, 0xC1 + 10, L(A("RSP"), BOOL(1), L(U1(0), errs)), 442));
 			Assert.Equal(new[] { "2", "PJ3", "PJ4", "true", "0" }, send(16, 0xC1 + 16, L(L(A("PJ3"), A("PJ4")), L(BOOL(1), L())), 447));
 			Assert.Equal(new[] { "0", "1", "9", "q" }, send(15, 0x81 + 14, L(U1(0), L(L(U4(9), A("q")))), 315));
+
+			send(16, 0xC1 + 18, L(L(A("PJ3")), L(BOOL(0), L(L(U4(8), A("gone"))))), 448);
+			Assert.Equal("false", cell(448, "ACK"));					// ﾃﾞｺｰﾀﾞの "false" を表示
+			Assert.Equal("1", send(15, 0x81 + 18, L(L(L(A("SEC1"), L())), L(U1(1), L())), 316)[0]);	// q=1: RCPBODY なし
+			Assert.Equal("1", cell(316, "RMACK"));
 		}
 
 		[Fact]

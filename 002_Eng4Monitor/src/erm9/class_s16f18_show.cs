@@ -106,7 +106,7 @@ namespace PrinoRix
                         }
                     }
 
-                    if (data[index++] == "0") ack_list[n].acka = "false";
+                    if (data[index++] == "false") ack_list[n].acka = "false";
                     else ack_list[n].acka = "true";
 
                     int err_ct = Convert.ToInt32(data[index++]);

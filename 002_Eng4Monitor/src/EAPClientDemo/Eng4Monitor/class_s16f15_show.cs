@@ -238,6 +238,7 @@ namespace PrinoRix
                 int j = list[i].count;
                 for (int k = 0; k < j; k++)
                 {
+                    clm = 2;
                     dgv[clm++, row].Value = i.ToString();
                     dgv[clm++, row].Value = list[i].prj_list[k].prjid;
                     dgv[clm++, row].Value = list[i].prj_list[k].mf;
