@@ -74,4 +74,7 @@ int SetEvent(void *h);
 INTERNAL void *winapi_current_domain(void);	/* Mono domain of the calling managed thread */
 INTERNAL intptr_t winapi_send_message(void *domain, void *hwnd, int32_t msg, intptr_t wp, intptr_t lp);
 
+/* objects.c (the object store) reads notices with secs2.c */
+int D_GetItem(DSHMSG *m, int icode, void *data, int size);
+
 #endif

@@ -54,6 +54,7 @@ namespace PrinoRix
             {
                 new class_hist().put_hist_data(hx, pc, para);
             }
+            if (num >= 0) wm_msg.send_refresh_msg(11, para[2]);
             car.Dispose();
             return num;
         }

@@ -40,7 +40,7 @@ namespace PrinoRix
                 mon_hist.hclass.put_hist_data(506, 4, para);
 
                 pp_class.delete(name);
-                dsh_lib.var_update(para[0], para[1], 1);
+                dsh_lib.var_update(para[0], para[2], 1);
 
                 wm_msg.send_refresh_msg(6, name);
             }

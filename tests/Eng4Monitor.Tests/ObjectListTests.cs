@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using PrinoRix;
+using Xunit;
+using static Eng4Monitor.Tests.HsmsPeer;
+
+namespace Eng4Monitor.Tests
+{
+	// 装置情報の PP/FPP/Recipe/PJ/CJ/Carrier/Substrate 一覧: 変化通知 (107..113, F21) から一覧の行へ
+	public class ObjectListTests : IClassFixture<ProgramFixture>
+	{
+		private readonly ProgramFixture p;
+
+		public ObjectListTests(ProgramFixture p)
+		{
+			this.p = p;
+			if (control_info.init_flag == 0)
+			{
+				p.peer.send(100, 1, false, new byte[0]);
+				Assert.True(ProgramFixture.wait(() => class_control_constant.s100f1_flag == 1));
+			}
+			class_control_constant.s100f1_flag = 0;		// 60 秒の表示更新止めを飛ばす
+		}
+
+		// タブ tab の一覧を開き (開いていればそのまま), 行 (列を '|' でつないだもの) を返す
+		private string[] rows(int tab)
+		{
+			string[] r = null;
+			p.on_ui(() =>
+			{
+				Func<formCommon> open = () => Application.OpenForms.OfType<formCommon>().FirstOrDefault(x => x.hist_index == tab && x.id_string == "");
+				formCommon f = open();
+				if (f == null)
+				{
+					ProgramFixture.field<TabControl>(p.form, "tabConMain").SelectedIndex = tab;
+					p.call("tabConMain_Click", null, EventArgs.Empty);
+					f = open();
+				}
+				DataGridView d = (DataGridView)f.Controls.Find("dgv", true)[0];
+				r = Enumerable.Range(0, d.RowCount).Select(i =>
+					string.Join("|", Enumerable.Range(0, d.ColumnCount).Select(c => Convert.ToString(d[c, i].Value)))).ToArray();
+			});
+			return r;
+		}
+
+		private bool shows(int tab, params string[] want)
+		{
+			return ProgramFixture.wait(() => { string[] r = rows(tab); return want.All(w => r.Any(x => x.Contains(w))); });
+		}
+
+		[Fact]
+		public void pp_fpp_and_recipe_notices_fill_and_update_their_lists()
+		{
+			p.peer.send(107, 21, false, L(A("PP1"), A("body one")));
+			p.peer.send(107, 21, false, L(A("PP2"), A("body two")));
+			p.peer.send(108, 21, false, L(A("FPP1"), A("MDL-A"), A("1.0"), L(L(A("CC1"), L(A("p1"), U4(5))))));
+			p.peer.send(109, 21, false, L(A("RCP1"), L(L(A("TEMP"), U4(350))), A("rb1")));
+			Assert.True(shows(formMain.TABX_PP, "PP1|PP1|body one", "PP2|PP2|body two"));
+			Assert.True(shows(formMain.TABX_FPP, "FPP1|MDL-A|1.0|0|CC1|0|p1", "|5|"));
+			Assert.True(shows(formMain.TABX_RCP, "RCP1|\"rb1\"|0|TEMP|350"));
+			p.peer.send(107, 21, false, L(A("PP1"), A("body three")));
+			Assert.True(shows(formMain.TABX_PP, "PP1|PP1|body three"));
+		}
+
+		[Fact]
+		public void pj_notice_fills_its_list_and_the_cj_list_opens()
+		{
+			p.peer.send(110, 21, false, L(U4(1), A("PJ1"), U1(14), L(L(A("CAR1"), L(U1(1)))), L(U1(1), A("R1"), L()), U1(1), L(U4(100))));
+			p.peer.send(110, 21, false, L(U4(2), A("PJ2"), U1(13), L(A("W1")), L(U1(1), A("R2"), L()), U1(0), L()));
+			Assert.True(shows(formMain.TABX_PRJ, "PJ1|14|", "|R1|", "100", "PJ2|13|"));
+			Assert.True(shows(formMain.TABX_CJ, "---"));
+		}
+
+		[Fact]
+		public void carrier_and_substrate_notices_fill_and_update_their_lists()
+		{
+			p.peer.send(112, 21, false, L(A("CAR1"), U1(1), U1(25), A("PROD"), U1(1), U1(2), U1(0), A("LP1"), U1(1), L(L(U1(1), A("M1"), A("W1"), A("CAR1.01")))));
+			p.peer.send(113, 21, false, L(A("W1"), A("AQ1"), A("LOT1"), A("LP1"), A("SRC"), A("DST"), A(""), A(""), U1(1), U1(0), U1(1), U1(2), U1(0), U1(0), U1(0), L(L(A("LP1"), A("t1"), A("t2")))));
+			Assert.True(shows(formMain.TABX_CAR, "CAR1|0|25|PROD|1|2|0|LP1|", "M1|W1|CAR1.01"));
+			Assert.True(shows(formMain.TABX_SUBST, "W1|2|AQ1|LOT1|LP1|SRC|DST|"));
+			p.peer.send(112, 21, false, L(A("CAR1"), U1(1), U1(25), A("PROD"), U1(1), U1(2), U1(0), A("PM1"), U1(0), L()));
+			Assert.True(shows(formMain.TABX_CAR, "CAR1|0|25|PROD|1|2|0|PM1|"));
+		}
+
+		[Fact]
+		public void a_rejected_body_or_unknown_id_leaves_the_list_and_the_program_goes_on()
+		{
+			p.peer.send(112, 21, false, L(A("BAD"), U1(1)));			// 復号できない: 捨てる
+			p.peer.send(112, 23, false, A("NOSUCH"));				// 知らない ID の削除
+			p.peer.send(107, 21, false, L(A("PPX"), A("after")));
+			Assert.True(shows(formMain.TABX_PP, "PPX|PPX|after"));
+			Assert.DoesNotContain(rows(formMain.TABX_CAR), r => r.Contains("BAD") || r.Contains("NOSUCH"));
+		}
+	}
+}
