@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PrinoRix;
 using Xunit;
@@ -37,16 +38,44 @@ namespace Eng4Monitor.Tests
 					p.call("tabConMain_Click", null, EventArgs.Empty);
 					f = open();
 				}
-				DataGridView d = (DataGridView)f.Controls.Find("dgv", true)[0];
-				r = Enumerable.Range(0, d.RowCount).Select(i =>
-					string.Join("|", Enumerable.Range(0, d.ColumnCount).Select(c => Convert.ToString(d[c, i].Value)))).ToArray();
+				r = text((DataGridView)f.Controls.Find("dgv", true)[0]);
 			});
 			return r;
+		}
+
+		private static string[] text(DataGridView d)
+		{
+			return Enumerable.Range(0, d.RowCount).Select(i =>
+				string.Join("|", Enumerable.Range(0, d.ColumnCount).Select(c => Convert.ToString(d[c, i].Value)))).ToArray();
 		}
 
 		private bool shows(int tab, params string[] want)
 		{
 			return ProgramFixture.wait(() => { string[] r = rows(tab); return want.All(w => r.Any(x => x.Contains(w))); });
+		}
+
+		// 一覧 tab で id の行を選び, ﾒﾆｭｰ menu を実行して, 開いたﾌｫｰﾑ (型 T, 条件 which) の行を返す
+		private string[] menu<T>(int tab, string id, string menu, Func<T, bool> which) where T : Form
+		{
+			string[] r = null;
+			p.on_ui(() =>
+			{
+				formCommon f = Application.OpenForms.OfType<formCommon>().First(x => x.hist_index == tab && x.id_string == "");
+				DataGridView d = (DataGridView)f.Controls.Find("dgv", true)[0];
+				int row = Enumerable.Range(0, d.RowCount).First(i => Convert.ToString(d[1, i].Value) == id);
+				typeof(formCommon).GetField("cur_row", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, row);
+				typeof(formCommon).GetMethod(menu, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+			});
+			ProgramFixture.wait(() =>
+			{
+				p.on_ui(() =>
+				{
+					T g = Application.OpenForms.OfType<T>().LastOrDefault(which);
+					r = g == null ? null : text((DataGridView)g.Controls.Find("dgv", true)[0]);
+				});
+				return r != null && r.Length > 0 && r[0] != "";
+			});
+			return r;
 		}
 
 		[Fact]
@@ -61,6 +90,12 @@ namespace Eng4Monitor.Tests
 			Assert.True(shows(formMain.TABX_RCP, "RCP1|\"rb1\"|0|TEMP|350"));
 			p.peer.send(107, 21, false, L(A("PP1"), A("body three")));
 			Assert.True(shows(formMain.TABX_PP, "PP1|PP1|body three"));
+
+			// 全更新履歴, 個別更新履歴
+			string[] all = menu<formCommon>(formMain.TABX_PP, "PP1", "menuChgAll_Click", x => x.hist_index == 506 && x.id_string == "");
+			Assert.Contains(all, r => r.EndsWith("|update|PP2|body two"));
+			string[] one = menu<formCommon>(formMain.TABX_PP, "PP1", "menuChgInd_Click", x => x.id_string == "PP1");
+			Assert.Equal(new[] { "update|PP1|body one", "update|PP1|body three" }, one.Select(r => r.Substring(r.IndexOf("|update|") + 1)).ToArray());
 		}
 
 		[Fact]
@@ -79,6 +114,7 @@ namespace Eng4Monitor.Tests
 			p.peer.send(113, 21, false, L(A("W1"), A("AQ1"), A("LOT1"), A("LP1"), A("SRC"), A("DST"), A(""), A(""), U1(1), U1(0), U1(1), U1(2), U1(0), U1(0), U1(0), L(L(A("LP1"), A("t1"), A("t2")))));
 			Assert.True(shows(formMain.TABX_CAR, "CAR1|0|25|PROD|1|2|0|LP1|", "M1|W1|CAR1.01"));
 			Assert.True(shows(formMain.TABX_SUBST, "W1|2|AQ1|LOT1|LP1|SRC|DST|"));
+			Assert.Equal(new[] { "1|LP1|t1|t2" }, menu<formSubstHist>(formMain.TABX_SUBST, "W1", "menuLocHist_Click", x => true));	// ﾛｹｰｼｮﾝ履歴表示
 			p.peer.send(112, 21, false, L(A("CAR1"), U1(1), U1(25), A("PROD"), U1(1), U1(2), U1(0), A("PM1"), U1(0), L()));
 			Assert.True(shows(formMain.TABX_CAR, "CAR1|0|25|PROD|1|2|0|PM1|"));
 		}
