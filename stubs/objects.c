@@ -28,7 +28,7 @@
  *     S16F11 PRJob       L,7 <DATAID> <PRJOBID A> <MF> L,n { L,2 <CARRIERID A> L,j { <SLOTID> } }
  *                        L,3 <PRRECIPEMETHOD> <RCPSPEC A> L,m { L,2 <RCPPARNM A> <RCPPARVAL> }
  *                        <PRPROCESSSTART BOOLEAN> L,k { <PRPAUSEEVENT CEID> }
- *                        (MF 14 = carriers: L,2 <CARRIERID> L,j <SLOTID>; 13 = substrates:
+ *                        (MF 13, carriers: L,2 <CARRIERID> L,j <SLOTID>; MF 14, substrates:
  *                        the list holds <MID A> items)
  * A body that does not match returns EI_MSG_FORMAT_ERR (-20); the structure is left empty.
  */

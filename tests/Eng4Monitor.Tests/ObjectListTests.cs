@@ -95,15 +95,15 @@ namespace Eng4Monitor.Tests
 			string[] all = menu<formCommon>(formMain.TABX_PP, "PP1", "menuChgAll_Click", x => x.hist_index == 506 && x.id_string == "");
 			Assert.Contains(all, r => r.EndsWith("|update|PP2|body two"));
 			string[] one = menu<formCommon>(formMain.TABX_PP, "PP1", "menuChgInd_Click", x => x.id_string == "PP1");
-			Assert.Equal(new[] { "update|PP1|body one", "update|PP1|body three" }, one.Select(r => r.Substring(r.IndexOf("|update|") + 1)).ToArray());
+			Assert.Equal(new[] { "update|PP1|body one", "update|PP1|body three" }, one.Select(r => r.Substring(r.IndexOf("|update|") + 1)).OrderBy(r => r).ToArray());
 		}
 
 		[Fact]
 		public void pj_notice_fills_its_list_and_the_cj_list_opens()
 		{
-			p.peer.send(110, 21, false, L(U4(1), A("PJ1"), U1(14), L(L(A("CAR1"), L(U1(1)))), L(U1(1), A("R1"), L()), U1(1), L(U4(100))));
-			p.peer.send(110, 21, false, L(U4(2), A("PJ2"), U1(13), L(A("W1")), L(U1(1), A("R2"), L()), U1(0), L()));
-			Assert.True(shows(formMain.TABX_PRJ, "PJ1|14|", "|R1|", "100", "PJ2|13|"));
+			p.peer.send(110, 21, false, L(U4(1), A("PJ1"), U1(13), L(L(A("CAR1"), L(U1(1)))), L(U1(1), A("R1"), L()), U1(1), L(U4(100))));
+			p.peer.send(110, 21, false, L(U4(2), A("PJ2"), U1(14), L(A("W1")), L(U1(1), A("R2"), L()), U1(0), L()));
+			Assert.True(shows(formMain.TABX_PRJ, "PJ1|13|0|CAR1|0|1|1|R1|", "100(???)", "PJ2|14|||0|W1|1|R2|"));
 			Assert.True(shows(formMain.TABX_CJ, "---"));
 		}
 
