@@ -1,6 +1,6 @@
 /*
  * decode_s2_s10.c - part of the STAND-IN for the engine maker's MonEngDll.dll, NOT the real engine:
- * the Dsh* decoders of the stream 2, 6, 7 (S7F23) and 10 messages that Eng4Monitor's handlers call,
+ * the Dsh* decoders of the stream 2, 6 and 10 messages that Eng4Monitor's handlers call,
  * and the engine's trace table that S2F23 fills and S6F1 reads.
  *
  * Each DshDecodeSxFy reads the message's SECS-II body (secs2.c) into the C# structure the caller
@@ -15,9 +15,9 @@
  *   DshDecodeS2F45  L,2 {DATAID L,m {L,2 {VID L,n {L,3 {LIMITID UPPERDB LOWERDB}}}}} -> TLIMIT_LIST
  *   DshDecodeS2F49  L,4 {DATAID OBJSPEC RCMD L,n {L,2 {CPNAME CEPVAL}}} -> TERCMD_INFO
  *   DshDecodeS6F11  L,3 {DATAID CEID L,a {L,2 {RPTID L,b {V}}}}        -> TCE_CONTENT (function 11 only)
- *   DshDecodeS7F23  L,4 {PPID MDLN SOFTREV L,c {L,2 {CCODE L,p {PPARM}}}} -> TFPP_INFO (also S7F26)
  *   DshDecodeS10F1  L,2 {TID TEXT}                                     -> tid, text (at most 1023 chars)
  *   DshDecodeS10F5  L,2 {TID L,n {TEXT}}                               -> TTERMTEXT_INFO
+ * (S7F23 and S7F26 are decoded by objects.c, with the store's formatted PPs.)
  * Traces: EngSetTrInfo keeps a copy of a TTRACE_INFO under its TRID (replacing one of the same
  * TRID), EngGetTrInfo gives a copy back; DshInitTTRACE_INFO / DshPutTTRACE_INFO build one,
  * DshDsperToBin turns DSPER "hhmmss" or "hhmmsscc" into hundredths of a second.
@@ -60,16 +60,6 @@ typedef struct { char *objspec, *rcmd; int32_t cp_count; TERCMD_PARA **cp_list; 
 typedef struct tv_content { uint32_t vid; int32_t format, asize; void *dptr; } TV_CONTENT;	/* a list: dptr = TV_CONTENT *[asize] */
 typedef struct { uint32_t rpid; int32_t v_count; TV_CONTENT **v_list; } TRP_CONTENT;
 typedef struct { uint32_t ceid; int32_t rp_count; TRP_CONTENT **rp_list; int32_t next_rp, next_v; } TCE_CONTENT;
-typedef struct { int32_t ppara_fmt, ppara_size, max_ppara_size; void *ppara; } TFPP_PARA;
-typedef struct { int32_t ccode_fmt, ccode_size, max_ccode_size; void *ccode; int32_t ppara_count; TFPP_PARA **ppara_list; } TFPP_CCODE;
-typedef struct {
-	int32_t index, state;
-	char *name;
-	int32_t ppid_fmt, ppid_size, max_ppid_size;
-	char *ppid, *mdln, *softrev;
-	int32_t ccode_count;
-	TFPP_CCODE **ccode_list;
-} TFPP_INFO;
 typedef struct { int32_t tid, text_count; char **text_list; int32_t ackc10; } TTERMTEXT_INFO;
 
 /* ---------------------------------------------------------------- reading items */
@@ -656,71 +646,6 @@ int32_t DshDecodeS6F11(DSHMSG *m, TCE_CONTENT *c)
 	return 0;
 bad:
 	DshFreeTCE_CONTENT(c);
-	return EI_ERROR;
-}
-
-/* ---------------------------------------------------------------- S7F23 (and S7F26) */
-
-void DshFreeTFPP_INFO(TFPP_INFO *f)
-{
-	int i, j;
-	TFPP_CCODE *c;
-
-	if (f == NULL)
-		return;
-	for (i = 0; i < f->ccode_count; i++) {
-		if ((c = f->ccode_list[i]) == NULL)
-			continue;
-		for (j = 0; j < c->ppara_count; j++)
-			if (c->ppara_list[j]) {
-				free(c->ppara_list[j]->ppara);
-				free(c->ppara_list[j]);
-			}
-		free(c->ppara_list);
-		free(c->ccode);
-		free(c);
-	}
-	free(f->ccode_list);
-	free(f->name);
-	free(f->ppid);
-	free(f->mdln);
-	free(f->softrev);
-	memset(f, 0, sizeof *f);
-}
-
-int32_t DshDecodeS7F23(DSHMSG *m, TFPP_INFO *f)
-{
-	TFPP_CCODE *c;
-	TFPP_PARA *p;
-	int n, k, i, j;
-
-	memset(f, 0, sizeof *f);
-	if (D_InitItemGet(m) < 0 || get_list(m, 4) < 0 || (f->ppid = get_text(m, &f->ppid_fmt)) == NULL
-	    || (f->mdln = get_text(m, NULL)) == NULL || (f->softrev = get_text(m, NULL)) == NULL
-	    || (n = get_list(m, -1)) < 0 || (f->ccode_list = ptrs(n)) == NULL)
-		goto bad;
-	f->name = strdup(f->ppid);
-	f->ppid_size = f->max_ppid_size = (int32_t)strlen(f->ppid);
-	for (i = 0; i < n; i++) {
-		if ((c = f->ccode_list[i] = calloc(1, sizeof *c)) == NULL)
-			goto bad;
-		f->ccode_count++;
-		if (get_list(m, 2) < 0 || get_value(m, &c->ccode_fmt, &c->ccode_size, &c->ccode) < 0
-		    || (k = get_list(m, -1)) < 0 || (c->ppara_list = ptrs(k)) == NULL)
-			goto bad;
-		c->max_ccode_size = c->ccode_size;
-		for (j = 0; j < k; j++) {
-			if ((p = c->ppara_list[j] = calloc(1, sizeof *p)) == NULL)
-				goto bad;
-			c->ppara_count++;
-			if (get_value(m, &p->ppara_fmt, &p->ppara_size, &p->ppara) < 0)
-				goto bad;
-			p->max_ppara_size = p->ppara_size;
-		}
-	}
-	return 0;
-bad:
-	DshFreeTFPP_INFO(f);
 	return EI_ERROR;
 }
 

@@ -74,7 +74,7 @@ int SetEvent(void *h);
 INTERNAL void *winapi_current_domain(void);	/* Mono domain of the calling managed thread */
 INTERNAL intptr_t winapi_send_message(void *domain, void *hwnd, int32_t msg, intptr_t wp, intptr_t lp);
 
-/* secs2.c's item reader, used by the decoders (decode_*.c) */
+/* secs2.c's item reader, used by the decoders (decode_*.c, objects.c) */
 int D_GetItem(DSHMSG *m, int icode, void *data, int size);
 
 #endif
