@@ -14,7 +14,8 @@
  *   DshDecodeS2F43  L,m {L,2 {STRID L,n {FCNID}}}                      -> TSPOOL_INFO
  *   DshDecodeS2F45  L,2 {DATAID L,m {L,2 {VID L,n {L,3 {LIMITID UPPERDB LOWERDB}}}}} -> TLIMIT_LIST
  *   DshDecodeS2F49  L,4 {DATAID OBJSPEC RCMD L,n {L,2 {CPNAME CEPVAL}}} -> TERCMD_INFO
- *   DshDecodeS6F11  L,3 {DATAID CEID L,a {L,2 {RPTID L,b {V}}}}        -> TCE_CONTENT (function 11 only)
+ *   DshDecodeS6F11  L,3 {DATAID CEID L,a {L,2 {RPTID L,b {V}}}}        -> TCE_CONTENT (function 11 only;
+ *                   each V gets the VID of its place in the report's links, engine.c)
  *   DshDecodeS10F1  L,2 {TID TEXT}                                     -> tid, text (at most 1023 chars)
  *   DshDecodeS10F5  L,2 {TID L,n {TEXT}}                               -> TTERMTEXT_INFO
  * (S7F23 and S7F26 are decoded by objects.c, with the store's formatted PPs.)
@@ -639,9 +640,11 @@ int32_t DshDecodeS6F11(DSHMSG *m, TCE_CONTENT *c)
 		if (get_list(m, 2) < 0 || get_int(m, &x) < 0 || (k = get_list(m, -1)) < 0 || (r->v_list = ptrs(k)) == NULL)
 			goto bad;
 		r->rpid = (uint32_t)x;
-		for (j = 0; j < k; j++, r->v_count++)
+		for (j = 0; j < k; j++, r->v_count++) {
 			if ((r->v_list[j] = get_v(m)) == NULL)
 				goto bad;
+			r->v_list[j]->vid = eng_rp_vid(r->rpid, j);	/* the values come in the report's VID order */
+		}
 	}
 	return 0;
 bad:

@@ -1219,6 +1219,19 @@ static OBJ *find_obj(int kind, uint32_t id)
 	return o;
 }
 
+/* the VID of a report's index-th variable (the order S6F11 sends their values in), 0 if unknown */
+INTERNAL uint32_t eng_rp_vid(uint32_t rpid, int index)
+{
+	OBJ *o;
+	uint32_t vid = 0;
+
+	pthread_mutex_lock(&eng.lock);
+	if ((o = find_obj(OK_RP, rpid)) != NULL && index < o->count)
+		vid = o->ids[index];
+	pthread_mutex_unlock(&eng.lock);
+	return vid;
+}
+
 /* name of a CE/report/alarm or variable (SV, DV, EC), "" if unknown */
 static const char *obj_name(int kind, uint32_t id)
 {

@@ -69,6 +69,9 @@ INTERNAL int secs2_elem_size(int icode);		/* bytes of one element, 0 for a list,
 INTERNAL int secs2_peek(const DSHMSG *m, int pos, int *icode, int *hdr, int *len);	/* item at pos */
 INTERNAL void secs2_set_next(DSHMSG *m);
 
+/* engine.c */
+INTERNAL uint32_t eng_rp_vid(uint32_t rpid, int index);	/* a report's index-th VID, 0 if unknown */
+
 /* winapi.c */
 int SetEvent(void *h);
 INTERNAL void *winapi_current_domain(void);	/* Mono domain of the calling managed thread */

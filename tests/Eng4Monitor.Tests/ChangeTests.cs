@@ -159,6 +159,15 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "1|ProcessStart|1000|o|0|ProcessReport", "2|ProcessEnd|1001|o||" }, rows(ce));
 			Assert.Equal(new[] { "1|TempHigh|5000|o|4|\"Temperature over limit\"", "2|DoorOpen|5001|o|2|\"Chamber door open\"" }, rows(al));
 
+			// 装置の S6F11: CE 1000 に繋がる報告 1 の変数 (104F21 で定義) の名前で履歴 105 へ
+			int h105 = hist_count(105);
+			p.peer.send(104, 21, false, L(L(U4(1), L(U4(8193), U4(8194)))));
+			p.peer.send(6, 11, false, L(U4(1), U4(1000), L(L(U4(1), L(U1(5), A("LOT1"))))));
+			Assert.True(ProgramFixture.wait(() => hist_count(105) == h105 + 1));
+			string[] r = new string[64];
+			int m = new class_hist().get_hist_data(105, new class_hist().get_direction() == 0 ? h105 : 0, r.Length, r);
+			Assert.Equal("1000|ProcessStart|1|1|ProcessReport|2|8193|CONTROL_STATE|5|8194|PPExecName|LOT1", string.Join("|", r.Skip(1).Take(m - 1)));
+
 			int h505 = hist_count(505);
 			p.peer.send(105, 23, false, L(L(U4(1000), OFF)));
 			p.peer.send(2, 35, true, L(U4(0), L(L(U4(1001), L(U4(1))))));	// ホストの S2F35: リンクを変える
