@@ -18,7 +18,7 @@
  *
  * DshGetCaAttrIdIndex / DshGetCjObjAttrIdIndex give the index of a carrier attribute (E87,
  * the CA_* numbers of def_matrix.cs) / control job attribute (E94, DshCj.ATTR_*), -1 when the
- * name is none of them.
+ * name is none of them; DshGetCjObjAttrIdByIndex the name of a control job attribute's index.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -54,6 +54,11 @@ int DshGetCaAttrIdIndex(const char *attrid)
 int DshGetCjObjAttrIdIndex(const char *attrid)
 {
 	return name_index(cj_attr, attrid);
+}
+
+const char *DshGetCjObjAttrIdByIndex(int32_t index)
+{
+	return index >= 0 && index < (int)(sizeof cj_attr / sizeof *cj_attr) - 1 ? cj_attr[index] : NULL;
 }
 
 /* ---- reading the body ---- */

@@ -77,4 +77,7 @@ INTERNAL intptr_t winapi_send_message(void *domain, void *hwnd, int32_t msg, int
 /* secs2.c's item reader, used by the decoders (decode_*.c, objects.c) */
 int D_GetItem(DSHMSG *m, int icode, void *data, int size);
 
+/* decode_s3_s16.c: the name of control job attribute index (DshCj.ATTR_*), NULL if none */
+const char *DshGetCjObjAttrIdByIndex(int32_t index);
+
 #endif

@@ -1,20 +1,21 @@
 /*
  * objects.c - STAND-IN for the engine maker's MonEngDll.dll: its store of equipment objects
- * (process programs, formatted PPs, recipes, process jobs, carriers, substrates; control jobs:
- * only their count, list and delete) and the Dsh*
- * helpers that build, decode and free their info structures. NOT the real DSH engine.
+ * (process programs, formatted PPs, recipes, process jobs, carriers, substrates, control jobs)
+ * and the Dsh* helpers that build, decode and free their info structures. NOT the real DSH engine.
  *
  * Eng{Alloc,Set,Get,Del}<Kind>Info, Eng<Kind>Count, Eng<Kind>List keep what the program set
  * (a deep copy of the structure it passed), in the order first set; Eng*Info of an id the
  * store does not hold returns -1. Eng*List gives a TTEXT_DLIST of ids and names.
  * The structures follow eng_cpp.cs on 64-bit Mono (Int32 = 4 bytes, IntPtr = 8, C alignment);
  * each is described below by one character per field:
- *     i  Int32        s  char * (text)
+ *     i  Int32        s  char * (text)        x  Int32 that is not a format or size (e.g. status)
  *     d  data of the format and element count held by the first two Int32 of the run of
  *        Int32 just before it (e.g. ppid_fmt, ppid_size, max_ppid_size, ppid)
  *     Pk array of pointers to structures k, S array of texts, U array of UInt32: their count
  *        is the Int32 nearest before the field
  *     Ok pointer to one structure k
+ *     V  CJ attribute data (TOBJ_ATTR_INFO.attrdata): by the Int32 before it (the attribute index),
+ *        a text, the value itself, or a pointer to the structure of CJ_ATTR (DshCj.setup_cj)
  * The strings and arrays are malloc'd; DshFreeT*_INFO frees them (DshFreeMem frees one).
  *
  * Change notices decoded here (the body of the notice, ints in any integer format):
@@ -50,8 +51,26 @@ static const char *const DESC[128] = {
 	['8'] = "iiidiP7",		/* TFPP_CCODE: ccode(fmt size max) paras */
 	['9'] = "iisiiidssiP8",		/* TFPP_INFO: index state name ppid mdln softrev ccodes */
 	['A'] = "iisiiiP1iSiO6iiU",	/* TPRJ_INFO */
-	['B'] = "iiisiss",		/* TOBJ_INFO (CJ) up to objid: its attributes are not kept */
+	['B'] = "iiisissiPC",		/* TOBJ_INFO (CJ): index state objspec(flag) objtype(flag) objid attrs */
+	['C'] = "siV",			/* TOBJ_ATTR_INFO: attrid attrid_index attrdata */
+	['D'] = "iS",			/* TCJ_TEXT_INFO */
+	['E'] = "isiU",			/* TMTRL_OUT_STAT: mtrl_status carid slots */
+	['F'] = "siUsiU",		/* TMTRL_OUT_SPEC: src carid slots, dst carid slots */
+	['G'] = "iU",			/* TPAUSE_EVENT */
+	['H'] = "siid",			/* TCTRL_RULE: name fmt asize value */
+	['I'] = "xiid",			/* TOUT_RULE: status fmt asize value */
+	['J'] = "siPHiPI",		/* TCTRL_SPEC: prjobid ctrl rules, out rules */
+	['K'] = "iSU",			/* TPRJ_STATE_LIST: prj_count prj_list state_list */
+	['L'] = "iPE", ['M'] = "iPF", ['N'] = "iPJ",	/* TVOID_LIST of TMTRL_OUT_STAT, _SPEC, TCTRL_SPEC */
 };
+
+/* attrdata of CJ attribute 0..11 (DshCj.ATTR_*): s text, i the value itself, else a structure */
+static const char CJ_ATTR[] = "sDDsLMGNiKii";
+
+static char vkind(int index)
+{
+	return index >= 0 && index < (int)sizeof CJ_ATTR - 1 ? CJ_ATTR[index] : 'i';
+}
 
 typedef struct { char t, k; int off; } FLD;
 
@@ -60,7 +79,7 @@ static int layout(const char *d, FLD *f, int *size)
 	int n = 0, off = 0, al = 4;
 
 	for (; *d; d++, n++) {
-		int sz = *d == 'i' ? 4 : 8;
+		int sz = (*d == 'i' || *d == 'x') ? 4 : 8;
 		if (sz > al)
 			al = sz;
 		off = (off + sz - 1) / sz * sz;
@@ -129,11 +148,12 @@ static void obj_copy(char k, void *dst, const void *src)
 {
 	FLD f[32];
 	int size, n = layout(DESC[(int)k], f, &size), i, j, count, fmt, dsize;
+	char sk;
 
 	memcpy(dst, src, (size_t)size);
 	for (i = 0; i < n; i++) {
 		void *s = PTR(src, f[i].off), **a;
-		if (f[i].t == 'i')
+		if (f[i].t == 'i' || f[i].t == 'x')
 			continue;
 		refs(f, i, src, &count, &fmt, &dsize);
 		PTR(dst, f[i].off) = NULL;
@@ -149,9 +169,14 @@ static void obj_copy(char k, void *dst, const void *src)
 		case 'U':
 			PTR(dst, f[i].off) = dupmem(s, count * 4);
 			break;
-		case 'O':
-			a = calloc(1, (size_t)desc_size(f[i].k));
-			obj_copy(f[i].k, a, s);
+		case 'O': case 'V':
+			sk = f[i].t == 'V' ? vkind(count) : f[i].k;
+			if (sk == 'i' || sk == 's') {
+				PTR(dst, f[i].off) = sk == 'i' ? s : dupstr(s);
+				break;
+			}
+			a = calloc(1, (size_t)desc_size(sk));
+			obj_copy(sk, a, s);
 			PTR(dst, f[i].off) = a;
 			break;
 		case 'S': case 'P':
@@ -174,17 +199,21 @@ static void obj_clear(char k, void *p)
 {
 	FLD f[32];
 	int size, n, i, j, count, fmt, dsize;
+	char sk;
 
 	if (p == NULL)
 		return;
 	n = layout(DESC[(int)k], f, &size);
 	for (i = 0; i < n; i++) {
 		void **a = PTR(p, f[i].off);
-		if (f[i].t == 'i' || a == NULL)
+		if (f[i].t == 'i' || f[i].t == 'x' || a == NULL)
 			continue;
 		refs(f, i, p, &count, &fmt, &dsize);
-		if (f[i].t == 'O')
-			obj_clear(f[i].k, a);
+		sk = f[i].t == 'V' ? vkind(count) : f[i].k;
+		if (f[i].t == 'V' && sk == 'i')
+			continue;
+		if ((f[i].t == 'O' || f[i].t == 'V') && sk != 's')
+			obj_clear(sk, a);
 		for (j = 0; j < count && (f[i].t == 'S' || f[i].t == 'P'); j++) {
 			if (f[i].t == 'P')
 				obj_clear(f[i].k, a[j]);
@@ -205,6 +234,20 @@ static int append(void *p, int cnt_off, int off, void *e)
 		return -1;
 	a[n] = e;
 	a[n + 1] = NULL;
+	PTR(p, off) = a;
+	I32(p, cnt_off) = n + 1;
+	return 0;
+}
+
+/* appends v to UInt32 array field off of p (its count at cnt_off) */
+static int append_u32(void *p, int cnt_off, int off, uint32_t v)
+{
+	int n = I32(p, cnt_off);
+	uint32_t *a = realloc(PTR(p, off), ((size_t)n + 1) * sizeof *a);
+
+	if (a == NULL)
+		return -1;
+	a[n] = v;
 	PTR(p, off) = a;
 	I32(p, cnt_off) = n + 1;
 	return 0;
@@ -398,10 +441,7 @@ KIND_API(Prj, K_PRJ)
 KIND_API(Car, K_CAR)
 KIND_API(Subst, K_SUBST)
 
-/* control jobs: the store has no EngSetCjInfo (the CJ attributes are not kept), so it is empty */
-int EngDelCjInfo(const char *id) { return del_info(K_CJ, id); }
-int EngGetCjCount(void) { return count_info(K_CJ); }
-int EngGetCjList(TTEXT_DLIST **l) { return list_info(K_CJ, l); }
+KIND_API(Cj, K_CJ)
 
 void DshFreeTPP_INFO(void *p) { obj_clear('2', p); }
 void DshFreeTFPP_INFO(void *p) { obj_clear('9', p); }
@@ -410,6 +450,16 @@ void DshFreeTPRJ_INFO(void *p) { obj_clear('A', p); }
 void DshFreeTCAR_INFO(void *p) { obj_clear('1', p); }
 void DshFreeTSLOT_INFO(void *p) { obj_clear('0', p); }
 void DshFreeTSUBST_INFO(void *p) { obj_clear('3', p); }
+void DshFreeTOBJ_INFO(void *p) { obj_clear('B', p); }
+void DshFreeTCJ_TEXT_INFO(void *p) { obj_clear('D', p); }
+void DshFreeTMTRL_OUT_STAT(void *p) { obj_clear('E', p); }
+void DshFreeTMTRL_OUT_SPEC(void *p) { obj_clear('F', p); }
+void DshFreeTPAUSE_EVENT(void *p) { obj_clear('G', p); }
+void DshFreeTCTRL_SPEC(void *p) { obj_clear('J', p); }
+void DshFreeTPRJ_STATE_LIST(void *p) { obj_clear('K', p); }
+void DshFreeMtrlOutByStatus(void *p) { obj_clear('L', p); }
+void DshFreeMtrlOutSpec(void *p) { obj_clear('M', p); }
+void DshFreeProcessingCtrlSpec(void *p) { obj_clear('N', p); }
 
 /* ---- building the structures ---- */
 static void put_text(void *p, int fmt_off, const char *s)	/* fmt, size, max, data */
@@ -608,15 +658,7 @@ int DshPutPrjMid(void *p, const char *mid)
 
 int DshPutPrjPauseCeid(void *p, int32_t ceid)
 {
-	int n = I32(p, 76);
-	uint32_t *a = realloc(PTR(p, 80), ((size_t)n + 1) * sizeof *a);
-
-	if (a == NULL)
-		return -1;
-	a[n] = (uint32_t)ceid;
-	PTR(p, 80) = a;
-	I32(p, 76) = n + 1;
-	return 0;
+	return append_u32(p, 76, 80, (uint32_t)ceid);
 }
 
 void DshPutPrjRcpInfo(void *p, const void *rcp)
@@ -626,6 +668,116 @@ void DshPutPrjRcpInfo(void *p, const void *rcp)
 		free(PTR(p, 64));
 	}
 	PTR(p, 64) = copy_new('6', rcp);
+}
+
+/* TOBJ_INFO offsets: 8 objspec_flag 16 objspec 24 objtype_flag 32 objtype 40 objid 48 attr_count
+ * 56 attr_list (TOBJ_ATTR_INFO: 0 attrid 8 attrid_index 16 attrdata) */
+void DshInitCjInfo(void *p, const char *objid, const char *objspec, const char *objtype, int32_t attr_count)
+{
+	(void)attr_count;			/* attributes are added by DshPutCjAttrInfo */
+	memset(p, 0, (size_t)desc_size('B'));
+	I32(p, 8) = objspec != NULL && *objspec;
+	PTR(p, 16) = dupstr(objspec);
+	I32(p, 24) = objtype != NULL && *objtype;
+	PTR(p, 32) = dupstr(objtype);
+	PTR(p, 40) = dupstr(objid);
+}
+
+/* attr: a text, the value itself (an Int32) or the structure, by the attribute (CJ_ATTR) */
+int DshPutCjAttrInfo(void *p, int32_t index, const void *attr)
+{
+	const char *id = DshGetCjObjAttrIdByIndex(index);
+	char k = vkind(index);
+	void *a;
+
+	if (id == NULL || (a = calloc(1, (size_t)desc_size('C'))) == NULL)
+		return -1;
+	PTR(a, 0) = dupstr(id);
+	I32(a, 8) = index;
+	PTR(a, 16) = k == 'i' ? (void *)(intptr_t)(int32_t)(intptr_t)attr
+		   : k == 's' ? dupstr(attr) : attr != NULL ? copy_new(k, attr) : NULL;
+	return append(p, 48, 56, a);
+}
+
+/* TCJ_TEXT_INFO, TPAUSE_EVENT, TVOID_LIST: 0 count 8 list */
+void DshInitCjTextInfo(void *p, int32_t count) { (void)count; memset(p, 0, (size_t)desc_size('D')); }
+int DshPutCjTextInfo(void *p, const char *text) { return append(p, 0, 8, dupstr(text)); }
+void DshInitCjPauseEvent(void *p, int32_t count) { (void)count; memset(p, 0, (size_t)desc_size('G')); }
+int DshPutCjPauseEvent(void *p, int32_t ceid) { return append_u32(p, 0, 8, (uint32_t)ceid); }
+void DshInitCjVoidList(void *p, int32_t count) { (void)count; memset(p, 0, (size_t)desc_size('L')); }
+int DshPutCjVoidList_TMTRL_OUT_STAT(void *p, const void *e) { return append(p, 0, 8, copy_new('E', e)); }
+int DshPutCjVoidList_TMTRL_OUT_SPEC(void *p, const void *e) { return append(p, 0, 8, copy_new('F', e)); }
+int DshPutCjVoidList_TCTRL_SPEC(void *p, const void *e) { return append(p, 0, 8, copy_new('J', e)); }
+
+/* TMTRL_OUT_STAT offsets: 0 mtrl_status 8 carid 16 slot_count 24 slotid_list */
+void DshInitCjMtrlOutByStatus(void *p, int32_t status, const char *carid, int32_t slot_count)
+{
+	(void)slot_count;			/* slots are added by DshPutCjMtrlOutByStatus */
+	memset(p, 0, (size_t)desc_size('E'));
+	I32(p, 0) = status;
+	PTR(p, 8) = dupstr(carid);
+}
+
+int DshPutCjMtrlOutByStatus(void *p, int32_t slotid) { return append_u32(p, 16, 24, (uint32_t)slotid); }
+
+/* TMTRL_OUT_SPEC offsets: 0 src_carid 8 src_slot_count 16 src_slotid_list 24 dst_carid 32, 40 */
+void DshInitCjMtrlOutSpec(void *p, const char *src, int32_t src_count, const char *dst, int32_t dst_count)
+{
+	(void)src_count; (void)dst_count;	/* slots are added by DshPutCjMtrlOutSpecSrc/Dst */
+	memset(p, 0, (size_t)desc_size('F'));
+	PTR(p, 0) = dupstr(src);
+	PTR(p, 24) = dupstr(dst);
+}
+
+int DshPutCjMtrlOutSpecSrc(void *p, int32_t slotid) { return append_u32(p, 8, 16, (uint32_t)slotid); }
+int DshPutCjMtrlOutSpecDst(void *p, int32_t slotid) { return append_u32(p, 32, 40, (uint32_t)slotid); }
+
+/* TCTRL_SPEC offsets: 0 prjobid 8 ctrl_rule_count 16 ctrl_rule_list 24 out_rule_count 32 out_rule_list;
+ * TCTRL_RULE: 0 name 8 fmt 12 asize 16 value; TOUT_RULE: 0 status 4 fmt 8 asize 16 value */
+void DshInitCjProcessCtrlSpec(void *p, const char *prjobid, int32_t ctrl_count, int32_t out_count)
+{
+	(void)ctrl_count; (void)out_count;	/* rules are added by DshPutCj{Ctrl,Out}RuleInfo */
+	memset(p, 0, (size_t)desc_size('J'));
+	PTR(p, 0) = dupstr(prjobid);
+}
+
+static int put_rule(void *p, int cnt_off, char k, int32_t v, const char *name, int32_t fmt, int32_t size, const void *val)
+{
+	void *r = calloc(1, (size_t)desc_size(k));
+
+	if (r == NULL)
+		return -1;
+	if (k == 'H')
+		PTR(r, 0) = dupstr(name);
+	else
+		I32(r, 0) = v;
+	I32(r, 8 - 4 * (k == 'I')) = fmt;
+	I32(r, 12 - 4 * (k == 'I')) = size;
+	PTR(r, 16) = dupmem(val, data_bytes(fmt, size));
+	return append(p, cnt_off, cnt_off + 8, r);
+}
+
+int DshPutCjCtrlRuleInfo(void *p, const char *name, int32_t fmt, int32_t size, const void *val)
+{
+	return put_rule(p, 8, 'H', 0, name, fmt, size, val);
+}
+
+int DshPutCjOutRuleInfo(void *p, int32_t status, int32_t fmt, int32_t size, const void *val)
+{
+	return put_rule(p, 24, 'I', status, NULL, fmt, size, val);
+}
+
+/* TPRJ_STATE_LIST offsets: 0 prj_count 8 prj_list 16 state_list */
+void DshInitCjPRJobStatusList(void *p, int32_t count) { (void)count; memset(p, 0, (size_t)desc_size('K')); }
+
+int DshPutCjPRJobStatus(void *p, const char *prjid, int32_t state)
+{
+	int n = I32(p, 0);
+
+	if (append(p, 0, 8, dupstr(prjid)) < 0)
+		return -1;
+	I32(p, 0) = n;
+	return append_u32(p, 0, 16, (uint32_t)state);
 }
 
 /* ---- decoding the notices ---- */

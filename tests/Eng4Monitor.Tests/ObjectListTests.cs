@@ -54,8 +54,8 @@ namespace Eng4Monitor.Tests
 			return ProgramFixture.wait(() => { string[] r = rows(tab); return want.All(w => r.Any(x => x.Contains(w))); });
 		}
 
-		// 一覧 tab で id の行を選び, ﾒﾆｭｰ menu を実行して, 開いたﾌｫｰﾑ (型 T, 条件 which) の行を返す
-		private string[] menu<T>(int tab, string id, string menu, Func<T, bool> which) where T : Form
+		// 一覧 tab で id の行を選び, ﾒﾆｭｰ menu を実行して, 開いたﾌｫｰﾑ (型 T, 条件 which) の表 grid の行を返す
+		private string[] menu<T>(int tab, string id, string menu, Func<T, bool> which, string grid = "dgv") where T : Form
 		{
 			string[] r = null;
 			p.on_ui(() =>
@@ -71,7 +71,7 @@ namespace Eng4Monitor.Tests
 				p.on_ui(() =>
 				{
 					T g = Application.OpenForms.OfType<T>().LastOrDefault(which);
-					r = g == null ? null : text((DataGridView)g.Controls.Find("dgv", true)[0]);
+					r = g == null ? null : text((DataGridView)g.Controls.Find(grid, true)[0]);
 				});
 				return r != null && r.Length > 0 && r[0] != "";
 			});
@@ -99,12 +99,33 @@ namespace Eng4Monitor.Tests
 		}
 
 		[Fact]
-		public void pj_notice_fills_its_list_and_the_cj_list_opens()
+		public void pj_and_cj_notices_fill_their_lists()
 		{
 			p.peer.send(110, 21, false, L(U4(1), A("PJ1"), U1(13), L(L(A("CAR1"), L(U1(1)))), L(U1(1), A("R1"), L()), U1(1), L(U4(100))));
 			p.peer.send(110, 21, false, L(U4(2), A("PJ2"), U1(14), L(A("W1")), L(U1(1), A("R2"), L()), U1(0), L()));
 			Assert.True(shows(formMain.TABX_PRJ, "PJ1|13|0|CAR1|0|1|1|R1|", "100(???)", "PJ2|14|||0|W1|1|R2|"));
-			Assert.True(shows(formMain.TABX_CJ, "---"));
+
+			p.peer.send(111, 21, false, cj("CJ1", 3, L(A("PauseEvent"), L(U4(1000))), L(A("PRJobStatusList"), L(L(A("PJ1"), U1(2)), L(A("PJ2"), U1(4))))));
+			p.peer.send(111, 21, false, cj("CJ2", 1, L(A("CarrierInputSpec"), L(A("CAR1"), A("CAR2")))));
+			Assert.True(shows(formMain.TABX_CJ, "|CJ1|-|-|-|-|-|参照|-|-|参照|-|3", "|CJ2|CAR1, CAR2|-|-|-|-|-|-|-|-|-|1"));
+			p.peer.send(111, 21, false, L(A("ControlJob:BAD"), A("ControlJob")));	// L,3 でない: 捨てる
+			p.peer.send(111, 23, false, A("CJ2"));
+			p.peer.send(111, 21, false, cj("CJ1", 5, L(A("PRJobStatusList"), L(L(A("PJ1"), U1(3))))));
+			Assert.True(shows(formMain.TABX_CJ, "|CJ1|-|-|-|-|-|-|-|-|参照|-|5"));
+			Assert.DoesNotContain(rows(formMain.TABX_CJ), r => r.Contains("CJ2") || r.Contains("BAD"));
+
+			// 属性一覧表 (ｴﾝｼﾞﾝの CJ), 個別更新履歴, 全更新履歴の行の属性一覧表 (通知の時の属性)
+			Assert.Equal(new[] { "1|PJ1|3" }, menu<formCjAttr>(formMain.TABX_CJ, "CJ1", "menuAttrList_Click_1", x => x.h_id == "CJ1", "dgvPSL"));
+			Assert.Equal(2, menu<formCommon>(formMain.TABX_CJ, "CJ1", "menuChgInd_Click", x => x.id_string == "CJ1").Length);
+			string[] all = menu<formCommon>(formMain.TABX_CJ, "CJ1", "menuChgAll_Click", x => x.hist_index == 510 && x.id_string == "");
+			string t = all.Where(r => r.Contains("|update|CJ1|")).Select(r => r.Split('|')[1]).Min();	// 最初の CJ1 通知
+			Assert.Equal(new[] { "1|PJ1|2", "2|PJ2|4" }, menu<formCjHistAttr>(510, t, "menuAttrList_Click_1", x => true, "dgvPSL"));
+		}
+
+		// CJ 変化通知 (S14F9 の形): L,3 <OBJSPEC> <OBJTYPE> L,n { L,2 <ATTRID> <ATTRDATA> }
+		private static byte[] cj(string id, byte state, params byte[][] attrs)
+		{
+			return L(A("ControlJob:" + id), A("ControlJob"), L(new[] { L(A("ObjID"), A(id)), L(A("State"), U1(state)) }.Concat(attrs).ToArray()));
 		}
 
 		[Fact]

@@ -48,6 +48,10 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "ChangeServiceStatus", "2", "2", "ServiceStatus", "1", "Note", "n2" },
 				send(3, 25, L(A("ChangeServiceStatus"), U1(2), L(pair("ServiceStatus", U1(1)), pair("Note", A("n2")))), 222));
 			Assert.Equal(new[] { "1", "3", "1", "2", "3" }, send(3, 27, L(U1(1), L(U1(1), U1(2), U1(3))), 223));
+			string[] cj = send(14, 9, L(A("EQ1"), A("ControlJob"), L(pair("ObjID", A("CJ9")), pair("DataCollectionPlan", A("DCP9")),
+				pair("PauseEvent", L(U4(1000))), pair("ProcessingOrderMgmt", U1(2)), pair("StartMethod", BOOL(0)))), 237);
+			Assert.Equal(new[] { "CJ9", "DCP9", "2", "false" }, new[] { cj[0], cj[3], cj[8], cj[10] });
+			Assert.Contains("s14f9_", cj[6]);						// PauseEvent の属性ﾌｧｲﾙ
 			Assert.Equal(new[] { "CJ1" }, send(14, 11, L(A("ControlJob:CJ1"), L(pair("ObjID", A("CJ1")))), 238));
 			Assert.Equal(new[] { "PJ1", "START", "2", "P1", "1", "P2", "x" },
 				send(16, 5, L(U4(1), A("PJ1"), A("START"), L(pair("P1", U4(1)), pair("P2", A("x")))), 245));

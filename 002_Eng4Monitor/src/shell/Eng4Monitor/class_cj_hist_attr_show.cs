@@ -192,7 +192,7 @@ namespace PrinoRix
 			if ( count==0 ) return ;
 			
 			class_dgv.setup_dgv_width( dgvCIS, N_CLM_CIS, clm_size_CIS , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvCIS, N_CLM_CIS, v_count, 2 , header_CIS , clm_size_CIS, alig_CIS );
+			setup_grid( dgvCIS, N_CLM_CIS, count, 2 , header_CIS , clm_size_CIS, alig_CIS );
 
 			dgvCIS.Left = OFF_X ;
 			dgvCIS.Top = cur_height - 28 + 4 ;
@@ -248,7 +248,7 @@ namespace PrinoRix
 			if ( count==0 ) return ;
 			
 			class_dgv.setup_dgv_width( dgvPRJ, N_CLM_PRJ, clm_size_PRJ , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvPRJ, N_CLM_PRJ, v_count, 2 , header_PRJ , clm_size_PRJ, alig_PRJ );
+			setup_grid( dgvPRJ, N_CLM_PRJ, count, 2 , header_PRJ , clm_size_PRJ, alig_PRJ );
 			
 			dgvPRJ.Left = OFF_X ;
 			dgvPRJ.Top = cur_height - 28 + 4 ;
@@ -356,7 +356,7 @@ namespace PrinoRix
 			
 			this.N_CLM_MOBS = 3+n_port ;
 			class_dgv.setup_dgv_width( dgvMOBS, N_CLM_MOBS, clm_size_MOBS , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvMOBS, N_CLM_MOBS, v_count, 2 , header_MOBS , clm_size_MOBS, alig_MOBS );
+			setup_grid( dgvMOBS, N_CLM_MOBS, count, 2 , header_MOBS , clm_size_MOBS, alig_MOBS );
 			
 			for ( i = 0 ; i < n_port ; i++ ) {
 				dgvMOBS.Columns[3+i].HeaderText = "s"+(i+1).ToString();
@@ -543,7 +543,7 @@ namespace PrinoRix
 			if ( count==0 ) return ;
 			
 			class_dgv.setup_dgv_width( dgvPEV, N_CLM_PEV, clm_size_PEV , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvPEV, N_CLM_PEV, v_count, 2 , header_PEV , clm_size_PEV, alig_PEV );
+			setup_grid( dgvPEV, N_CLM_PEV, count, 2 , header_PEV , clm_size_PEV, alig_PEV );
 
 			dgvPEV.Left = OFF_X ;
 			dgvPEV.Top = cur_height - 28 + 4 ;
@@ -623,7 +623,7 @@ namespace PrinoRix
 			
 			
 			class_dgv.setup_dgv_width( dgvPCS, N_CLM_PCS, clm_size_PCS , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvPCS, N_CLM_PCS, v_count, 2 , header_PCS , clm_size_PCS, alig_PCS );
+			setup_grid( dgvPCS, N_CLM_PCS, count, 2 , header_PCS , clm_size_PCS, alig_PCS );
 			
 			
 			dgvPCS.Left = OFF_X ;
@@ -701,7 +701,7 @@ namespace PrinoRix
 			if ( count==0 ) return ;
 			
 			class_dgv.setup_dgv_width( dgvPSL, N_CLM_PSL, clm_size_PSL , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvPSL, N_CLM_PSL, v_count, 2 , header_PSL , clm_size_PSL, alig_PSL );
+			setup_grid( dgvPSL, N_CLM_PSL, count, 2 , header_PSL , clm_size_PSL, alig_PSL );
 			
 			dgvPSL.Left = OFF_X ;
 			dgvPSL.Top = cur_height - 28 + 4 ;
