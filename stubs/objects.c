@@ -17,6 +17,8 @@
  *     V  CJ attribute data (TOBJ_ATTR_INFO.attrdata): by the Int32 before it (the attribute index),
  *        a text, the value itself, or a pointer to the structure of CJ_ATTR (DshCj.setup_cj)
  * The strings and arrays are malloc'd; DshFreeT*_INFO frees them (DshFreeMem frees one).
+ * A control job (TOBJ_INFO, kept under its objid) is built by DshInitCjInfo and DshPutCj*
+ * from what DshCj.decode read of the notice or S14F9; EngSetCjInfo replaces the whole CJ.
  *
  * Change notices decoded here (the body of the notice, ints in any integer format):
  *     S3F101 carrier     L,10 <CARRIERID A> <STATE> <CAPACITY> <USAGE A> <MAPSTATUS> <IDSTATUS>
@@ -440,7 +442,6 @@ KIND_API(Rcp, K_RCP)
 KIND_API(Prj, K_PRJ)
 KIND_API(Car, K_CAR)
 KIND_API(Subst, K_SUBST)
-
 KIND_API(Cj, K_CJ)
 
 void DshFreeTPP_INFO(void *p) { obj_clear('2', p); }
