@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;   // DLL support
+using static ZalvaLin.DshItemGet;
 
 namespace ZalvaLin
 {
@@ -12,8 +13,6 @@ namespace ZalvaLin
         public  DshObjPara          obj_para;           // CPNAME, CPVAL
 
         private bool                disposed = false;
-
-        private const int           BUFF_SIZE = 4096;   // アイテム読み出しバッファ
 
         public DshCjCmd()
         {   obj_para = new DshObjPara() ;
@@ -81,15 +80,21 @@ namespace ZalvaLin
             Marshal.FreeCoTaskMem(ptr);
             return stat;
         }
+    }   // class DshCjCmd
+
+    //*** アイテム読み出し (DshCj, DshCjCmd, DshCarAction, DshPortGroupAction 共用)
+    internal static class DshItemGet
+    {
+        internal const int          BUFF_SIZE = 4096;   // アイテム読み出しバッファ
 
         //* L,n の n を得る
-        private static int get_list(ref DSHMSG smsg)
+        internal static int get_list(ref DSHMSG smsg)
         {   return HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);
         }
 
         //* 次のアイテムの値を ptr に得る, 戻り値は個数, fmt はフォーマット
         //* (リストは個数を値とし, 中身は読み飛ばす)
-        private static int get_value(ref DSHMSG smsg, IntPtr ptr, ref int fmt)
+        internal static int get_value(ref DSHMSG smsg, IntPtr ptr, ref int fmt)
         {   int     i, n;
             int     sub_fmt = 0;
 
@@ -105,7 +110,7 @@ namespace ZalvaLin
         }
 
         //* 次のアイテムを文字列で得る
-        private static int get_text(ref DSHMSG smsg, IntPtr ptr, ref string text)
+        internal static int get_text(ref DSHMSG smsg, IntPtr ptr, ref string text)
         {   int     fmt = 0;
             int     n = get_value(ref smsg, ptr, ref fmt);
             if(n >= 0) text = (n > 0) ? DshLib.ptr_to_string(ptr, fmt) : "";
@@ -113,11 +118,11 @@ namespace ZalvaLin
         }
 
         //* 次のアイテムを数値で得る
-        private static int get_num(ref DSHMSG smsg, IntPtr ptr, ref int num)
+        internal static int get_num(ref DSHMSG smsg, IntPtr ptr, ref int num)
         {   int     fmt = 0;
             int     n = get_value(ref smsg, ptr, ref fmt);
             if(n >= 0) num = (n > 0) ? DshLib.DshPtrFmtDataInt(fmt, ptr) : 0;
             return n;
         }
-    }   // class DshCjCmd
+    }   // class DshItemGet
 }   //namespace

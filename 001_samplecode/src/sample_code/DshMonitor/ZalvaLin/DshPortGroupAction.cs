@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using static ZalvaLin.DshItemGet;
 
 namespace ZalvaLin
 {
@@ -12,7 +13,6 @@ namespace ZalvaLin
 	public class DshPortGroupAction : System.IDisposable
 	{
 		private bool disposed = false;
-		private const int BUFF_SIZE = 4096;	//アイテム読み出しバッファ
 		/** @~japanese アクション名 @~English Action name */
 		public String action = "";			//アクション名
 		/** @~japanese ポートグループ名 @~English Port group name */
@@ -130,39 +130,6 @@ namespace ZalvaLin
 			Marshal.FreeCoTaskMem(ptr);
 
 			return result;
-		}
-
-		// L,n の n を得る
-		private static int get_list(ref DSHMSG smsg)
-		{
-			return HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);
-		}
-
-		// 次のアイテムの値を ptr に得る, 戻り値は個数, fmt はフォーマット
-		// (リストは個数を値とし, 中身は読み飛ばす)
-		private static int get_value(ref DSHMSG smsg, IntPtr ptr, ref int fmt)
-		{
-			int sub_fmt = 0;
-
-			fmt = smsg.next;
-			if (fmt != HSMS.ICODE_L) return HSMS.D_GetItemExtA(ref smsg, fmt, ptr, BUFF_SIZE);
-
-			int n = get_list(ref smsg);
-			for (int i = 0; i < n; i++)
-			{
-				if (get_value(ref smsg, ptr, ref sub_fmt) < 0) return -1;
-			}
-			if (n >= 0) Marshal.WriteInt32(ptr, n);
-			return n;
-		}
-
-		// 次のアイテムを文字列で得る
-		private static int get_text(ref DSHMSG smsg, IntPtr ptr, ref String text)
-		{
-			int fmt = 0;
-			int n = get_value(ref smsg, ptr, ref fmt);
-			if (n >= 0) text = (n > 0) ? DshLib.ptr_to_string(ptr, fmt) : "";
-			return n;
 		}
 	}
 }

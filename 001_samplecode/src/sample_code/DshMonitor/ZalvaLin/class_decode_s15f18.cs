@@ -24,13 +24,11 @@ namespace ZalvaLin
 	 *     L,m { L,2 { <RCPSECNM>, L,a { L,2 { <RCPATTRID>, <RCPATTRDATA> } } } } } section list (secnm_list)
 	 *   L,2 { <RMACK>, L,p { L,2 { <ERRCODE>, <ERRTEXT> } } } }
 	 */
-	public class class_decode_s15f18
+	public class class_decode_s15f18 : class_decode_item
 	{
 		/** @~japanese デコードしたS15F18の内容 @~English Decoded S15F18 contents */
 		public DshRcpS15F18Rsp rsp_class;	//デコードしたS15F18の内容
 
-		private IntPtr buff = IntPtr.Zero;	//アイテム読み出しバッファ
-		private int buff_size = 0;			//アイテム読み出しバッファのサイズ
 		private const int BUFF_SIZE = 1024;	//アイテム読み出しバッファの初期サイズ
 
 		private bool disposed = false;
@@ -70,8 +68,7 @@ namespace ZalvaLin
 
 			rsp_class.clear();
 
-			alloc_buff(BUFF_SIZE);
-			HSMS.D_InitItemGet(ref smsg);
+			begin_items(ref smsg, BUFF_SIZE);
 			for (; ; )
 			{
 				if (get_list(ref smsg) != 2) break;
@@ -107,9 +104,7 @@ namespace ZalvaLin
 				result = 0;
 				break;
 			}
-			Marshal.FreeCoTaskMem(buff);
-			buff = IntPtr.Zero;
-			buff_size = 0;
+			end_items();
 
 			return result;
 		}
@@ -147,80 +142,10 @@ namespace ZalvaLin
 			return 0;
 		}
 
-		//* L,p { L,2 { <ERRCODE>, <ERRTEXT> } }
-		private int decode_err_list(ref DSHMSG smsg)
+		//* エラーを rsp_class に加える
+		protected override void add_err(int errcode, string errtext)
 		{
-			int n;
-			int errcode = 0;
-			string errtext = "";
-
-			n = get_list(ref smsg);
-			if (n < 0) return -1;
-			for (int i = 0; i < n; i++)
-			{
-				if (get_list(ref smsg) != 2) return -1;
-				if (get_num(ref smsg, ref errcode) < 0) return -1;
-				if (get_text(ref smsg, ref errtext) < 0) return -1;
-				rsp_class.add_err(errcode, errtext);
-			}
-			return 0;
-		}
-
-		//* L,n の n を得る
-		private static int get_list(ref DSHMSG smsg)
-		{
-			return HSMS.D_GetItem(ref smsg, HSMS.ICODE_L, IntPtr.Zero, 0);
-		}
-
-		//* 次のアイテムの値を buff に得る, 戻り値は個数, fmt はフォーマット
-		//* (リストは個数を値とし, 中身は読み飛ばす)
-		private int get_value(ref DSHMSG smsg, ref int fmt)
-		{
-			int n;
-			int sub_fmt = 0;
-
-			fmt = smsg.next;
-			if (fmt == HSMS.ICODE_L)
-			{
-				n = get_list(ref smsg);
-				for (int i = 0; i < n; i++)
-				{
-					if (get_value(ref smsg, ref sub_fmt) < 0) return -1;
-				}
-				if (n >= 0) Marshal.WriteInt32(buff, n);
-				return n;
-			}
-			n = HSMS.D_GetItemSize(ref smsg, fmt, int.MaxValue);
-			if (n < 0) return n;
-			alloc_buff(n * HSMS.D_GetItemCodeSize(fmt) + 1);
-			return HSMS.D_GetItemExtA(ref smsg, fmt, buff, buff_size);
-		}
-
-		//* 次のアイテムを文字列で得る
-		private int get_text(ref DSHMSG smsg, ref string text)
-		{
-			int fmt = 0;
-			int n = get_value(ref smsg, ref fmt);
-			if (n >= 0) text = (n > 0) ? DshLib.ptr_to_string(buff, fmt) : "";
-			return n;
-		}
-
-		//* 次のアイテムを数値で得る
-		private int get_num(ref DSHMSG smsg, ref int num)
-		{
-			int fmt = 0;
-			int n = get_value(ref smsg, ref fmt);
-			if (n >= 0) num = (n > 0) ? DshLib.DshPtrFmtDataInt(fmt, buff) : 0;
-			return n;
-		}
-
-		//* アイテム読み出しバッファを size バイト以上にする
-		private void alloc_buff(int size)
-		{
-			if (size <= buff_size) return;
-			if (buff != IntPtr.Zero) Marshal.FreeCoTaskMem(buff);
-			buff = Marshal.AllocCoTaskMem(size);
-			buff_size = size;
+			rsp_class.add_err(errcode, errtext);
 		}
 
 		/** @~japanese
