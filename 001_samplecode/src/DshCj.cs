@@ -308,94 +308,83 @@ namespace ZalvaLin
             {   case ATTR_CarrierInputSpec:
                 case ATTR_CurrentPRJob:
                             TCJ_TEXT_INFO   tinfo = (TCJ_TEXT_INFO)Marshal.PtrToStructure(data, typeof(TCJ_TEXT_INFO));
-                            if(tinfo.text_count <= 0) break;
-                            plist = new IntPtr[tinfo.text_count];
-                            Marshal.Copy(tinfo.text_list, plist, 0, tinfo.text_count);
-                            for(i = 0; i < tinfo.text_count; i++) attr.text_list.add_text(ptr_to_str(plist[i]));
+                            plist = ptr_list(tinfo.text_list, tinfo.text_count);
+                            for(i = 0; i < plist.Length; i++) attr.text_list.add_text(ptr_to_str(plist[i]));
                             break;
                 case ATTR_MtrlOutByStatus:
-                            TVOID_LIST      slist = (TVOID_LIST)Marshal.PtrToStructure(data, typeof(TVOID_LIST));
-                            if(slist.count <= 0) break;
-                            plist = new IntPtr[slist.count];
-                            Marshal.Copy(slist.void_list, plist, 0, slist.count);
-                            for(i = 0; i < slist.count; i++)
+                            plist = void_list(data);
+                            for(i = 0; i < plist.Length; i++)
                             {   TMTRL_OUT_STAT  st = (TMTRL_OUT_STAT)Marshal.PtrToStructure(plist[i], typeof(TMTRL_OUT_STAT));
                                 attr.add_MaterialOutStatus(ptr_to_str(st.carid), st.mtrl_status);
-                                if(st.slot_count > 0)
-                                {   ilist = new int[st.slot_count];
-                                    Marshal.Copy(st.slotid_list, ilist, 0, st.slot_count);
-                                    for(j = 0; j < st.slot_count; j++) attr.add_slot(attr.status_count - 1, ilist[j]);
-                                }
+                                ilist = int_list(st.slotid_list, st.slot_count);
+                                for(j = 0; j < ilist.Length; j++) attr.add_slot(attr.status_count - 1, ilist[j]);
                             }
                             break;
                 case ATTR_MtrlOutSpec:
-                            TVOID_LIST      splist = (TVOID_LIST)Marshal.PtrToStructure(data, typeof(TVOID_LIST));
-                            if(splist.count <= 0) break;
-                            plist = new IntPtr[splist.count];
-                            Marshal.Copy(splist.void_list, plist, 0, splist.count);
-                            for(i = 0; i < splist.count; i++)
+                            plist = void_list(data);
+                            for(i = 0; i < plist.Length; i++)
                             {   TMTRL_OUT_SPEC  sp = (TMTRL_OUT_SPEC)Marshal.PtrToStructure(plist[i], typeof(TMTRL_OUT_SPEC));
                                 attr.add_MaterialOutSpec(ptr_to_str(sp.src_carid), ptr_to_str(sp.dst_carid));
-                                if(sp.src_slot_count > 0)
-                                {   ilist = new int[sp.src_slot_count];
-                                    Marshal.Copy(sp.src_slotid_list, ilist, 0, sp.src_slot_count);
-                                    for(j = 0; j < sp.src_slot_count; j++) attr.add_src_slot(attr.spec_count - 1, ilist[j]);
-                                }
-                                if(sp.dst_slot_count > 0)
-                                {   ilist = new int[sp.dst_slot_count];
-                                    Marshal.Copy(sp.dst_slotid_list, ilist, 0, sp.dst_slot_count);
-                                    for(j = 0; j < sp.dst_slot_count; j++) attr.add_dst_slot(attr.spec_count - 1, ilist[j]);
-                                }
+                                ilist = int_list(sp.src_slotid_list, sp.src_slot_count);
+                                for(j = 0; j < ilist.Length; j++) attr.add_src_slot(attr.spec_count - 1, ilist[j]);
+                                ilist = int_list(sp.dst_slotid_list, sp.dst_slot_count);
+                                for(j = 0; j < ilist.Length; j++) attr.add_dst_slot(attr.spec_count - 1, ilist[j]);
                             }
                             break;
                 case ATTR_PauseEvent:
                             TPAUSE_EVENT    pe = (TPAUSE_EVENT)Marshal.PtrToStructure(data, typeof(TPAUSE_EVENT));
-                            if(pe.ce_count <= 0) break;
-                            ilist = new int[pe.ce_count];
-                            Marshal.Copy(pe.ceid_list, ilist, 0, pe.ce_count);
-                            for(i = 0; i < pe.ce_count; i++) attr.pause_event.add_ceid((uint)ilist[i]);
+                            ilist = int_list(pe.ceid_list, pe.ce_count);
+                            for(i = 0; i < ilist.Length; i++) attr.pause_event.add_ceid((uint)ilist[i]);
                             break;
                 case ATTR_ProcessingCtrlSpec:
-                            TVOID_LIST      clist = (TVOID_LIST)Marshal.PtrToStructure(data, typeof(TVOID_LIST));
-                            if(clist.count <= 0) break;
-                            plist = new IntPtr[clist.count];
-                            Marshal.Copy(clist.void_list, plist, 0, clist.count);
-                            for(i = 0; i < clist.count; i++)
+                            plist = void_list(data);
+                            for(i = 0; i < plist.Length; i++)
                             {   TCTRL_SPEC          cs = (TCTRL_SPEC)Marshal.PtrToStructure(plist[i], typeof(TCTRL_SPEC));
                                 IntPtr[]            rlist;
                                 DshProcControlSpec  pcs;
                                 attr.add_prj_proc(ptr_to_str(cs.prjobid));
                                 pcs = attr.proc_control_spec[attr.proc_count - 1];
-                                if(cs.ctrl_rule_count > 0)
-                                {   rlist = new IntPtr[cs.ctrl_rule_count];
-                                    Marshal.Copy(cs.ctrl_rule_list, rlist, 0, cs.ctrl_rule_count);
-                                    for(j = 0; j < cs.ctrl_rule_count; j++)
-                                    {   TCTRL_RULE  cr = (TCTRL_RULE)Marshal.PtrToStructure(rlist[j], typeof(TCTRL_RULE));
-                                        pcs.add_control_rule(ptr_to_str(cr.name), cr.fmt, cr.asize, cr.value);
-                                    }
+                                rlist = ptr_list(cs.ctrl_rule_list, cs.ctrl_rule_count);
+                                for(j = 0; j < rlist.Length; j++)
+                                {   TCTRL_RULE  cr = (TCTRL_RULE)Marshal.PtrToStructure(rlist[j], typeof(TCTRL_RULE));
+                                    pcs.add_control_rule(ptr_to_str(cr.name), cr.fmt, cr.asize, cr.value);
                                 }
-                                if(cs.out_rule_count > 0)
-                                {   rlist = new IntPtr[cs.out_rule_count];
-                                    Marshal.Copy(cs.out_rule_list, rlist, 0, cs.out_rule_count);
-                                    for(j = 0; j < cs.out_rule_count; j++)
-                                    {   TOUT_RULE   orl = (TOUT_RULE)Marshal.PtrToStructure(rlist[j], typeof(TOUT_RULE));
-                                        pcs.add_output_rule(orl.status, orl.fmt, orl.asize, orl.value);
-                                    }
+                                rlist = ptr_list(cs.out_rule_list, cs.out_rule_count);
+                                for(j = 0; j < rlist.Length; j++)
+                                {   TOUT_RULE   orl = (TOUT_RULE)Marshal.PtrToStructure(rlist[j], typeof(TOUT_RULE));
+                                    pcs.add_output_rule(orl.status, orl.fmt, orl.asize, orl.value);
                                 }
                             }
                             break;
                 case ATTR_PRJobStatusList:
                             TPRJ_STATE_LIST psl = (TPRJ_STATE_LIST)Marshal.PtrToStructure(data, typeof(TPRJ_STATE_LIST));
-                            if(psl.prj_count <= 0) break;
-                            plist = new IntPtr[psl.prj_count];
-                            ilist = new int[psl.prj_count];
-                            Marshal.Copy(psl.prj_list, plist, 0, psl.prj_count);
-                            Marshal.Copy(psl.state_list, ilist, 0, psl.prj_count);
-                            for(i = 0; i < psl.prj_count; i++) attr.prj_state_list.add_prj_state(plist[i], ilist[i]);
+                            plist = ptr_list(psl.prj_list, psl.prj_count);
+                            ilist = int_list(psl.state_list, psl.prj_count);
+                            for(i = 0; i < plist.Length; i++) attr.prj_state_list.add_prj_state(plist[i], ilist[i]);
                             break;
                 default:
                             break;
             }
+        }
+
+        //* TVOID_LIST の中身 (構造体へのポインタ) を配列で得る
+        private static IntPtr[] void_list(IntPtr data)
+        {   TVOID_LIST  vlist = (TVOID_LIST)Marshal.PtrToStructure(data, typeof(TVOID_LIST));
+            return ptr_list(vlist.void_list, vlist.count);
+        }
+
+        //* count 個のポインタの配列を得る (count <= 0 は空)
+        private static IntPtr[] ptr_list(IntPtr src, int count)
+        {   IntPtr[]    list = new IntPtr[(count > 0) ? count : 0];
+            if(count > 0) Marshal.Copy(src, list, 0, count);
+            return list;
+        }
+
+        //* count 個の int の配列を得る (count <= 0 は空)
+        private static int[] int_list(IntPtr src, int count)
+        {   int[]       list = new int[(count > 0) ? count : 0];
+            if(count > 0) Marshal.Copy(src, list, 0, count);
+            return list;
         }
 
         //* 属性を属性リストに加える

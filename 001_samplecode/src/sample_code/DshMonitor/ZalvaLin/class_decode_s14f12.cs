@@ -168,9 +168,9 @@ namespace ZalvaLin
 
 	/**
 	 * @~japanese
-	 * S14F12, S15F18 デコーダー共用: アイテム読み出しバッファとその読み出し
+	 * S14F12, S15F18, S7 PPIDリスト デコーダー共用: アイテム読み出しバッファとその読み出し
 	 * @~English
-	 * Shared by the S14F12 and S15F18 decoders: item read buffer and item reading
+	 * Shared by the S14F12, S15F18 and S7 PPID list decoders: item read buffer and item reading
 	 */
 	public abstract class class_decode_item
 	{
@@ -195,11 +195,10 @@ namespace ZalvaLin
 		//* L,p { L,2 { <ERRCODE>, <ERRTEXT> } }  (個数を init_err_list に, 1個ずつ add_err に渡す)
 		protected int decode_err_list(ref DSHMSG smsg)
 		{
-			int n;
 			int errcode = 0;
 			string errtext = "";
+			int n = get_list(ref smsg);
 
-			n = get_list(ref smsg);
 			if (n < 0) return -1;
 			init_err_list(n);
 			for (int i = 0; i < n; i++)
@@ -214,7 +213,7 @@ namespace ZalvaLin
 
 		protected virtual void init_err_list(int n) { }
 
-		protected abstract void add_err(int errcode, string errtext);
+		protected virtual void add_err(int errcode, string errtext) { }
 
 		//* L,n の n を得る
 		protected static int get_list(ref DSHMSG smsg)
@@ -240,7 +239,13 @@ namespace ZalvaLin
 				if (n >= 0) Marshal.WriteInt32(buff, n);
 				return n;
 			}
-			n = HSMS.D_GetItemSize(ref smsg, fmt, int.MaxValue);
+			return get_item(ref smsg, fmt);
+		}
+
+		//* リストでないアイテム (フォーマット fmt) の値を buff に得る, 戻り値は個数
+		protected int get_item(ref DSHMSG smsg, int fmt)
+		{
+			int n = HSMS.D_GetItemSize(ref smsg, fmt, int.MaxValue);
 			if (n < 0) return n;
 			alloc_buff(n * HSMS.D_GetItemCodeSize(fmt) + 1);
 			return HSMS.D_GetItemExtA(ref smsg, fmt, buff, buff_size);
@@ -265,7 +270,7 @@ namespace ZalvaLin
 		}
 
 		//* アイテム読み出しバッファを size バイト以上にする
-		private void alloc_buff(int size)
+		protected void alloc_buff(int size)
 		{
 			if (size <= buff_size) return;
 			if (buff != IntPtr.Zero) Marshal.FreeCoTaskMem(buff);
