@@ -24,7 +24,7 @@ namespace PrinoRix {
 
     private class_hist	h_class	= new class_hist();
 
-    private string[]	header	= new string [3] {
+    protected string[]	header	= new string [3] {
       "番号", "日付時刻", "MODE"
     };
 
@@ -35,7 +35,7 @@ namespace PrinoRix {
       DataGridViewContentAlignment.MiddleLeft
     };
 
-    private int[]	clm_size	= new int [3] {
+    protected int[]	clm_size	= new int [3] {
       5, 18, 16
     };
 

@@ -21,7 +21,8 @@ namespace PrinoRix
         Color HBG_CL;
         private string[] dt_list;
         private class_str_list[] ppid_list;
-        string[] header = { "番号", "日付時刻", "順位", "PPID" };
+        protected string[] header = { "番号", "日付時刻", "順位", "PPID" };
+        protected int title_hx = 432;
         DataGridViewContentAlignment[] alig =
         {
             DataGridViewContentAlignment.MiddleCenter,
@@ -46,7 +47,7 @@ namespace PrinoRix
         {
             int ret = 0;
             DBG_CL_DEFAULT = Color.FromArgb(255, 255, 255);
-            HBG_CL = class_dgv.get_title_color(432, 0);
+            HBG_CL = class_dgv.get_title_color(title_hx, 0);
             int row_count = 0;
             hist_count= h_class.get_hist_count(hx);
             if (hist_count <= 0)

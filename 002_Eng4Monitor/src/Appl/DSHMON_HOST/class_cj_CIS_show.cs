@@ -10,7 +10,7 @@ namespace PrinoRix
         const int N_CLM = 2;
         const int CLM_CID = 1;
 
-        String[] header = { "番号", "ｷｬﾘｱID" };
+        protected String[] header = { "番号", "ｷｬﾘｱID" };
         DataGridViewContentAlignment[] alig =
         {
             DataGridViewContentAlignment.MiddleCenter,

@@ -8,22 +8,23 @@ namespace PrinoRix
     class class_fpp_chg_show
     {
         private int hist_count = 0;
-        private int row_count = 0;
+        protected int row_count = 0;
 
-        private const int N_CLM = 10;
+        protected int N_CLM = 10;
         private const int CLM_TIME = 1;
-        private const int CLM_OPE = 2;
-        private const int CLM_ID = 3;
-        private const int CLM_MDLN = 4;
-        private const int CLM_SOFTREV = 5;
-        private const int CLM_ORDER = 6;
-        private const int CLM_CCODE = 7;
-        private const int CLM_ORDER_P = 8;
-        private const int CLM_PPARA = 9;
+        protected int CLM_OPE = 2;          // 0: ｵﾍﾟﾚｰｼｮﾝ欄なし
+        protected int CLM_ID = 3;
+        protected int CLM_MDLN = 4;
+        protected int CLM_SOFTREV = 5;
+        protected int CLM_ORDER = 6;
+        protected int CLM_CCODE = 7;
+        protected int CLM_ORDER_P = 8;
+        protected int CLM_PPARA = 9;
+        protected int DBUF_SIZE = 128;
 
-        string[] header = { "番号", "日付時刻", "ｵﾍﾟﾚｰｼｮﾝ", "ID", "MDLN", "SOFTREV", "順位", "CCODE", "順位", "PPARA" };
+        protected string[] header = { "番号", "日付時刻", "ｵﾍﾟﾚｰｼｮﾝ", "ID", "MDLN", "SOFTREV", "順位", "CCODE", "順位", "PPARA" };
 
-        private DataGridViewContentAlignment[] alig = new DataGridViewContentAlignment[]
+        protected DataGridViewContentAlignment[] alig = new DataGridViewContentAlignment[]
         {
                         DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleCenter,
@@ -36,7 +37,7 @@ namespace PrinoRix
                         DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleRight 
         };
-        int[] clm_size = { 5, 18, 10, 20, 12, 12, 6, 12, 6, 20 };
+        protected int[] clm_size = { 5, 18, 10, 20, 12, 12, 6, 12, 6, 20 };
 
         int init_flag = 0;
         private static System.Drawing.Color DBG_CL_DEFAULT = Color.FromArgb(0xff, 0xff, 0xff);
@@ -92,7 +93,7 @@ namespace PrinoRix
 
             if (init_flag == 0)
             {
-                class_dgv.setup_dgv_width(dgv, N_CLM, clm_size, hist_count, class_dgv.DEFAULT_ROWS);
+                class_dgv.setup_dgv_width(dgv, N_CLM, clm_size, width_count(), class_dgv.DEFAULT_ROWS);
                 class_dgv.setup_datagridview(dgv, N_CLM, class_dgv.DEFAULT_ROWS, 8, class_dgv.ROW_HEIGHT,
                      false, clm_size, header, alig, HBG_CL, DBG_CL_DEFAULT);
 
@@ -107,6 +108,11 @@ namespace PrinoRix
 
             class_dgv.adjust_form_size_by_dgv(f, ref max_width, ref max_height, dgv, class_dgv.DEFAULT_ROWS, class_control_constant.FORM_H_MENU_OFFSET);
             dgv.Visible = true;
+        }
+        //-----------------------------------------------------------
+        protected virtual int width_count()
+        {
+            return hist_count;
         }
         //-----------------------------------------------------------
         public int get_hist_list(int hx, string fppid)
@@ -127,22 +133,22 @@ namespace PrinoRix
                 ccode_list = new class_ccode_list[hist_count];
                 int k;
                 j = 0;
-                string[] dbuf = new string[128];
+                string[] dbuf = new string[DBUF_SIZE];
                 h_class.lock_hist("class_fpp_chg_show.get_hist_list");
 
                 for (i = 0; i < hist_count; i++)
                 {
-                    k = h_class.get_hist_data(hx, (int)i, 128, dbuf);
+                    k = h_class.get_hist_data(hx, (int)i, DBUF_SIZE, dbuf);
                     if (k < 0)
                     {
                         break;
                     }
                     k = 0;
 
-                    if (fppid == "" || dbuf[2] == fppid)
+                    if (fppid == "" || dbuf[CLM_ID - 1] == fppid)
                     {
                         dt_list[j] = dbuf[k++];
-                        ope_list[j] = dbuf[k++];
+                        if (CLM_OPE != 0) ope_list[j] = dbuf[k++];
                         id_list[j] = dbuf[k++];
                         mdln_list[j] = dbuf[k++];
                         softrev_list[j] = dbuf[k++];
@@ -206,7 +212,7 @@ namespace PrinoRix
                 dgv[0, srow].Value = (i + 1).ToString();
                 dgv[0, srow].Selected = false;
                 dgv[CLM_TIME, srow].Value = dt_list[i];
-                dgv[CLM_OPE, srow].Value = ope_list[i];
+                if (CLM_OPE != 0) dgv[CLM_OPE, srow].Value = ope_list[i];
                 dgv[CLM_ID, srow].Value = id_list[i];
                 if (ope_list[i] != "delete")
                 {
