@@ -10,7 +10,7 @@ namespace PrinoRix
     class class_s2f13_show
     {
         // 表示クラスの共通部分＝先頭から3は時刻、主キー、履歴ID
-        private const int N_CLM = 5;
+        protected int N_CLM = 5;
 
         // 以下はオリジナル
         private const int CLM_TIME = 1;
@@ -25,24 +25,28 @@ namespace PrinoRix
         public formMain fm = null;
         public Form f_caller = null;
 
-        int hist_index = 0;
+        protected int hist_index = 0;
 
         int init_flag = 0;
-        int hist_count = 0;
+        protected int hist_count = 0;
 
-        int row_count = 0;
+        protected int row_count = 0;
 
-        DataGridView dgv = null;
+        protected DataGridView dgv = null;
 
-        private string[] header = { "番号", "日付時刻", "順位", "ECID", "ECNAME" };
-        private DataGridViewContentAlignment[] alig = { DataGridViewContentAlignment.MiddleCenter, DataGridViewContentAlignment.MiddleCenter,DataGridViewContentAlignment.MiddleCenter,
+        protected string[] header = { "番号", "日付時刻", "順位", "ECID", "ECNAME" };
+        protected DataGridViewContentAlignment[] alig = { DataGridViewContentAlignment.MiddleCenter, DataGridViewContentAlignment.MiddleCenter,DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleRight, DataGridViewContentAlignment.MiddleLeft};
-        private int[] clm_size = { 5, 18, 8, 8, 24 };
+        protected int[] clm_size = { 5, 18, 8, 8, 24 };
 
         private int max_height = 0;
         private int max_width = 0;
 
-        class_hist h_class = new class_hist();
+        protected class_hist h_class = new class_hist();
+
+        // 派生クラスで変える: 読み出し項目数, 幅を行数(row_count)で決める
+        protected int n_item = 256;
+        protected bool width_by_row = false;
 
         private Color HBG_CL;
         private Color DBG_CL_DEFAULT;
@@ -65,7 +69,7 @@ namespace PrinoRix
 
             if (init_flag == 0)
             {
-                class_dgv.setup_dgv_width(dgv, N_CLM, clm_size, hist_count, class_dgv.DEFAULT_ROWS);
+                class_dgv.setup_dgv_width(dgv, N_CLM, clm_size, width_by_row ? row_count : hist_count, class_dgv.DEFAULT_ROWS);
                 class_dgv.setup_datagridview(dgv, N_CLM, class_dgv.DEFAULT_ROWS, 8, class_dgv.ROW_HEIGHT, false, clm_size, 
                             header, alig, HBG_CL, DBG_CL_DEFAULT);
                 init_flag = 1;
@@ -82,7 +86,7 @@ namespace PrinoRix
             }
         }
 
-        private void show_list(int row_count)
+        protected virtual void show_list(int row_count)
         {
             dgv.RowCount = row_count;
             class_dgv.setup_dgv_align(dgv, row_count, alig, N_CLM);
@@ -112,7 +116,7 @@ namespace PrinoRix
             dgv[0, 0].Selected = true;
         }
 
-        private int get_hist_list()
+        protected virtual int get_hist_list()
         {
             row_count = 0;
 
@@ -124,12 +128,12 @@ namespace PrinoRix
             count_list = new int[hist_count];
 
             // 256データ項目数固定
-            string[] temp_value = new string[256];
+            string[] temp_value = new string[n_item];
 
             h_class.lock_hist("class_s2f13_show.get_hist_list");
             for (int i = 0; i < hist_count; i++)
             {
-                int err = h_class.get_hist_data(hist_index, i, 256, temp_value);
+                int err = h_class.get_hist_data(hist_index, i, n_item, temp_value);
                 if (err < 0)
                 {
                     break;
@@ -137,7 +141,7 @@ namespace PrinoRix
                 row_count++;
 
                 dt_list[i] = temp_value[0];
-                count_list[i]= Convert.ToInt32(temp_value[1]);
+                count_list[i]= get_count(temp_value);
                 v_list[i] = new class_v_list();
                 v_list[i].count = count_list[i];
                 v_list[i].list = new class_v[count_list[i]];
@@ -157,6 +161,12 @@ namespace PrinoRix
             h_class.unlock_hist("class_s2f13_show.get_hist_list");
 
             return hist_count;
+        }
+
+        // 記録の項目数 (派生クラスで変える)
+        protected virtual int get_count(string[] temp_value)
+        {
+            return Convert.ToInt32(temp_value[1]);
         }
 
         private void set_color()

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Drawing;
 using ZalvaLin;
 
 // hist表示専用のクラス
@@ -8,10 +7,8 @@ using ZalvaLin;
 
 namespace PrinoRix
 {
-    class class_s6f1_show
+    class class_s6f1_show : class_s2f13_show
     {
-        private const int N_CLM = 9;
-
         private const int CLM_TIME = 1;
         private const int CLM_TRID = 2;
         private const int CLM_SMPLN = 3;
@@ -21,26 +18,16 @@ namespace PrinoRix
         private const int CLM_NAME = 7;
         private const int CLM_VALUE = 8;
 
-        public string[] dt_list;
         public string[] trid_list;
         public string[] smpln_list;
         public string[] stime_list;
         class_vg_list[] g_list;
 
-        public formMain fm = null;
-        public Form f_caller = null;
-
-        int hist_index = 0;
-
-        int init_flag = 0;
-        int hist_count = 0;
-
-        int row_count = 0;
-
-        DataGridView dgv = null;
-
-        private string[] header = { "番号", "日付時刻", "TRID", "SMPLN", "STIME", "順位", "順位", "SVNAME", "VALUE" };
-        private DataGridViewContentAlignment[] alig = {
+        public class_s6f1_show()
+        {
+            N_CLM = 9;
+            header = new string[] { "番号", "日付時刻", "TRID", "SMPLN", "STIME", "順位", "順位", "SVNAME", "VALUE" };
+            alig = new DataGridViewContentAlignment[] {
                         DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleLeft,
@@ -50,52 +37,17 @@ namespace PrinoRix
                         DataGridViewContentAlignment.MiddleCenter,
                         DataGridViewContentAlignment.MiddleLeft,
                         DataGridViewContentAlignment.MiddleRight };
-        private int[] clm_size = { 5, 18, 10, 6, 18, 5, 5, 16, 16 };
-
-        private int max_height = 0;
-        private int max_width = 0;
-
-        class_hist h_class = new class_hist();
-
-        private Color HBG_CL;
-        private Color DBG_CL_DEFAULT;
-
-        public void show_s6f1_hist(Form f, DataGridView dgv, int hx)
-        {
-            this.dgv = dgv;
-            hist_index = hx;
-            f_caller = f;
-            int set_no_hist = 0;
-
-            set_color();
-
-            dgv.Top = 0;
-
-            hist_count = get_hist_list();
-            if (hist_count <= 0) {
-                set_no_hist = hist_count = row_count = 1;
-            }
-
-            if (init_flag == 0)
-            {
-                class_dgv.setup_dgv_width(dgv, N_CLM, clm_size, row_count, class_dgv.DEFAULT_ROWS);
-                class_dgv.setup_datagridview(dgv, N_CLM, class_dgv.DEFAULT_ROWS, 8, class_dgv.ROW_HEIGHT, false, clm_size,
-                            header, alig, HBG_CL, DBG_CL_DEFAULT);
-                init_flag = 1;
-            }
-
-            class_dgv.setup_dgv_height(dgv, row_count, class_dgv.DEFAULT_ROWS, class_dgv.ROW_HEIGHT);
-
-            class_dgv.adjust_form_size_by_dgv(f, ref max_width, ref max_height, dgv, class_dgv.DEFAULT_ROWS, class_control_constant.FORM_H_MENU_OFFSET);
-
-            if (set_no_hist != 0) {
-                dgv[0, 0].Value = "---";
-            } else {
-                show_list(row_count);
-            }
+            clm_size = new int[] { 5, 18, 10, 6, 18, 5, 5, 16, 16 };
+            width_by_row = true;
         }
 
-        private void show_list(int row_count)
+        // 表示の枠は class_s2f13_show と同じ
+        public void show_s6f1_hist(Form f, DataGridView dgv, int hx)
+        {
+            show_s2f13_hist(f, dgv, hx);
+        }
+
+        protected override void show_list(int row_count)
         {
             dgv.RowCount = row_count;
             class_dgv.setup_dgv_align(dgv, row_count, alig, N_CLM);
@@ -140,7 +92,7 @@ namespace PrinoRix
             dgv[0, 0].Selected = true;
         }
 
-        private int get_hist_list()
+        protected override int get_hist_list()
         {
             row_count = 0;
 
@@ -203,12 +155,6 @@ namespace PrinoRix
             h_class.unlock_hist("class_s6f1_show.get_hist_list");
 
             return n;
-        }
-
-        private void set_color()
-        {
-            HBG_CL = class_dgv.get_title_color(hist_index, 0);
-            DBG_CL_DEFAULT = Color.FromArgb(255, 255, 255);
         }
     }
 }
