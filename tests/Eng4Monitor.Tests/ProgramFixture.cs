@@ -18,7 +18,7 @@ namespace Eng4Monitor.Tests
 		public HsmsPeer peer;
 		public HsmsPeer.Msg s1f13;
 
-		private Form anchor;
+		private static Form anchor;
 		private readonly string old_dir = Directory.GetCurrentDirectory();
 
 		public ProgramFixture()
@@ -27,19 +27,23 @@ namespace Eng4Monitor.Tests
 			Directory.CreateDirectory(Path.Combine(dir, "bin"));
 			Directory.SetCurrentDirectory(Path.Combine(dir, "bin"));
 
-			ManualResetEvent ready = new ManualResetEvent(false);
-			Thread ui = new Thread(() =>
+			// UI スレッドは全ﾌｨｸｽﾁｬで一つ (X の表示を複数のスレッドが回すと Mono が XFilterEvent で落ちる)
+			if (anchor == null)
 			{
-				anchor = new Form();
-				anchor.CreateControl();
-				IntPtr h = anchor.Handle;
-				ready.Set();
-				Application.Run();
-			});
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.IsBackground = true;
-			ui.Start();
-			ready.WaitOne();
+				ManualResetEvent ready = new ManualResetEvent(false);
+				Thread ui = new Thread(() =>
+				{
+					anchor = new Form();
+					anchor.CreateControl();
+					IntPtr h = anchor.Handle;
+					ready.Set();
+					Application.Run();
+				});
+				ui.SetApartmentState(ApartmentState.STA);
+				ui.IsBackground = true;
+				ui.Start();
+				ready.WaitOne();
+			}
 			start();
 		}
 
