@@ -45,6 +45,7 @@ namespace ZalvaLin
 			if(!disposed) {
 				if (v_L_list != null) v_L_list.Dispose();
 				v_L_list = null;
+				free();
 				GC.SuppressFinalize(this);
 				disposed = true;
 				DshDebug.OutLogN(134, 0);
