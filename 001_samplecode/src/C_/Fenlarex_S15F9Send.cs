@@ -95,8 +95,8 @@ namespace ZalvaLin
 						Marshal.StructureToPtr(es, save.erptr, false);
 						
 						IntPtr attr_save_ptr;
-						attr_save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
-						Marshal.StructureToPtr(save, attr_save_ptr, false);
+						GCHandle attr_save_handle = GCHandle.Alloc(save);
+						attr_save_ptr = GCHandle.ToIntPtr(attr_save_handle);
 						
 						int err;
 						err = eng_api.EngSendS15F9(
@@ -106,7 +106,7 @@ namespace ZalvaLin
 								attr_save_ptr);
 						if(err < 0) {
 								Marshal.FreeCoTaskMem(save.erptr);
-								Marshal.FreeCoTaskMem(attr_save_ptr);
+								attr_save_handle.Free();
 						}
 						return err;
 				}
@@ -116,9 +116,9 @@ namespace ZalvaLin
 						IntPtr save_ptr)
 				{
 						TS15F9_attr_save save_attr;
+						GCHandle save_handle = GCHandle.FromIntPtr(save_ptr);
 						save_attr =  
-								(TS15F9_attr_save)Marshal.PtrToStructure(
-								save_ptr, typeof(TS15F9_attr_save));
+								(TS15F9_attr_save)save_handle.Target;
 						
 						if(end_status >= 0) {
 								save_attr.rsp_info.rmack = einfo.rmack;
@@ -136,7 +136,7 @@ namespace ZalvaLin
 						
 						if(end_status == 0) eng_lib.DshFreeTRCP_S15F10_INFO(ref einfo);
 						Marshal.FreeCoTaskMem(save_attr.erptr);
-						Marshal.FreeCoTaskMem(save_ptr);
+						save_handle.Free();
 						return 0;
 				}
 				
