@@ -315,6 +315,7 @@ namespace ZalvaLin
 												for(i=0; i < count; i++) {
 														if(car_ptr[i] != IntPtr.Zero) {
 																car_class_list[i] = new DshCar();
+																car_class_count++;
 																TCAR_INFO car = new TCAR_INFO();
 																car = (TCAR_INFO)Marshal.PtrToStructure(car_ptr[i], typeof(TCAR_INFO));
 																add_carid(Marshal.PtrToStringAnsi(car.carid));
