@@ -50,8 +50,8 @@ namespace ZalvaLin
 						save.upara = upara;
 						
 						IntPtr attr_save_ptr;
-						attr_save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
-						Marshal.StructureToPtr(save, attr_save_ptr, false);
+						GCHandle attr_save_handle = GCHandle.Alloc(save);
+						attr_save_ptr = GCHandle.ToIntPtr(attr_save_handle);
 						
 						int err;
 						err = eng_api.EngSendS7F29(
@@ -60,7 +60,7 @@ namespace ZalvaLin
 								cback_s7f29, 
 								attr_save_ptr);
 						if(err < 0) {
-								Marshal.FreeCoTaskMem(attr_save_ptr);
+								attr_save_handle.Free();
 						}
 						return err;
 				}
@@ -78,11 +78,11 @@ namespace ZalvaLin
 						IntPtr save_ptr)
 				{
 						TS7F29_attr_save save_attr;
+						GCHandle save_handle = GCHandle.FromIntPtr(save_ptr);
 						save_attr =  
-								(TS7F29_attr_save)Marshal.PtrToStructure(
-								save_ptr, typeof(TS7F29_attr_save));
+								(TS7F29_attr_save)save_handle.Target;
 						save_attr.callback(end_status, ref ppgnt, save_attr.upara);
-						Marshal.FreeCoTaskMem(save_ptr);
+						save_handle.Free();
 						return 0;
 				}
 				
