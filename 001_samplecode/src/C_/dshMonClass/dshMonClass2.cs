@@ -381,7 +381,7 @@ namespace ZalvaLin
 			Array.Resize(ref dst.hist_list, hist_count);
 			for (int i = 0; i < hist_count; i++)
 			{
-				dst.hist_list[i] = hist_list[i];
+				dst.hist_list[i] = new DshLocHist(hist_list[i].location, hist_list[i].time_in, hist_list[i].time_out);
 			}
 		}
 
