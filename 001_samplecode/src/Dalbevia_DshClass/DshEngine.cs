@@ -115,7 +115,7 @@ namespace ZalvaLin
 		public static extern int D_GetItem(ref DSHMSG msg, int icode, ref Byte data, int size);
 		[System.Runtime.InteropServices.DllImport("dshdr2.dll",
 			EntryPoint = "_D_GetItem@16", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-		public static extern int D_GetItem(ref DSHMSG msg, int icode, char[] data, int size);
+		public static extern int D_GetItem(ref DSHMSG msg, int icode, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] char[] data, int size);
 		[System.Runtime.InteropServices.DllImport("dshdr2.dll",
 			EntryPoint = "_D_GetItem@16", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		public static extern int D_GetItem(ref DSHMSG msg, int icode, ref short data, int size);
