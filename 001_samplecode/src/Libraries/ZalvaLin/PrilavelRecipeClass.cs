@@ -78,7 +78,7 @@ public class DshRcpS15F18Rsp : IDisposable
         if(q_count < 1 || q_count > 3)
             return -1;
 
-        q_countx = q_count;
+        q_countx = this.q_count = q_count;
         this.rcpbody = rcpbody;
         this.rmack = rmack;
 
@@ -546,6 +546,7 @@ public class DshDataItemList : IDisposable
             dst.data_list[i] = new DshDataItem();
             data_list[i].copy(ref dst.data_list[i]);
         }
+        dst.count = count;
     }
 }
 
