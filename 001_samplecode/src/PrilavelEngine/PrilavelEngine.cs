@@ -50,6 +50,8 @@ namespace	ZalvaLin
 
 		private static uint rsp_sent_wait_time = 0;
 
+		private static DshCallback.callback_enable enable_callback_ref;
+
 		private static int s1f13_mdln_len = 0;
 
 		public	DshEngine()
@@ -260,6 +262,7 @@ namespace	ZalvaLin
 		public	int enable(DshCallback.callback_enable callback, uint upara)
 		{
 			TEnable_attr_save save = new TEnable_attr_save();
+			enable_callback_ref = callback;
 			save.callback = callback;
 			save.upara	  = upara;
 			IntPtr saveptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save)); 
@@ -543,7 +546,7 @@ namespace	ZalvaLin
 		// set reply sent wait time
 		public	static	void set_rsp_sent_wait_time(uint t)
 		{
-			rsp_sent_wait_time = 0;
+			rsp_sent_wait_time = t;
 		}
 
 		// get reply sent wait time
