@@ -1,11 +1,14 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
 
 namespace ZalvaLin
 {
     public class DshS6F11Send : IDisposable
     {
 		private static eng_api.CallbackNotifyEventPtr cback_s6f11 = new eng_api.CallbackNotifyEventPtr(callback_NotifyEvent);
+		
+		private static readonly Dictionary<IntPtr, DshCallback.callback_s6f11> pending_callbacks = new Dictionary<IntPtr, DshCallback.callback_s6f11>();
 		
 		public uint ceid;
 		
@@ -93,9 +96,15 @@ namespace ZalvaLin
 			save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
 			
 			Marshal.StructureToPtr(save, save_ptr, false);
+			lock (pending_callbacks)
+				pending_callbacks[save_ptr] = callback;
 			result = eng_api.EngNotifyEvent( this.ceid, cback_s6f11, save_ptr);
 			if ( result < 0)
+			{
+				lock (pending_callbacks)
+					pending_callbacks.Remove(save_ptr);
 				Marshal.FreeCoTaskMem( save_ptr);
+			}
 			
 			return result;
 		}
@@ -108,6 +117,8 @@ namespace ZalvaLin
 			
 			save.callback( end_status, ceid, save.upara);	// call user callback
 			
+			lock (pending_callbacks)
+				pending_callbacks.Remove(save_ptr);
 			Marshal.FreeCoTaskMem( save_ptr);
 			
 			return 0;
