@@ -1,11 +1,13 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
 
 namespace ZalvaLin
 {
     public class DshS7F1Send : IDisposable
     {
 		private static eng_api.CallbackS7F1Ptr cback_s7f1 = new eng_api.CallbackS7F1Ptr(callback_S7F1);
+		private static Dictionary<IntPtr, DshCallback.callback_s7f1> live_callbacks = new Dictionary<IntPtr, DshCallback.callback_s7f1>();
 		
 		public struct TS7F1_attr_save
 		{
@@ -64,9 +66,15 @@ namespace ZalvaLin
 			save.upara = upara;
 			
 			Marshal.StructureToPtr(save, save_ptr, false);
+			lock (live_callbacks)
+				live_callbacks[save_ptr] = callback;
 			result = eng_api.EngSendS7F1( ppid, length, ref ppgnt, cback_s7f1, save_ptr);
 			if ( result < 0)
+			{
+				lock (live_callbacks)
+					live_callbacks.Remove(save_ptr);
 				Marshal.FreeCoTaskMem( save_ptr);
+			}
 			
 			return result;
 		}
@@ -79,6 +87,8 @@ namespace ZalvaLin
 			
 			save.callback( end_status, ref ppgnt, save.upara);	// call user callback
 			
+			lock (live_callbacks)
+				live_callbacks.Remove(save_ptr);
 			Marshal.FreeCoTaskMem( save_ptr);
 			
 			return 0;
