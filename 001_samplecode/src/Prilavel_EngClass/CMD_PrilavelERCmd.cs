@@ -206,7 +206,7 @@ namespace ZalvaLin {
               add_para(cpname, 0,x_count,IntPtr.Zero);
 
               for(int j=0; j<x_count; j++){
-                add_sub_para(i, fmt[j],size[j],ppval[j]);
+                add_sub_para(this.count-1, fmt[j],size[j],ppval[j]);
               }
 	    }
 
@@ -216,7 +216,7 @@ namespace ZalvaLin {
 	    IntPtr[] x_list = new IntPtr[x_count];
 	    Marshal.Copy(tp.cpx_list, x_list, 0, x_count);
 	    add_para(cpname, 0,x_count,IntPtr.Zero);
-	    set_multi(i);
+	    set_multi(this.count-1);
 
 	    if (x_count > 0) {
 	      for (int j = 0; j < x_count; j++) {
@@ -229,7 +229,7 @@ namespace ZalvaLin {
 		Marshal.Copy(sub.cpval_fmt, fmt, 0, 1);
 		Marshal.Copy(sub.cpval_size, size, 0, 1);
 		Marshal.Copy(sub.cpval, ppval, 0, 1);
-		add_multi_para(i, cpname, fmt[0],size[0],ppval[0]);
+		add_multi_para(this.count-1, cpname, fmt[0],size[0],ppval[0]);
 	      }
 	    }
 	  }
@@ -250,12 +250,15 @@ namespace ZalvaLin {
       dst.count=count;
       Array.Resize(ref dst.list, count);
       Array.Resize(ref dst.sub_list, count);
+      Array.Resize(ref dst.mlist, count);
 
       for(int i=0; i<count; i++){
         dst.list[i]=new DshObjParaList();
         dst.sub_list[i]=new DshDataItemList();
 	list[i].copy(ref dst.list[i] );
 	if( sub_list[i]!=null ) sub_list[i].copy(ref dst.sub_list[i]);
+        dst.mlist[i]=null;
+        if( mlist[i]!=null ) { dst.mlist[i]=new DshObjParaList(); mlist[i].copy(ref dst.mlist[i]); }
       }
     }
 
