@@ -135,7 +135,7 @@ namespace ZalvaLin {
 
       //デコードして、必要な分の領域をとり、値を代入。
 
-      free();
+      clear();
 
       TRCMD_INFO erptr = new TRCMD_INFO();
 
