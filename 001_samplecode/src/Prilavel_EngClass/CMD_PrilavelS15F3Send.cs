@@ -95,13 +95,13 @@ namespace ZalvaLin {
       sp.erptr = Marshal.AllocCoTaskMem( Marshal.SizeOf(tp) );
       Marshal.StructureToPtr(tp, sp.erptr, false);
       
-      IntPtr save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(sp));
-      Marshal.StructureToPtr(sp, save_ptr, false);
+      GCHandle sp_handle = GCHandle.Alloc(sp);
+      IntPtr save_ptr = GCHandle.ToIntPtr(sp_handle);
 
       int result = eng_api.EngSendS15F3(rcpid, rmnscmd, sp.erptr, cback_s15f3, save_ptr);
       if (result < 0) {
 	Marshal.FreeCoTaskMem(sp.erptr);
-	Marshal.FreeCoTaskMem(save_ptr);
+	sp_handle.Free();
       }
       return result;
     }
@@ -111,7 +111,8 @@ namespace ZalvaLin {
     //  （metch peram with eng_api.CallbackS15F3Ptr）
     private static int callback_S15F3(int end_status, ref TRCP_ERR_INFO einfo, IntPtr save_ptr) {
 
-      TS15F3_attr_save sp = (TS15F3_attr_save)Marshal.PtrToStructure(save_ptr, typeof(TS15F3_attr_save));
+      GCHandle sp_handle = GCHandle.FromIntPtr(save_ptr);
+      TS15F3_attr_save sp = (TS15F3_attr_save)sp_handle.Target;
 
       //---------
 
@@ -126,7 +127,7 @@ namespace ZalvaLin {
 
       if( end_status == 0 )eng_lib.DshFreeTRCP_ERR_INFO(ref einfo);
       Marshal.FreeCoTaskMem(sp.erptr);
-      Marshal.FreeCoTaskMem(save_ptr);
+      sp_handle.Free();
 
       return 0;
     }
