@@ -339,7 +339,7 @@ public class DshSV:IDisposable
     public int set_value(ulong val)
     {
         if(DshLib.num_format_check(format,8) != 0) return -1;
-        else return set_value(DshLib.DataToPtr((float)val), 1);        
+        else return set_value(DshLib.DataToPtr((long)val), 1);        
     }
     public int set_value(float val)
     {
@@ -395,7 +395,7 @@ public class DshSV:IDisposable
         {   byte tbyt;
             tbyt = 0;
             if (val) tbyt = 1;
-            return check_value(tbyt);
+            return do_check_value(DshLib.DataToPtr(tbyt));
         }
     }
     public int check_value(short val)
@@ -426,7 +426,7 @@ public class DshSV:IDisposable
     public int check_value(ulong val)
     {
         if(!valid || format != 40) return -1;
-        else    return do_check_value ( DshLib.DataToPtr((float)val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr((long)val) ) ;
     }
     public int check_value(float val)
     {
@@ -447,7 +447,8 @@ public class DshSV:IDisposable
         {   if(val == null) val = "";
             IntPtr  buf ;
             buf = Marshal.StringToCoTaskMemAnsi(val);
-            stat = do_check_value ( buf ) ;
+            stat = eng_api.EngCheckSvVal(id, buf, val.Length);
+            Marshal.FreeCoTaskMem(buf);
             return stat;
         }
     }
