@@ -201,7 +201,7 @@ namespace ZalvaLin{
 		public int decode( ref DSHMSG smsg )
 		{
 			int ret = -1;
-			IntPtr	ptr = Marshal.AllocCoTaskMem(8);
+			IntPtr	ptr = Marshal.AllocCoTaskMem(8 * 64);
 
 			HSMS.D_InitItemGet(ref smsg);
 			int type = HSMS.D_GetItem(ref smsg,0,IntPtr.Zero,1);
