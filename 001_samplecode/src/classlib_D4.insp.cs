@@ -153,7 +153,8 @@ public class DshCar : IDisposable
 
     public void add(DshCarSlot sinfo)
     {
-        Array.Resize(ref slot_list, slot_count +1);
+        if (slot_list.Length < slot_count + 1 || slot_list.Length < capacity)
+            Array.Resize(ref slot_list, Math.Max(capacity, slot_count + 1));
         slot_list[slot_count++] = new DshCarSlot(sinfo.id, sinfo.substid, sinfo.mid, sinfo.location);
     }
 
