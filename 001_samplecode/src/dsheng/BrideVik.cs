@@ -560,10 +560,7 @@ public class DshLimitList : IDisposable
     {
         Array.Resize(ref list, count + 1);
         list[count] = new DshLimit();
-        for (int i = 0; i < info.count; i++)
-        {
-            info.copy(ref list[count]);
-        }
+        info.copy(ref list[count]);
         count++;
     }
 
@@ -600,7 +597,7 @@ public class DshLimitList : IDisposable
 
     public int decode(ref DSHMSG smsg)
     {
-        free();
+        clear();
         TLIMIT_LIST info = new TLIMIT_LIST();
         if (eng_lib.DshDecodeS2F45(ref smsg, ref info) < 0) return (-1);
         int vcount = info.vid_count;
