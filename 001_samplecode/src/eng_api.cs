@@ -90,7 +90,7 @@ namespace ZalvaLin
 			CallbackSendResponseA callback,
 			int  para);
 
-		[DllImport("MonEngDll.dll", EntryPoint = "_EngSendResponse@24", CharSet = CharSet.Ansi)]
+		[DllImport("MonEngDll.dll", EntryPoint = "_EngSendResponse@20", CharSet = CharSet.Ansi)]
 		public extern static int EngSendResponse(
 			ref DSHMSG    rmsg,
 			IntPtr        buff,
@@ -2443,14 +2443,14 @@ namespace ZalvaLin
 			ref IntPtr list);	
 			
 		//S1F81
-		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetCommDeviceStatus@0", CharSet = CharSet.Ansi)]
+		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetCommDeviceStatus@4", CharSet = CharSet.Ansi)]
 		public extern static int EngGetCommDeviceStatus(
 			int	   device);	
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetEqCommDevice@0", CharSet = CharSet.Ansi)]
 		public extern static int EngGetEqCommDevice();	
 			
-		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetCommPortStatus@0", CharSet = CharSet.Ansi)]
+		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetCommPortStatus@4", CharSet = CharSet.Ansi)]
 		public extern static int EngGetCommPortStatus(
 			int	   port);	
 			
