@@ -194,7 +194,7 @@ int ResetEvent(void *h)
 	return set_event_state(h, 0);
 }
 
-uint32_t WaitForSingleObject(void *h, uint64_t ms)
+uint32_t WaitForSingleObject(void *h, uint32_t ms)
 {
 	struct timespec until;
 	uint32_t r = WAIT_FAILED;

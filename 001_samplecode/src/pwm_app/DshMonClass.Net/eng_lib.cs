@@ -1497,15 +1497,19 @@ namespace ZalvaLin {
         public static extern bool SetEvent(IntPtr hevent);
         [DllImport("kernel32.dll")]
         public static extern bool ResetEvent(IntPtr hevent);
-        [DllImport("kernel32.dll")]
-        public static extern UInt32 WaitForSingleObject(IntPtr h, UInt64 t);
+        public static UInt32 WaitForSingleObject(IntPtr h, UInt64 t)
+        {
+            return WaitForSingleObjectNative(h, unchecked((UInt32)t));
+        }
+        [DllImport("kernel32.dll", EntryPoint = "WaitForSingleObject")]
+        private static extern UInt32 WaitForSingleObjectNative(IntPtr h, UInt32 t);
         [DllImport("kernel32.dll")]
         public static extern void ReleaseMutex(IntPtr h);
         [DllImport("kernel32.dll")]
         public static extern bool CloseHandle(IntPtr h);
         [DllImport("kernel32.dll")]
         public static extern Int32 GetLastError();
-        [DllImport("Kernel32.Dll")]
+        [DllImport("Kernel32.Dll", EntryPoint = "RtlMoveMemory")]
         public static extern void CopyMemory(IntPtr outDest, IntPtr inSrc, UInt32 inNumOfBytes);
     }
 }
