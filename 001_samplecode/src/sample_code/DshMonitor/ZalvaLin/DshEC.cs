@@ -562,7 +562,9 @@ namespace ZalvaLin
 
 		private int do_check_value(IntPtr val)
 		{
-			int result = eng_api.EngCheckEcVal(id, val, size);
+			int vsize = size;
+			if (format == 16 || format == 17) vsize = Marshal.PtrToStringAnsi(val).Length;
+			int result = eng_api.EngCheckEcVal(id, val, vsize);
 			Marshal.FreeCoTaskMem(val);
 			return result;
 		}
