@@ -119,10 +119,10 @@ namespace ZalvaLin
 			TS10F1_attr_save save = new TS10F1_attr_save();
 			save.callback = callback;
 			save.upara = upara;
-			IntPtr ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
-			Marshal.StructureToPtr(save, ptr, false);
+			GCHandle handle = GCHandle.Alloc(save);
+			IntPtr ptr = GCHandle.ToIntPtr(handle);
 			result = eng_api.EngSendS10F1(t_info.tid, t_info.text, ref ackc10, cback_s10f1, ptr);
-			if (result < 0) Marshal.FreeCoTaskMem(ptr);
+			if (result < 0) handle.Free();
 
 			return result;
 		}
@@ -130,9 +130,10 @@ namespace ZalvaLin
 //C# では CallbackEngS10F1 should be pass any Static function によりエラー
 		private static int callback_S10F1(int end_status, ref int ackc10, IntPtr save_ptr)
 		{
-			TS10F1_attr_save save = (TS10F1_attr_save)Marshal.PtrToStructure(save_ptr, typeof(TS10F1_attr_save));
+			GCHandle handle = GCHandle.FromIntPtr(save_ptr);
+			TS10F1_attr_save save = (TS10F1_attr_save)handle.Target;
+			handle.Free();
 			save.callback(end_status, ref ackc10, save.upara);
-			Marshal.FreeCoTaskMem(save_ptr);
 
 			return 0;
 		}
