@@ -66,7 +66,8 @@ namespace ZalvaLin
 				format_list = new int[count];
 				val_list = new IntPtr[count];
 				size_list = new int[count];
-				for (int i = 0; i < count; i++)
+				int i;
+				for (i = 0; i < count; i++)
 				{
 					int ret;
 					ret = HSMS.D_GetItem(ref smsg, 0, IntPtr.Zero, 1);
@@ -90,7 +91,14 @@ namespace ZalvaLin
 					}
 					size_list[i] = ret;
 				}
-				result = 0;
+				if (i == count)
+				{
+					result = 0;
+				}
+				else
+				{
+					Dispose();
+				}
 			}
 			return result;
 		}
