@@ -197,7 +197,7 @@ public class DshCE : IDisposable
 		if(n == 0) n = 1;
 		int[] rp_ilist = new int[n];
 
-		for(int i=0; i<n; i++)
+		for(int i=0; i<rp_count; i++)
 			rp_ilist[i] = (int)rp_list[i];
 
 		return set_ce_link(rp_count, rp_ilist);
