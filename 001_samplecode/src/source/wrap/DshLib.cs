@@ -153,7 +153,6 @@ public class DshLib
 		int n;
 		switch(fmt)
 		{
-		case DshEng.S2FMT_LIST:
 		case DshEng.S2FMT_B:
 		case DshEng.S2FMT_I1:
 		case DshEng.S2FMT_U1:
@@ -174,10 +173,11 @@ public class DshLib
 			Marshal.Copy(data16, 0, r_ptr, 1);
 			break;
 
+		case DshEng.S2FMT_LIST:
 		case DshEng.S2FMT_I4:
 		case DshEng.S2FMT_U4:
 			int[] data32 = new int[1];
-			data32[0] = Convert.ToInt32(str);
+			data32[0] = (fmt == DshEng.S2FMT_U4) ? unchecked((int)Convert.ToInt64(str)) : Convert.ToInt32(str);
 			r_ptr = m_alloc(4);
 			Marshal.Copy(data32, 0, r_ptr, 1);
 			break;
@@ -185,7 +185,7 @@ public class DshLib
 		case DshEng.S2FMT_I8:
 		case DshEng.S2FMT_U8:
 			long[] data64 = new long[1];
-			data64[0] = Convert.ToInt64(str);
+			data64[0] = (fmt == DshEng.S2FMT_U8 && !str.Trim().StartsWith("-")) ? unchecked((long)Convert.ToUInt64(str)) : Convert.ToInt64(str);
 			r_ptr = m_alloc(8);
 			Marshal.Copy(data64, 0, r_ptr, 1);
 			break;
@@ -367,9 +367,9 @@ public class DshLib
 		case DshEng.S2FMT_LIST:		// 4 byte 単位
 		case DshEng.S2FMT_I4:
 		case DshEng.S2FMT_U4:
-			r_ptr = Marshal.AllocCoTaskMem(4 * size);
 			if(fmt == DshEng.S2FMT_LIST)
 				size = 1;
+			r_ptr = Marshal.AllocCoTaskMem(4 * size);
 			int[] data32 = new int[size];
 			Marshal.Copy(ptr, data32, 0, size);
 			Marshal.Copy(data32, 0, r_ptr, size);
