@@ -26,7 +26,7 @@ public class class_s2f35_decoder
 	// return value : normal 0, else -1
 	public int decode(ref DSHMSG smsg)
 	{
-		IntPtr ptr = Marshal.AllocCoTaskMem(8);		// uint32 type, max 4 bytes
+		IntPtr ptr = Marshal.AllocCoTaskMem(8 * 64);		// uint32 type, max 4 bytes
 
 		HSMS.D_InitItemGet(ref smsg);
 
