@@ -274,7 +274,7 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
     /// <returns></returns>
 		public int  set_value(ulong val) {
 			if (DshLib.num_format_check(format, 8) != 0) return -1;
-			return set_value(DshLib.DataToPtr((float)val), 1);
+			return set_value(DshLib.DataToPtr((long)val), 1);
 		}
     /// <summary>
     /// set value with float. The data must be SF4 format.
@@ -333,7 +333,7 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 				return -1;
 			byte t_val = 0;
 			if (val) t_val = 1;
-			return check_value(t_val);
+			return do_check_value(DshLib.DataToPtr(t_val));
 		}
 		public int  check_value(short val) {
 			if ((valid == false) || (format != 26))
@@ -364,7 +364,7 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 		public int  check_value(ulong val) {
 			if ((valid == false) || (format != 40))
 				return -1;
-			return do_check_value(DshLib.DataToPtr((float)val));
+			return do_check_value(DshLib.DataToPtr((long)val));
 		}
 		public int  check_value(float val) {
 			if ((valid == false) || (format != 36))
