@@ -75,12 +75,12 @@ namespace PrinoRix
               
             ce_list = new class_ce_list[hist_count];
             dt_list = new string[hist_count];
-            string[] para = new string[256];
+            string[] para = new string[class_hist.MAX_COLUMN];
 
             h_class.lock_hist("class_s2f35_show.get_hist_list");   
             for (int i = 0; i < hist_count; i++)
             {
-                int rc = h_class.get_hist_data(213, 0, 256, para);
+                int rc = h_class.get_hist_data(213, 0, class_hist.MAX_COLUMN, para);
                 if (rc < 0)
                 {
                     break;
@@ -185,6 +185,7 @@ namespace PrinoRix
                     }
                     else row_index++;
                 }
+                if (ce_list[i].count <= 0) row_index++;
             }
             dgv[0, 0].Selected = true;
         }
