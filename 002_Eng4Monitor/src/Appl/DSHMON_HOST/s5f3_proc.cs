@@ -56,7 +56,7 @@ namespace PrinoRix
                 }
 
                 h_class.put_hist_data(224, para_count, para);
-                alid = id_list[0];
+                if (n > 0) alid = id_list[0];
             }
             else if (op_code == 1)
             {
