@@ -263,7 +263,7 @@ namespace PrinoRix {
                     if (attr_list[j].list[k].multi_val_count > 0) {
                         for (int m = 0; m < attr_list[j].list[k].multi_val_count; m++) {
                             dgv[CLM_ORDER1, i].Value = m.ToString();
-                            class_dgv.set_ValueType(dgv, CLM_ORDER1, j, attr_list[j].list[k].multi_val_format_list[m], attr_list[j].list[k].multi_val_list[m]);
+                            class_dgv.set_ValueType(dgv, CLM_ORDER1, i, attr_list[j].list[k].multi_val_format_list[m], attr_list[j].list[k].multi_val_list[m]);
                             dgv[CLM_ATTR_VAL, i].Value = attr_list[j].list[k].multi_val_list[m];
 
                             i++;
@@ -272,14 +272,14 @@ namespace PrinoRix {
                         for (int m = 0; m < attr_list[j].list[k].multi_attr_count; m++) {
                             dgv[CLM_ORDER2, i].Value = m.ToString();
                             dgv[CLM_ATTR_NAME2, i].Value = attr_list[j].list[k].multi_attr_list.list[m].name;
-                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, j, attr_list[j].list[k].multi_attr_list.list[m].format, attr_list[j].list[k].multi_attr_list.list[m].val);
+                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, i, attr_list[j].list[k].multi_attr_list.list[m].format, attr_list[j].list[k].multi_attr_list.list[m].val);
                             dgv[CLM_ATTR_VAL2, i].Value = attr_list[j].list[k].multi_attr_list.list[m].val;
                             i++;
                         }
 
                     } else {
                         dgv[CLM_ATTR_NAME, i].Value = attr_list[j].list[k].name;
-                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, j, attr_list[j].list[k].format, attr_list[j].list[k].val);
+                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, i, attr_list[j].list[k].format, attr_list[j].list[k].val);
                         dgv[CLM_ATTR_VAL, i].Value = attr_list[j].list[k].val;
                         i++;
                     }
