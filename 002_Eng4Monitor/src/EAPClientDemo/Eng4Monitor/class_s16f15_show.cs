@@ -90,6 +90,7 @@ namespace PrinoRix
                 list[i] = new class_prj_info_list();
                 list[i].count = count;
                 list[i].prj_list = new class_prj_info[count];
+                if (count == 0) row_count++;
                 for (int j = 0; j < count; j++)
                 {
                     list[i].prj_list[j] = new class_prj_info();
@@ -110,8 +111,8 @@ namespace PrinoRix
                                 list[i].prj_list[j].car_list[k].carid = rcv_sdata[pt++];
                                 int s = Convert.ToInt32(rcv_sdata[pt++]);
                                 list[i].prj_list[j].car_list[k].slot_count = s;
-                                if (s > max_row)
-                                    max_row = s;
+                                if (s > 1)
+                                    max_row += s - 1;
                                 if (s > 0)
                                 {
                                     list[i].prj_list[j].car_list[k].slot_id_list = new string[s];
@@ -331,6 +332,7 @@ namespace PrinoRix
 
                     row = defined_row;
                 }
+                if (j == 0) row++;
             }
             dgv[0, 0].Selected = true;
         }
