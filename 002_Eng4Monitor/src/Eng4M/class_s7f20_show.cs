@@ -471,7 +471,7 @@ namespace PrinoRix
                     this.attr_list[ix] = new class_attr_list();
                     rcp_class.id = this.id_list[ix];
                     ret = rcp_class.get();
-                    if (ret < 0) break;
+                    if (ret < 0) { this.row_count -= (id_count - ix); this.id_count = ix; break; }
                     int cnt = rcp_class.attr_count;
                     this.attr_list[ix].count = cnt;
                     if (cnt > 0)
