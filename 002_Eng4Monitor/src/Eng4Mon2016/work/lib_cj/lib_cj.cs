@@ -237,7 +237,7 @@ namespace PrinoRix
 
             if (hx == 510)
             {
-                ccs = new string[]{ class_control_constant.HISTORY_DIR, "\\cj_", attr_name[ax], "_", dtime, ".sdt" };
+                ccs = new string[]{ class_control_constant.HISTORY_DIR, "\\cj_", attr_name[j_index], "_", dtime, ".sdt" };
                 fname = "";
 
                 foreach (string cc in ccs)
@@ -245,7 +245,7 @@ namespace PrinoRix
             }
             else
             {
-                ccs = new string[] { class_control_constant.HISTORY_DIR, "\\s14f9_", attr_name[ax], "_", dtime, ".sdt" };
+                ccs = new string[] { class_control_constant.HISTORY_DIR, "\\s14f9_", attr_name[j_index], "_", dtime, ".sdt" };
                 fname = "";
 
                 foreach (string cc in ccs)
