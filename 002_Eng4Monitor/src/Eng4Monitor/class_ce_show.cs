@@ -152,7 +152,7 @@ namespace PrinoRix
 					x++;
 				}
 			}
-			dgv[0, 0].Selected = true;
+			if (row_count > 0) dgv[0, 0].Selected = true;
 		}
 	}
 
