@@ -33,7 +33,12 @@ namespace PrinoRix
     public static extern bool ResetEvent(IntPtr hevent);
 
     [DllImport("kernel32.dll", EntryPoint = "WaitForSingleObject")]
-    public static extern uint WaitForSingleObject(IntPtr h, ulong t);
+    private static extern uint WaitForSingleObjectNative(IntPtr h, uint t);
+
+    public static uint WaitForSingleObject(IntPtr h, ulong t)
+      {
+      return WaitForSingleObjectNative(h, (uint)t);
+      }
 
     [DllImport("kernel32.dll", EntryPoint = "ReleaseMutex")]
     public static extern void ReleaseMutex(IntPtr h);
