@@ -404,7 +404,7 @@ namespace PrinoRix
 
             Color cref, cref2;
             cref = dgv.Columns[1].HeaderCell.Style.BackColor;
-            cref2 = dgvCIS.Columns[1].HeaderCell.Style.BackColor;
+            if (dgvCIS.Columns.Count > 1) cref2 = dgvCIS.Columns[1].HeaderCell.Style.BackColor;
 
             int ii = 0;
 
