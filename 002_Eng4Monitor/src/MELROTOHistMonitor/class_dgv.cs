@@ -409,7 +409,7 @@ namespace PrinoRix
                     dgv[1, i].Value = list1[i];
                     dgv[2, i].Value = list2[i];
                     dgv[3, i].Value = list3[i];
-                    dgv[4, i].Value = list3[i];
+                    dgv[4, i].Value = list4[i];
                 }
             }
             dgv[0, 0].Selected = true;
@@ -435,8 +435,8 @@ namespace PrinoRix
                     dgv[1, i].Value = list1[i];
                     dgv[2, i].Value = list2[i];
                     dgv[3, i].Value = list3[i];
-                    dgv[4, i].Value = list3[i];
-                    dgv[5, i].Value = list3[i];
+                    dgv[4, i].Value = list4[i];
+                    dgv[5, i].Value = list5[i];
                 }
             }
             dgv[0, 0].Selected = true;
