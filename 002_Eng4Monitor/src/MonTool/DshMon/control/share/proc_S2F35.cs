@@ -14,7 +14,12 @@ namespace PrinoRix
 
             string dt = PrinoRix.mon_hist.get_dtime();
 
-            String[] para = new String[1024];
+            Int32 para_size = 2;
+            for (Int32 n = 0; n < ce_info.count; n++)
+            {
+                para_size += 3 + 2 * ce_info.ce_list[n].rp_count;
+            }
+            String[] para = new String[Math.Max(1024, para_size)];
             para[0] = dt;
             para[1] = ce_info.count.ToString();
             Int32 i = 2;
