@@ -284,7 +284,7 @@ namespace PrinoRix
 
                     int cc = Convert.ToInt32(buf[c++]);
                     list[m].car_count = cc;
-                    t_max = cc;
+                    t_max = 0;
 
                     if (cc > 0)
                     {
@@ -297,7 +297,7 @@ namespace PrinoRix
 
                             int sc = Convert.ToInt32(buf[c++]);
                             list[m].car_list[j].slot_count = sc;
-                            if (sc > t_max) t_max = sc;
+                            t_max += (sc > 0) ? sc : 1;
                             if (sc > 0)
                             {
                                 list[m].car_list[j].slot_id_list = new string[sc];
