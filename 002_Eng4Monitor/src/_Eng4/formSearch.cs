@@ -60,7 +60,7 @@ namespace PrinoRix
 
                 if (dgv[cur_col, cur_row].Selected)
                 {
-                    if (dgv[cur_col, cur_row].Value != null)
+                    if (dgv[1, cur_row].Value != null)
                     {
                         txtTime.Text = dgv[1, cur_row].Value.ToString();
                         txtOrgString.Text = txtTime.Text;
@@ -160,6 +160,8 @@ namespace PrinoRix
                     string s = dgv[col, row].Value.ToString();
 
                     System.Text.RegularExpressions.Regex reg;
+                    try
+                    {
 
                     if (! cbxOptCapital.Checked)
                     {
@@ -171,6 +173,12 @@ namespace PrinoRix
                     {   // 区別する
                         reg = new System.Text.RegularExpressions.Regex( filter,
                              System.Text.RegularExpressions.RegexOptions.None);
+                    }
+                    }
+                    catch (ArgumentException)
+                    {
+                        MessageBox.Show("検索文字列が正しくありません。");
+                        return;
                     }
 
                     System.Text.RegularExpressions.Match m = reg.Match(s);
