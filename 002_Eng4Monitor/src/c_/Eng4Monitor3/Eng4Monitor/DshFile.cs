@@ -23,6 +23,7 @@ namespace PrinoRix
         {
             FileInfo fi = new FileInfo(path);
             int retry_flag = 0;
+            int retry_count = 0;
             for (; ; )
 			{
 				retry_flag = 0;
@@ -38,6 +39,7 @@ namespace PrinoRix
 					}
 					catch
 					{
+						if (++retry_count >= 100) throw;
 						System.Threading.Thread.Sleep(1);
 						if (fi.Exists)
 						{
