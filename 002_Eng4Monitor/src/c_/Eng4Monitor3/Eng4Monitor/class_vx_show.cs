@@ -180,7 +180,8 @@ namespace PrinoRix
 
                 dgv[CLM_VAL, i].Style.BackColor = Color.FromArgb(255, 255, 255);
             }
-            dgv[0, 0].Selected = true;
+            if (id_count > 0)
+                dgv[0, 0].Selected = true;
 		}
     }
 }
