@@ -108,7 +108,7 @@ namespace PrinoRix {
           }
 
 
-          if ((prev_id == "") || (prev_id == param[1]))
+          if (ret >= 0)
           {
             ce_info[n]    = new s6f11_info();
 
