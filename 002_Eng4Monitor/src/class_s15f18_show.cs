@@ -313,6 +313,10 @@ namespace PrinoRix
                         row_xp++;
                     }
                 }
+                else
+                {
+                    row_xp++;
+                }
                 if (row_xp > n4) n4 = row_xp;
                 row_x = n4;
             }
