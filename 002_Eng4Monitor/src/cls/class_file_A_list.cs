@@ -45,7 +45,7 @@ namespace PrinoRix
 
         public bool check_N_A(string s, int col, int row)
         {
-            string ss = s.Substring(0);
+            string ss = s.Length > 0 ? s.Substring(0, 1) : s;
             if (ss.CompareTo("0") >= 0 && ss.CompareTo("9") <= 0)
             {
                 put_row_pos(col, row);
