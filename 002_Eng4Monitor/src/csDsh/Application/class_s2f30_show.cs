@@ -32,14 +32,14 @@ namespace PrinoRix
             }
             if (stat == 0)
             {
-                string[] retStr = new string[256];
+                string[] retStr = new string[class_hist.MAX_COLUMN];
                 dt_list = new string[hist_count];
 
                 info_list = new s2f30_ec_info_list[hist_count];
                 h_class.lock_hist("class_s2f30_show.show_s2f30_hist");
                 for (int hi = 0; hi < hist_count; hi++)
                 {
-                    data_stat = h_class.get_hist_data(hist_index, hi, 256, retStr);
+                    data_stat = h_class.get_hist_data(hist_index, hi, class_hist.MAX_COLUMN, retStr);
                     if (data_stat < 0)
                     {
                         break;
