@@ -253,7 +253,7 @@ namespace PrinoRix {
 	pj_class.id = id_list[i];
 	
 	pj_class.get();
-	if( !pj_class.valid )  return -1;
+	if( !pj_class.valid )  { pj_class.Dispose(); continue; }
 	copy_prj(pj_class, list[i]);
 	pj_class.Dispose();
       }
