@@ -360,6 +360,7 @@ namespace PrinoRix
 
         private void menuAttrList_Click(object sender, System.EventArgs e)
         {
+             if (cur_row < 0 || cur_row >= dgv.RowCount || dgv[1, cur_row].Value == null) return;
              string h_time = dgv[1, cur_row].Value.ToString();
              string[] row = new string[16];
  
