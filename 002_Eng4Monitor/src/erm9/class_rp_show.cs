@@ -152,7 +152,7 @@ namespace PrinoRix
                 else row++;
             }
 
-            dgv[0, 0].Selected = true;
+            if (row_count > 0) dgv[0, 0].Selected = true;
         }
     }
 }
