@@ -301,6 +301,7 @@ namespace PrinoRix
 
         private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             cur_row = e.RowIndex;
             cur_col = e.ColumnIndex;
         }
