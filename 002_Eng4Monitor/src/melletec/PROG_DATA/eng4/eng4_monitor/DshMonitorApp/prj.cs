@@ -36,7 +36,7 @@ namespace PrinoRix
         if (rc == 0)
         {
           lib_prj.setup_prj_info(req_class, mark, ref para, ref cnt);
-          dsh_lib.var_update(para[0], para[2], 0);
+          dsh_lib.var_update(para[0], req_class.prjid, 0);
           req_class.Dispose();
         }
       }
