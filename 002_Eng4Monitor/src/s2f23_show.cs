@@ -121,11 +121,11 @@ namespace PrinoRix {
             repgsz_list = new string[hist_count];
             count_list = new int[hist_count];
             v_list = new class_v_list[hist_count];
-            string[] value = new string[256];
+            string[] value = new string[1024];
             h_class.lock_hist("class_s2f23_show.get_hist_list");
             for (int c = 0; c < hist_count; c++)
             {
-                int ret = h_class.get_hist_data(209, 0, 256, value);
+                int ret = h_class.get_hist_data(209, 0, 1024, value);
                 if (ret < 0) break;
                 row_count++;
 
