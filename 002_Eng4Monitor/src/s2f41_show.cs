@@ -202,6 +202,7 @@ namespace PrinoRix {
                 dgv[CLM_TIME, k].Value = dt_list[i];
                 dgv[CLM_CMD, k].Value = command_list[i];
                 int av_count = (int)(System.Convert.ToInt32(count_list[i]));
+                if (av_count <= 0) k++;
                 for (int j = 0; j < av_count; j++)
                 {
                     dgv[CLM_ORDER, k].Value = j.ToString();
