@@ -350,7 +350,14 @@ namespace PrinoRix
 			a = s.Split(',');
 			count   = Convert.ToInt32( a[0] );
 			if ( count==0 ) return ;
-			n_port   = Convert.ToInt32( a[3] );
+			n_port   = 0 ;
+			j = 1 ;
+			for ( i = 0 ; i < count ; i++ ) {
+				j += 2 ;
+				k = Convert.ToInt32( a[j++] );
+				if ( k > n_port ) n_port = k ;
+				j += k ;
+			}
 			
 			
 			
@@ -464,7 +471,18 @@ namespace PrinoRix
 			a = s.Split(',');
 			count   = Convert.ToInt32( a[0] );
 			if ( count==0 ) return ;
-			n_port   = Convert.ToInt32( a[2] );
+			n_port   = 0 ;
+			j = 1 ;
+			for ( i = 0 ; i < count ; i++ ) {
+				j++ ;
+				k = Convert.ToInt32( a[j++] );
+				if ( k > n_port ) n_port = k ;
+				j += k ;
+				j++ ;
+				k = Convert.ToInt32( a[j++] );
+				if ( k > n_port ) n_port = k ;
+				j += k ;
+			}
 			
 			
 			
@@ -601,7 +619,7 @@ namespace PrinoRix
 			string[] a;
 			int count, i, j;
 			int []cnt;
-			int k, l, m ;
+			int k, l, m, rows = 0 ;
 			a = s.Split(',');
 			count = Convert.ToInt32( a[0] );
 			if ( count==0 ) return ;
@@ -617,13 +635,14 @@ namespace PrinoRix
 				j += i*2 ;
 				i = Convert.ToInt32( a[j++]);  
 				cnt[k*2+1] = i ;
+				rows += Math.Max( Math.Max( cnt[k*2], i ), 1 ) ;
 				j += i*2 ;
 			  }
 			
 			
 			
-			class_dgv.setup_dgv_width( dgvPCS, N_CLM_PCS, clm_size_PCS , count, class_dgv.DEFAULT_ROWS );
-			setup_grid( dgvPCS, N_CLM_PCS, count, 2 , header_PCS , clm_size_PCS, alig_PCS );
+			class_dgv.setup_dgv_width( dgvPCS, N_CLM_PCS, clm_size_PCS , rows, class_dgv.DEFAULT_ROWS );
+			setup_grid( dgvPCS, N_CLM_PCS, rows, 2 , header_PCS , clm_size_PCS, alig_PCS );
 			
 			
 			dgvPCS.Left = OFF_X ;
@@ -633,7 +652,7 @@ namespace PrinoRix
 
 			i = 0 ;
 			j = 1 ;
-			class_dgv.setup_dgv_align( dgvPCS, count, alig_PCS, N_CLM_PCS );
+			class_dgv.setup_dgv_align( dgvPCS, rows, alig_PCS, N_CLM_PCS );
 
 			
 			for ( k = 0 ; k < count ; k++ ) {
@@ -651,7 +670,7 @@ namespace PrinoRix
 					dgvPCS[4,i+m].Value = a[j++] ;
 					dgvPCS[5,i+m].Value = a[j++] ;
 				}
-				i+=l;
+				i+=Math.Max( Math.Max( cnt[2*k], l ), 1 );
 			}
 			
 			cur_width = f.Width ;
