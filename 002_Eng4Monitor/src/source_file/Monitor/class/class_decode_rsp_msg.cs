@@ -92,6 +92,7 @@ namespace PrinoRix
                 {
                     break;
                 }
+                ret = 0;
                 para[x++] = count.ToString();
                 for (int i = 0; i < count; i++)
                 {
@@ -1267,7 +1268,7 @@ namespace PrinoRix
                 for (int i = 0; i < 2; i++)
                 {
                     k = mmsg.next;
-                    result = HSMS.D_GetItemExt(ref mmsg, k, ptr, 8);
+                    result = HSMS.D_GetItemExt(ref mmsg, k, ptr, 512);
                     if (result < 0)
                     {
                         break;
@@ -1381,7 +1382,7 @@ namespace PrinoRix
             while (true)
             {
                 k = mmsg.next;
-                result = HSMS.D_GetItemExt(ref mmsg, k, ptr, 8);
+                result = HSMS.D_GetItemExt(ref mmsg, k, ptr, 512);
                 if (result < 0)
                 {
                     break;
