@@ -382,7 +382,8 @@ namespace ZalvaLin { // Dsh Class Library (ZalvaLin.dll)
 			if (val == null) val = "";
 			int retcode;
 			IntPtr ptr = Marshal.StringToCoTaskMemAnsi(val);
-			retcode = do_check_value(ptr);
+			retcode = eng_api.EngCheckDvVal(id, ptr, val.Length);
+			Marshal.FreeCoTaskMem(ptr);
 			return retcode;
 		}
     /// <summary>

@@ -502,7 +502,7 @@ namespace ZalvaLin
 		}
 		public int set_value(ulong val) {
 			if(DshLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(DshLib.DataToPtr((float)val), 1);
+			return set_value(DshLib.DataToPtr((long)val), 1);
 		}
 		public int set_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
@@ -563,7 +563,7 @@ namespace ZalvaLin
 		}
 		public int check_value(ulong val) {
 			if(!valid || format != (int)eFORMAT.U8) return (int)eRETCODE.NG;
-			return do_check_value(DshLib.DataToPtr((float)val));
+			return do_check_value(DshLib.DataToPtr((long)val));
 		}
 		public int check_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
@@ -579,7 +579,8 @@ namespace ZalvaLin
 			// this function need ANSI code string encode
 			int		res;
 			IntPtr	ptrval = Marshal.StringToCoTaskMemAnsi(val);
-			res = do_check_value(ptrval);
+			res = eng_api.EngCheckVVal(id, ptrval, val.Length);
+			Marshal.FreeCoTaskMem(ptrval);
 			return res;
 		}
 		public int get_id_count() {
