@@ -93,14 +93,14 @@ namespace ZalvaLin
 			save.erptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(rsp_info_s15f18));
 			Marshal.StructureToPtr(rsp_info_s15f18, save.erptr, false);
 			
-			save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
-			Marshal.StructureToPtr(save, save_ptr, false);
+			GCHandle h = GCHandle.Alloc(save);
+			save_ptr = GCHandle.ToIntPtr(h);
 			
 			result = eng_api.EngSendS15F17(this.rcpid, this.rcpseccode, save.erptr, cback_s15f17, save_ptr);
 			if ( result < 0)
 			{
 				Marshal.FreeCoTaskMem( save.erptr);
-				Marshal.FreeCoTaskMem( save_ptr);
+				h.Free();
 			}
 			
 			return result;
@@ -110,7 +110,8 @@ namespace ZalvaLin
 		{
 			TS15F17_attr_save			save;
 			
-			save = (TS15F17_attr_save)Marshal.PtrToStructure( save_ptr, typeof(TS15F17_attr_save));
+			GCHandle sh = GCHandle.FromIntPtr( save_ptr);
+			save = (TS15F17_attr_save)sh.Target;
 			
 			if ( end_status >= 0)	// if rpy == 0 || rpy == 8
 			{
@@ -122,8 +123,8 @@ namespace ZalvaLin
 					eng_lib.DshFreeTRCP_S15F18_INFO( ref einfo);
 
                 Marshal.FreeCoTaskMem( save.erptr);
-                Marshal.FreeCoTaskMem( save_ptr);
 			}
+			sh.Free();
 			
 			return 0;
 		}

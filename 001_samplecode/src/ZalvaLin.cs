@@ -611,14 +611,14 @@ public class DshSV:IDisposable
             // to save callback , and to pass unuque parameter
             save.callback = callback ;
             save.upara    = upara;
-            save_ptr = Marshal.AllocCoTaskMem ( Marshal.SizeOf ( save ) ) ;
-            Marshal.StructureToPtr ( save , save_ptr , false );
+            GCHandle h = GCHandle.Alloc ( save ) ;
+            save_ptr = GCHandle.ToIntPtr ( h ) ;
     
             // prepare TPP_INFO
             TPP_INFO    pmsg = new TPP_INFO();
             stat = pp_class.prepare(ref pmsg);
             if(stat < 0)
-            {   Marshal.FreeCoTaskMem ( save_ptr ) ;
+            {   h.Free () ;
                 return stat;
             }
 
@@ -626,15 +626,16 @@ public class DshSV:IDisposable
             stat = eng_api.EngSendS7F3 ( ref pmsg, ref ackc7 , cback_s7f3 , save_ptr ) ;
             eng_lib.DshFreeTPP_INFO ( ref pmsg ) ;
 
-            if ( stat < 0 ) Marshal.FreeCoTaskMem ( save_ptr ) ;
+            if ( stat < 0 ) h.Free () ;
             return stat;
         }
 
         static private int callback_S7F3(int end_status, ref int ackc7, IntPtr save_ptr)
-        {   TS7F3_para_save savep = ( TS7F3_para_save ) Marshal.PtrToStructure ( save_ptr , typeof ( TS7F3_para_save ) );
+        {   GCHandle sh = GCHandle.FromIntPtr ( save_ptr ) ;
+            TS7F3_para_save savep = ( TS7F3_para_save ) sh.Target ;
             //** call user func.
             savep . callback ( end_status , ref ackc7 , savep.upara ) ;
-            Marshal.FreeCoTaskMem ( save_ptr ) ;
+            sh.Free () ;
             return 0 ;
         }
 

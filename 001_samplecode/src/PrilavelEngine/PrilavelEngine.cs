@@ -288,10 +288,10 @@ namespace	ZalvaLin
 			TDisable_attr_save save = new TDisable_attr_save();
 			save.callback = callback;
 			save.upara	  = upara;
-			IntPtr saveptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save)); 
-			Marshal.StructureToPtr(save, saveptr, false);
+			GCHandle h = GCHandle.Alloc(save);
+			IntPtr saveptr = GCHandle.ToIntPtr(h);
 			int ret=EngDisable(ceid,cback_disable,saveptr);
-			if(ret < 0 ) Marshal.FreeCoTaskMem(saveptr);
+			if(ret < 0 ) h.Free();
 			return ret;
 		}
 
@@ -303,9 +303,10 @@ namespace	ZalvaLin
 
 		private	static	int callback_disable(int end_status, IntPtr save_ptr)
 		{
-			TDisable_attr_save save = (TDisable_attr_save)Marshal.PtrToStructure(save_ptr, typeof(TDisable_attr_save));
+			GCHandle sh = GCHandle.FromIntPtr(save_ptr);
+			TDisable_attr_save save = (TDisable_attr_save)sh.Target;
 			save.callback(end_status, save.upara);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return OK;
 		}
 
@@ -316,10 +317,10 @@ namespace	ZalvaLin
 			save.upara	  = upara;
 			save.callback = callback;
 			save.rmsg	  = rmsg;
-			IntPtr saveptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(save)); 
-			Marshal.StructureToPtr(save, saveptr, false);
+			GCHandle h = GCHandle.Alloc(save);
+			IntPtr saveptr = GCHandle.ToIntPtr(h);
 			int ret = EngSendPrimary(ref smsg, ref save.rptr, cback_request, saveptr);
-			if(ret < 0 ) Marshal.FreeCoTaskMem(saveptr);
+			if(ret < 0 ) h.Free();
 			return	ret;
 		}
 
@@ -333,11 +334,12 @@ namespace	ZalvaLin
 
 		public static	int callback_send_request(int end_status,ref DSHMSG rmsg, IntPtr save_ptr)
 		{
-			TRequest_attr_save save = (TRequest_attr_save)Marshal.PtrToStructure(save_ptr,typeof(TRequest_attr_save));
+			GCHandle sh = GCHandle.FromIntPtr(save_ptr);
+			TRequest_attr_save save = (TRequest_attr_save)sh.Target;
 			if(end_status == OK) save.rmsg = rmsg;
 			save.callback(end_status, ref save.rmsg, save.upara);
 			if(end_status == OK) eng_lib.DshFreeMsg(ref rmsg);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return OK;
 		}
 

@@ -97,25 +97,26 @@ namespace ZalvaLin
 			if (fpp_class == null) return -1;
 			save.callback=callback;
 			save.upara=upara;
-			save_ptr=Marshal.AllocCoTaskMem(Marshal.SizeOf(save));
-			Marshal.StructureToPtr(save, save_ptr, false);
+			GCHandle h=GCHandle.Alloc(save);
+			save_ptr=GCHandle.ToIntPtr(h);
 			TFPP_INFO s_info=new TFPP_INFO();
 			int rval=fpp_class.prepare_set(ref s_info);
 			if(rval<0)
 			{
-				Marshal.FreeCoTaskMem(save_ptr);
+				h.Free();
 				return rval;
 			}
 			rval=eng_api.EngSendS7F23(ref s_info, ref ackc7, cback_s7f23, save_ptr);
 			eng_lib.DshFreeTFPP_INFO(ref s_info);
-			if(rval<0) Marshal.FreeCoTaskMem(save_ptr);
+			if(rval<0) h.Free();
 			return rval;
 		}
 		private static int callback_S7F23(int end_status, ref int ackc7,IntPtr save_ptr)
 		{
-			TS7F23_para_save save=(TS7F23_para_save)Marshal.PtrToStructure(save_ptr, typeof(TS7F23_para_save));
+			GCHandle sh=GCHandle.FromIntPtr(save_ptr);
+			TS7F23_para_save save=(TS7F23_para_save)sh.Target;
 			save.callback(end_status,ref ackc7,save.upara);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return 0; 
 		}
 		public int send_wait(string fppid, ref int ackc7)

@@ -100,15 +100,15 @@ public class DshS15F13Send : IDisposable
         TRCP_ERR_INFO einfo = new TRCP_ERR_INFO();
         para.erptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(einfo));
         Marshal.StructureToPtr(einfo, para.erptr, false);
-        IntPtr spara_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(para));
-        Marshal.StructureToPtr(para, spara_ptr, false);
+        GCHandle h = GCHandle.Alloc(para);
+        IntPtr spara_ptr = GCHandle.ToIntPtr(h);
 
         int result = eng_api.EngSendS15F13(ref pinfo, update_flag, para.erptr, cback_s15f13, spara_ptr);
         eng_lib.DshFreeTRCP_INFO(ref pinfo);
         if (result < 0)
         {
             Marshal.FreeCoTaskMem(para.erptr);
-            Marshal.FreeCoTaskMem(spara_ptr);
+            h.Free();
         }
         return (result);
     }
@@ -123,7 +123,8 @@ public class DshS15F13Send : IDisposable
 
     static int callback_S15F13(int end_status, ref TRCP_ERR_INFO einfo, IntPtr save_ptr)
     {
-        TS15F13_para_save para = (TS15F13_para_save)Marshal.PtrToStructure(save_ptr, typeof(TS15F13_para_save));
+        GCHandle sh = GCHandle.FromIntPtr(save_ptr);
+        TS15F13_para_save para = (TS15F13_para_save)sh.Target;
         if (end_status >= 0)
         {
             para.rsp_info.rmack = einfo.rmack;
@@ -133,7 +134,7 @@ public class DshS15F13Send : IDisposable
         }
         para.callback(end_status, ref para.rsp_info, para.upara);
         Marshal.FreeCoTaskMem(para.erptr);
-        Marshal.FreeCoTaskMem(save_ptr);
+        sh.Free();
         return 0;
     }
     public int send_wait(string rcpid, ref DshS15Rsp rsp_info)

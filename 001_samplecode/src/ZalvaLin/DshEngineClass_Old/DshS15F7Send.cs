@@ -66,15 +66,15 @@ namespace ZalvaLin{
 			attr.erptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(t_rspinfo));
 			Marshal.StructureToPtr(t_rspinfo, attr.erptr, false);
 
-			IntPtr save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(attr));
-			Marshal.StructureToPtr(attr, save_ptr, false);
+			GCHandle h = GCHandle.Alloc(attr);
+			IntPtr save_ptr = GCHandle.ToIntPtr(h);
 
 			int ret;
 			ret = eng_api.EngSendS15F7(objspec, attr.erptr, cback_s15f7, save_ptr);
 
 			if ( ret < 0 ) {
 				Marshal.FreeCoTaskMem(attr.erptr);
-				Marshal.FreeCoTaskMem(save_ptr);
+				h.Free();
 			}
 			return ret;
 		}
@@ -84,7 +84,8 @@ namespace ZalvaLin{
 		private static int callback_S15F7(int end_status, ref TRCP_S15F8_INFO einfo, IntPtr save_ptr)
 		{
 			TS15F7_attr_save		attr;
-			attr = (TS15F7_attr_save)Marshal.PtrToStructure(save_ptr,typeof(TS15F7_attr_save));
+			GCHandle sh = GCHandle.FromIntPtr(save_ptr);
+			attr = (TS15F7_attr_save)sh.Target;
 			if ( end_status >= 0 ) {
 				attr.rsp_info.rmack = einfo.rmack;
 				attr.rsp_info.count = einfo.err_count;
@@ -98,7 +99,7 @@ namespace ZalvaLin{
 
 			if ( end_status == 0 ) eng_lib.DshFreeTRCP_S15F8_INFO(ref einfo);
 			Marshal.FreeCoTaskMem(attr.erptr);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return 0;
 		}
 

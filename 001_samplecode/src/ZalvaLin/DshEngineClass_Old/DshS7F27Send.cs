@@ -48,8 +48,8 @@ namespace ZalvaLin{
             attr.callback = callback;
             attr.upara = upara;
 
-            IntPtr	save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(attr));
-            Marshal.StructureToPtr(attr, save_ptr, false);
+            GCHandle	h = GCHandle.Alloc(attr);
+            IntPtr	save_ptr = GCHandle.ToIntPtr(h);
 
             TPP_PVS_LIST t_pvs = new TPP_PVS_LIST();
             eng_lib.DshInitTPP_PVS_LIST(ref t_pvs, pvs_class.id, pvs_class.count);
@@ -66,7 +66,7 @@ namespace ZalvaLin{
 
             eng_lib.DshFreeTPP_PVS_LIST(ref t_pvs);
 
-			if ( stat < 0 ) Marshal.FreeCoTaskMem(save_ptr);
+			if ( stat < 0 ) h.Free();
 
             return stat;
         }
@@ -76,11 +76,12 @@ namespace ZalvaLin{
 		private static int callback_S7F27(int end_status, ref int dummy, IntPtr save_ptr)
 		{
 		    TS7F27_attr_save		attr;
-		    attr = (TS7F27_attr_save)Marshal.PtrToStructure(save_ptr,typeof(TS7F27_attr_save));
+		    GCHandle			sh = GCHandle.FromIntPtr(save_ptr);
+		    attr = (TS7F27_attr_save)sh.Target;
 
 			attr.callback(end_status, attr.upara);
 
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return 0;
 		}
         public int send_wait(ref DshPVSList pvs_class)

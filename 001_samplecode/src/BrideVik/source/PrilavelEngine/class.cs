@@ -667,21 +667,22 @@ namespace ZalvaLin
 		}
 		public int send_S2F17(IntPtr time_buff, DshCallback.callback_s2f17 callback, uint upara) {
 			TS2F17_attr_save	at_save = new TS2F17_attr_save();
-			IntPtr	save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(at_save));
 			at_save.callback		= callback;
 			at_save.upara			= upara;
-			Marshal.StructureToPtr(at_save, save_ptr, false);
+			GCHandle	h = GCHandle.Alloc(at_save);
+			IntPtr	save_ptr = GCHandle.ToIntPtr(h);
 			int res;
 			res = eng_api.EngSendS2F17(time_buff, cback_s2f17, save_ptr);
-			if(res < 0) Marshal.FreeCoTaskMem(save_ptr);
+			if(res < 0) h.Free();
 			return res;
 		}
 		static eng_api.CallbackS2F17Ptr	cback_s2f17		= new eng_api.CallbackS2F17Ptr(callback_S2F17);
 		static int callback_S2F17(int end_status, IntPtr time_buff, IntPtr save_ptr)
 		{
-			TS2F17_attr_save	ats = (TS2F17_attr_save)Marshal.PtrToStructure(save_ptr, typeof(TS2F17_attr_save));
+			GCHandle	sh = GCHandle.FromIntPtr(save_ptr);
+			TS2F17_attr_save	ats = (TS2F17_attr_save)sh.Target;
 			ats.callback(end_status, time_buff, ats.upara);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return 0;
 		}
 		public int send_wait(IntPtr time_buff) {
