@@ -226,7 +226,7 @@ namespace PrinoRix
 
         para[cnt++] = x.ToString();
 
-        prjid=req_class.list[0].prjid;
+        if (x > 0) prjid=req_class.list[0].prjid;
 
         for (int i = 0; i < x; i++)
         {
