@@ -109,8 +109,11 @@ namespace PrinoRix {
                                 {
                                     attr_list[c].list[j].multi_val_format_list[k] = value[n];
                                     n++;
-                                    attr_list[c].list[j].multi_val_list[k] = value[n];
-                                    n++;
+                                    if (value[n - 1] != format_name.get_name(ZalvaLin.HSMS.ICODE_L))
+                                    {
+                                        attr_list[c].list[j].multi_val_list[k] = value[n];
+                                        n++;
+                                    }
                                     row_count++;
                                 }
                             }
@@ -212,7 +215,7 @@ namespace PrinoRix {
                         for (int m = 0; m < attr_list[i].list[j].multi_val_count; m++)
                         {
                             dgv[CLM_ORDER1, k].Value = m.ToString();
-                            class_dgv.set_ValueType(dgv, CLM_ORDER1, i, attr_list[i].list[j].multi_val_format_list[m], attr_list[i].list[j].multi_val_list[m]);
+                            class_dgv.set_ValueType(dgv, CLM_ORDER1, k, attr_list[i].list[j].multi_val_format_list[m], attr_list[i].list[j].multi_val_list[m]);
                             dgv[CLM_ATTR_VAL, k].Value = attr_list[i].list[j].multi_val_list[m];
                             k++;
                         }
@@ -223,7 +226,7 @@ namespace PrinoRix {
                         {
                             dgv[CLM_ORDER2, k].Value = m.ToString();
                             dgv[CLM_ATTR_NAME2, k].Value = attr_list[i].list[j].multi_attr_list.list[m].name;
-                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, i, attr_list[i].list[j].multi_attr_list.list[m].format, attr_list[i].list[j].multi_attr_list.list[m].val);
+                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, k, attr_list[i].list[j].multi_attr_list.list[m].format, attr_list[i].list[j].multi_attr_list.list[m].val);
                             dgv[CLM_ATTR_VAL2, k].Value = attr_list[i].list[j].multi_attr_list.list[m].val;
                             k++;
                         }
@@ -231,7 +234,7 @@ namespace PrinoRix {
                     else
                     {
                         dgv[CLM_ATTR_NAME, k].Value = attr_list[i].list[j].name;
-                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, i, attr_list[i].list[j].format, attr_list[i].list[j].val);
+                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, k, attr_list[i].list[j].format, attr_list[i].list[j].val);
                         dgv[CLM_ATTR_VAL, k].Value = attr_list[i].list[j].val;
                         k++;
                     }
