@@ -4,7 +4,7 @@ using ZalvaLin;
 
 namespace PrinoRix {
   class sxfy_E_rsp {
-    static string[] para   = new string[256];
+    static string[] para   = new string[class_hist.MAX_COLUMN];
     static int      count = 0 ;
     private const int S1 = 80 ;
     private const int R1 = 0x80 + 0x01 ;
