@@ -267,6 +267,7 @@ namespace PrinoRix
 
         private void dgv_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             cur_col = e.ColumnIndex;
             cur_row = e.RowIndex;
         }
