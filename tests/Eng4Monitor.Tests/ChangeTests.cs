@@ -179,6 +179,14 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(h505 + 2, hist_count(505));
 			p.peer.send(5, 3, true, L(B(0x80), item(44, new byte[0], 0)));	// ホストの S5F3: 全部有効
 			Assert.True(ProgramFixture.wait(() => rows(al)[1].StartsWith("2|DoorOpen|5001|o")));
+
+			// 1024 項目を超えるﾘﾝｸ定義 (1 CE に 511 報告) も記録し, 一覧に出る; その後ﾘﾝｸを戻す
+			int h213 = hist_count(213);
+			p.peer.send(2, 35, true, L(U4(0), L(L(U4(1001), L(Enumerable.Repeat(U4(1), 511).ToArray())))));
+			Assert.True(ProgramFixture.wait(() => hist_count(213) == h213 + 1));
+			Assert.Equal("ProcessReport", ObjectMsgTests.cell(p, 213, "RPNAME"));
+			p.peer.send(2, 35, true, L(U4(0), L(L(U4(1001), L(U4(1))))));
+			Assert.True(ProgramFixture.wait(() => hist_count(213) == h213 + 2));
 		}
 
 		[Fact]

@@ -42,17 +42,23 @@ namespace Eng4Monitor.Tests
 			// S2F23 で登録したトレースを S6F1 が引く (2 サンプル x 1 SVID)
 			Assert.Equal(new[] { "TR1", "000010", "4", "2", "1", "8193", "CONTROL_STATE" },
 				got(2, 23, L(A("TR1"), A("000010"), U4(4), U4(2), L(U4(8193))), 209));
+			Assert.Equal("126", got(2, 23, L(A("TR9"), A("000010"), U4(4), U4(2), L(Enumerable.Repeat(U4(8193), 126).ToArray())), 209)[4]);
+			Assert.Equal("CONTROL_STATE", ObjectMsgTests.cell(p, 209, "SVNAME"));	// 256 項目を超える行も一覧に出る
 			Assert.Equal(new[] { "TR1", "1", "T1", "2", "1", "CONTROL_STATE", "3", "1", "CONTROL_STATE", "4" },
 				got(6, 1, L(A("TR1"), U4(1), A("T1"), L(U1(3), U1(4))), 104));
 
 			Assert.Equal(new[] { "START", "2", "A", "LOTID", "LOT1", "L", "SLOTS", "$MULTI_VAL", "2", "U1", "1", "U1", "2" },
 				got(2, 41, L(A("START"), L(L(A("LOTID"), A("LOT1")), L(A("SLOTS"), L(U1(1), U1(2))))), 215));
+			got(2, 41, L(A("CMD"), L(L(A("E"), L()), L(A("F"), A("f")))), 215);		// 値が L,0 の CP も 1 行
+			Assert.Equal("f", ObjectMsgTests.cell(p, 215, "属性値"));
 			Assert.Equal(new[] { "2", "S5", "2", "F1", "F3", "S6", "0" },
 				got(2, 43, L(L(U1(5), L(U1(1), U1(3))), L(U1(6), L())), 216));
 			Assert.Equal(new[] { "1", "8193", "CONTROL_STATE", "2", "1", "9", "1", "2", "8", "2" },
 				got(2, 45, L(U4(1), L(L(U4(8193), L(L(B(1), U1(9), U1(1)), L(B(2), U1(8), U1(2)))))), 217));
 			Assert.Equal(new[] { "OBJ", "PP-SELECT", "2", "PPID", "A", "RCP1", "M", "$MULTI_ATTR", "2", "A1", "U2", "7", "A2", "A", "x" },
 				got(2, 49, L(U4(1), A("OBJ"), A("PP-SELECT"), L(L(A("PPID"), A("RCP1")), L(A("M"), L(L(A("A1"), U2(7)), L(A("A2"), A("x")))))), 219));
+			Assert.Equal(new[] { "OBJ", "CMD", "1", "V", "$MULTI_VAL", "2", "U1", "1", "U1", "2" },	// 値のない CEPVAL の CP は落ち, 後の CP は残る
+				got(2, 49, L(U4(1), A("OBJ"), A("CMD"), L(L(A("E"), L()), L(A("V"), L(U1(1), U1(2))))), 219));
 
 			byte[] fpp = L(A("FPP1"), A("MDL"), A("REV"), L(L(A("CC1"), L(U4(1), A("p"))), L(A("CC2"), L())));
 			string[] fpp_row = { "FPP1", "MDL", "REV", "2", "CC1", "2", "1", "p", "CC2", "0" };

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using PrinoRix;
 using Xunit;
@@ -77,6 +78,11 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "0", "2", "MDL1", "REV1" }, rest(send(1, 0xC1 + 14, L(B(0), L(A("MDL1"), A("REV1"))), 403)));
 			Assert.Equal("0", send(6, 0x81 + 12, B(0), 305)[1]);
 			Assert.Equal("20261210120000", send(2, 0x81 + 18, A("20261210120000"), 302)[1]);
+
+			// 43 個の EC の S2F30 (256 項目を超える行)
+			byte[][] ecs = Enumerable.Range(0, 43).Select(i => L(U4(100), A("T3Timeout"), A("1"), A("120"), A("45"), A("s"))).ToArray();
+			Assert.Equal("43", send(2, 0xC1 + 30, L(ecs), 410)[1]);
+			Assert.Equal("s", ObjectMsgTests.cell(p, 410, "UNITS"));
 		}
 
 		[Fact]

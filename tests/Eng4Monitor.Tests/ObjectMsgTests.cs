@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using PrinoRix;
 using Xunit;
@@ -24,14 +25,15 @@ namespace Eng4Monitor.Tests
 			return MessageTests.rest(m.send(s, f, body, hx));
 		}
 
-		// hx の一覧を開き, 最後の行の見出し col の値
-		private string cell(int hx, string col)
+		// hx の一覧を古い順で開き, 最後の行 (最新の履歴) の見出し col の値 (1 履歴が何行にもなる一覧がある)
+		internal static string cell(ProgramFixture p, int hx, string col)
 		{
+			class_hist h = new class_hist();
 			formSecsMsg f = null;
 			DataGridView dgv = null;
 			string v = null;
-			p.on_ui(() => { f = new formSecsMsg(); f.fm = p.form; f.hist_index = hx; f.Show(); dgv = (DataGridView)f.Controls.Find("dgv", true)[0]; });
-			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r == h.get_hist_count(hx); }));
+			p.on_ui(() => { h.set_direction(0); f = new formSecsMsg(); f.fm = p.form; f.hist_index = hx; f.Show(); dgv = (DataGridView)f.Controls.Find("dgv", true)[0]; });
+			Assert.True(ProgramFixture.wait(() => { int r = 0; p.on_ui(() => r = dgv.Rows.Count); return r >= h.get_hist_count(hx); }));
 			p.on_ui(() => { foreach (DataGridViewColumn c in dgv.Columns) if (c.HeaderText.Trim() == col) v = (string)dgv.Rows[dgv.Rows.Count - 1].Cells[c.Index].Value; f.Close(); });
 			return v;
 		}
@@ -56,6 +58,16 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "PJ1", "START", "2", "P1", "1", "P2", "x" },
 				send(16, 5, L(U4(1), A("PJ1"), A("START"), L(pair("P1", U4(1)), pair("P2", A("x")))), 245));
 			Assert.Equal(new[] { "2", "PJ3", "PJ4" }, send(16, 17, L(A("PJ3"), A("PJ4")), 248));
+
+			// 2 ｷｬﾘｱ x 2 ｽﾛｯﾄの PRJob: S16F11, S16F15 の一覧はｽﾛｯﾄ毎に 1 行
+			byte[] cars = L(L(A("CAR1"), L(U1(1), U1(2))), L(A("CAR2"), L(U1(1), U1(2))));
+			byte[] rcp = L(U1(1), A("R1"), L());
+			Assert.Equal("PJ6", send(16, 11, L(U4(0), A("PJ6"), U1(13), cars, rcp, BOOL(1), L()), 246)[0]);
+			Assert.Equal("2", cell(p, 246, "SLOTID"));
+			Assert.Equal(new[] { "1", "PJ7" }, send(16, 15, L(U4(0), L(L(A("PJ7"), U1(13), cars, rcp, BOOL(1), L()))), 247).Take(2));
+			Assert.Equal("2", cell(p, 247, "SLOTID"));
+			Assert.Equal(new[] { "0" }, send(16, 15, L(U4(0), L()), 247));		// PRJob のない S16F15 も 1 行
+			Assert.Equal(new class_hist().get_hist_count(247).ToString(), cell(p, 247, "番号"));
 			Assert.Equal(new[] { "RCP2", "BODY2", "1", "ATTR1", "6" },		// 装置の S15F13
 				send(15, 13, L(U4(2), BOOL(0), L(A("RCP2"), L(pair("ATTR1", U4(6))), A("BODY2"))), 115));
 		}
@@ -72,9 +84,9 @@ namespace Eng4Monitor.Tests
 			Assert.Equal(new[] { "0", "1", "9", "q" }, send(15, 0x81 + 14, L(U1(0), L(L(U4(9), A("q")))), 315));
 
 			send(16, 0xC1 + 18, L(L(A("PJ3")), L(BOOL(0), L(L(U4(8), A("gone"))))), 448);
-			Assert.Equal("false", cell(448, "ACK"));					// ﾃﾞｺｰﾀﾞの "false" を表示
+			Assert.Equal("false", cell(p, 448, "ACK"));					// ﾃﾞｺｰﾀﾞの "false" を表示
 			Assert.Equal("1", send(15, 0x81 + 18, L(L(L(A("SEC1"), L())), L(U1(1), L())), 316)[0]);	// q=1: RCPBODY なし
-			Assert.Equal("1", cell(316, "RMACK"));
+			Assert.Equal("1", cell(p, 316, "RMACK"));
 		}
 
 		[Fact]
