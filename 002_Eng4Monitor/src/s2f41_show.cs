@@ -101,6 +101,7 @@ namespace PrinoRix {
                             int mulval_count = (int)(System.Convert.ToInt32(value[n]));
                             n++;
                             attr_list[c].list[j].multi_val_count = mulval_count;
+                            if (mulval_count == 0) row_count++;
                             if (mulval_count > 0)
                             {
                                 attr_list[c].list[j].multi_val_list = new string[mulval_count];
