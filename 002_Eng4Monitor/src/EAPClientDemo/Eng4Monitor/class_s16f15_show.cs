@@ -240,7 +240,7 @@ namespace PrinoRix
                 for (int k = 0; k < j; k++)
                 {
                     clm = 2;
-                    dgv[clm++, row].Value = i.ToString();
+                    dgv[clm++, row].Value = k.ToString();
                     dgv[clm++, row].Value = list[i].prj_list[k].prjid;
                     dgv[clm++, row].Value = list[i].prj_list[k].mf;
 
