@@ -339,7 +339,7 @@ public class DshSV:IDisposable
     public int set_value(ulong val)
     {
         if(DshLib.num_format_check(format,8) != 0) return -1;
-        else return set_value(DshLib.DataToPtr((float)val), 1);        
+        else return set_value(DshLib.DataToPtr((long)val), 1);        
     }
     public int set_value(float val)
     {
@@ -395,7 +395,7 @@ public class DshSV:IDisposable
         {   byte tbyt;
             tbyt = 0;
             if (val) tbyt = 1;
-            return check_value(tbyt);
+            return do_check_value(DshLib.DataToPtr(tbyt));
         }
     }
     public int check_value(short val)
@@ -426,7 +426,7 @@ public class DshSV:IDisposable
     public int check_value(ulong val)
     {
         if(!valid || format != 40) return -1;
-        else    return do_check_value ( DshLib.DataToPtr((float)val) ) ;
+        else    return do_check_value ( DshLib.DataToPtr((long)val) ) ;
     }
     public int check_value(float val)
     {
@@ -447,7 +447,8 @@ public class DshSV:IDisposable
         {   if(val == null) val = "";
             IntPtr  buf ;
             buf = Marshal.StringToCoTaskMemAnsi(val);
-            stat = do_check_value ( buf ) ;
+            stat = eng_api.EngCheckSvVal(id, buf, val.Length);
+            Marshal.FreeCoTaskMem(buf);
             return stat;
         }
     }
@@ -610,14 +611,14 @@ public class DshSV:IDisposable
             // to save callback , and to pass unuque parameter
             save.callback = callback ;
             save.upara    = upara;
-            save_ptr = Marshal.AllocCoTaskMem ( Marshal.SizeOf ( save ) ) ;
-            Marshal.StructureToPtr ( save , save_ptr , false );
+            GCHandle h = GCHandle.Alloc ( save ) ;
+            save_ptr = GCHandle.ToIntPtr ( h ) ;
     
             // prepare TPP_INFO
             TPP_INFO    pmsg = new TPP_INFO();
             stat = pp_class.prepare(ref pmsg);
             if(stat < 0)
-            {   Marshal.FreeCoTaskMem ( save_ptr ) ;
+            {   h.Free () ;
                 return stat;
             }
 
@@ -625,15 +626,16 @@ public class DshSV:IDisposable
             stat = eng_api.EngSendS7F3 ( ref pmsg, ref ackc7 , cback_s7f3 , save_ptr ) ;
             eng_lib.DshFreeTPP_INFO ( ref pmsg ) ;
 
-            if ( stat < 0 ) Marshal.FreeCoTaskMem ( save_ptr ) ;
+            if ( stat < 0 ) h.Free () ;
             return stat;
         }
 
         static private int callback_S7F3(int end_status, ref int ackc7, IntPtr save_ptr)
-        {   TS7F3_para_save savep = ( TS7F3_para_save ) Marshal.PtrToStructure ( save_ptr , typeof ( TS7F3_para_save ) );
+        {   GCHandle sh = GCHandle.FromIntPtr ( save_ptr ) ;
+            TS7F3_para_save savep = ( TS7F3_para_save ) sh.Target ;
             //** call user func.
             savep . callback ( end_status , ref ackc7 , savep.upara ) ;
-            Marshal.FreeCoTaskMem ( save_ptr ) ;
+            sh.Free () ;
             return 0 ;
         }
 

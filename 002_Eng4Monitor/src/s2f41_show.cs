@@ -101,6 +101,7 @@ namespace PrinoRix {
                             int mulval_count = (int)(System.Convert.ToInt32(value[n]));
                             n++;
                             attr_list[c].list[j].multi_val_count = mulval_count;
+                            if (mulval_count == 0) row_count++;
                             if (mulval_count > 0)
                             {
                                 attr_list[c].list[j].multi_val_list = new string[mulval_count];
@@ -109,8 +110,11 @@ namespace PrinoRix {
                                 {
                                     attr_list[c].list[j].multi_val_format_list[k] = value[n];
                                     n++;
-                                    attr_list[c].list[j].multi_val_list[k] = value[n];
-                                    n++;
+                                    if (value[n - 1] != format_name.get_name(ZalvaLin.HSMS.ICODE_L))
+                                    {
+                                        attr_list[c].list[j].multi_val_list[k] = value[n];
+                                        n++;
+                                    }
                                     row_count++;
                                 }
                             }
@@ -202,6 +206,7 @@ namespace PrinoRix {
                 dgv[CLM_TIME, k].Value = dt_list[i];
                 dgv[CLM_CMD, k].Value = command_list[i];
                 int av_count = (int)(System.Convert.ToInt32(count_list[i]));
+                if (av_count <= 0) k++;
                 for (int j = 0; j < av_count; j++)
                 {
                     dgv[CLM_ORDER, k].Value = j.ToString();
@@ -211,7 +216,7 @@ namespace PrinoRix {
                         for (int m = 0; m < attr_list[i].list[j].multi_val_count; m++)
                         {
                             dgv[CLM_ORDER1, k].Value = m.ToString();
-                            class_dgv.set_ValueType(dgv, CLM_ORDER1, i, attr_list[i].list[j].multi_val_format_list[m], attr_list[i].list[j].multi_val_list[m]);
+                            class_dgv.set_ValueType(dgv, CLM_ORDER1, k, attr_list[i].list[j].multi_val_format_list[m], attr_list[i].list[j].multi_val_list[m]);
                             dgv[CLM_ATTR_VAL, k].Value = attr_list[i].list[j].multi_val_list[m];
                             k++;
                         }
@@ -222,7 +227,7 @@ namespace PrinoRix {
                         {
                             dgv[CLM_ORDER2, k].Value = m.ToString();
                             dgv[CLM_ATTR_NAME2, k].Value = attr_list[i].list[j].multi_attr_list.list[m].name;
-                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, i, attr_list[i].list[j].multi_attr_list.list[m].format, attr_list[i].list[j].multi_attr_list.list[m].val);
+                            class_dgv.set_ValueType(dgv, CLM_ATTR_NAME2, k, attr_list[i].list[j].multi_attr_list.list[m].format, attr_list[i].list[j].multi_attr_list.list[m].val);
                             dgv[CLM_ATTR_VAL2, k].Value = attr_list[i].list[j].multi_attr_list.list[m].val;
                             k++;
                         }
@@ -230,7 +235,7 @@ namespace PrinoRix {
                     else
                     {
                         dgv[CLM_ATTR_NAME, k].Value = attr_list[i].list[j].name;
-                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, i, attr_list[i].list[j].format, attr_list[i].list[j].val);
+                        class_dgv.set_ValueType(dgv, CLM_ATTR_VAL, k, attr_list[i].list[j].format, attr_list[i].list[j].val);
                         dgv[CLM_ATTR_VAL, k].Value = attr_list[i].list[j].val;
                         k++;
                     }

@@ -45,6 +45,7 @@ namespace ZalvaLin
 			if(!disposed) {
 				if (v_L_list != null) v_L_list.Dispose();
 				v_L_list = null;
+				free();
 				GC.SuppressFinalize(this);
 				disposed = true;
 				DshDebug.OutLogN(134, 0);
@@ -501,7 +502,7 @@ namespace ZalvaLin
 		}
 		public int set_value(ulong val) {
 			if(DshLib.num_format_check(format, 8) != (int)eRETCODE.OK) return (int)eRETCODE.NG;
-			return set_value(DshLib.DataToPtr((float)val), 1);
+			return set_value(DshLib.DataToPtr((long)val), 1);
 		}
 		public int set_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
@@ -562,7 +563,7 @@ namespace ZalvaLin
 		}
 		public int check_value(ulong val) {
 			if(!valid || format != (int)eFORMAT.U8) return (int)eRETCODE.NG;
-			return do_check_value(DshLib.DataToPtr((float)val));
+			return do_check_value(DshLib.DataToPtr((long)val));
 		}
 		public int check_value(float val) {
 			if(!valid || format != (int)eFORMAT.F) return (int)eRETCODE.NG;
@@ -578,7 +579,8 @@ namespace ZalvaLin
 			// this function need ANSI code string encode
 			int		res;
 			IntPtr	ptrval = Marshal.StringToCoTaskMemAnsi(val);
-			res = do_check_value(ptrval);
+			res = eng_api.EngCheckVVal(id, ptrval, val.Length);
+			Marshal.FreeCoTaskMem(ptrval);
 			return res;
 		}
 		public int get_id_count() {
@@ -665,21 +667,22 @@ namespace ZalvaLin
 		}
 		public int send_S2F17(IntPtr time_buff, DshCallback.callback_s2f17 callback, uint upara) {
 			TS2F17_attr_save	at_save = new TS2F17_attr_save();
-			IntPtr	save_ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(at_save));
 			at_save.callback		= callback;
 			at_save.upara			= upara;
-			Marshal.StructureToPtr(at_save, save_ptr, false);
+			GCHandle	h = GCHandle.Alloc(at_save);
+			IntPtr	save_ptr = GCHandle.ToIntPtr(h);
 			int res;
 			res = eng_api.EngSendS2F17(time_buff, cback_s2f17, save_ptr);
-			if(res < 0) Marshal.FreeCoTaskMem(save_ptr);
+			if(res < 0) h.Free();
 			return res;
 		}
 		static eng_api.CallbackS2F17Ptr	cback_s2f17		= new eng_api.CallbackS2F17Ptr(callback_S2F17);
 		static int callback_S2F17(int end_status, IntPtr time_buff, IntPtr save_ptr)
 		{
-			TS2F17_attr_save	ats = (TS2F17_attr_save)Marshal.PtrToStructure(save_ptr, typeof(TS2F17_attr_save));
+			GCHandle	sh = GCHandle.FromIntPtr(save_ptr);
+			TS2F17_attr_save	ats = (TS2F17_attr_save)sh.Target;
 			ats.callback(end_status, time_buff, ats.upara);
-			Marshal.FreeCoTaskMem(save_ptr);
+			sh.Free();
 			return 0;
 		}
 		public int send_wait(IntPtr time_buff) {

@@ -36,7 +36,7 @@ namespace PrinoRix
         if (rc == 0)
         {
           lib_prj.setup_prj_info(req_class, mark, ref para, ref cnt);
-          dsh_lib.var_update(para[0], para[2], 0);
+          dsh_lib.var_update(para[0], req_class.prjid, 0);
           req_class.Dispose();
         }
       }
@@ -226,7 +226,7 @@ namespace PrinoRix
 
         para[cnt++] = x.ToString();
 
-        prjid=req_class.list[0].prjid;
+        if (x > 0) prjid=req_class.list[0].prjid;
 
         for (int i = 0; i < x; i++)
         {
