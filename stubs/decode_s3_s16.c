@@ -17,7 +17,7 @@
  *     S16F17 PRJob dequeue    L,n { <PRJOBID A> }
  *
  * DshGetCaAttrIdIndex / DshGetCjObjAttrIdIndex give the index of a carrier attribute (E87,
- * the CA_* numbers of def_matrix.cs) / control job attribute (E94, DshCj.ATTR_*), -1 when the
+ * the CA_* numbers of dsh_const.cs) / control job attribute (E94, DshCj.ATTR_*), -1 when the
  * name is none of them; DshGetCjObjAttrIdByIndex the name of a control job attribute's index.
  */
 #include <stdlib.h>

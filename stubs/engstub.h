@@ -12,7 +12,7 @@
 
 #include <stdint.h>
 
-/* DSHMSG (001_samplecode/src/BrideVik/include/PRILAVELMsgList.cs): 48 bytes */
+/* DSHMSG (001_samplecode/src/DSHMSG.cs): 48 bytes */
 typedef struct {
 	int32_t stream;
 	int32_t function;
@@ -27,7 +27,7 @@ typedef struct {
 	int32_t work2;
 } DSHMSG;
 
-/* icodes (class HSMS in Dalbevia_DshClass/DshEngine.cs) = SECS-II format codes */
+/* icodes (class HSMS in HSMS.cs) = SECS-II format codes */
 #define ICODE_L		0
 #define ICODE_B		8
 #define ICODE_BOOLEAN	9

@@ -1,5 +1,5 @@
 /**
-*  $ S14F12.cs
+*  $ DshS14F12Response.cs
 *
 *  DEFINITION: This program file stores the classes for Remote S14F11/S14F12 data
 *

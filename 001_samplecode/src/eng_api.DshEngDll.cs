@@ -1,5 +1,5 @@
 /**
-*  $ DSH_ZalvaLin.cs
+*  $ eng_api.DshEngDll.cs
 *
 *  DEFINITION: This program file holds the following class
 *			eng_api			HSMSSS Event Lib API class

@@ -1,5 +1,5 @@
 /**
-*  $ DshS15F14.cs
+*  $ DshS15F14Response.cs
 *
 *  DEFINITION: This program file stores the classes for Remote S15F14 data
 *
