@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace PrinoRix
 {
-    public class cslass_csv_A_list
+    public class class_csv_A_list
     {
         public int col_count = 0;
         public class_col_list[] col_list = null;
