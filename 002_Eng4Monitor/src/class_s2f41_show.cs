@@ -81,7 +81,7 @@ namespace PrinoRix {
                 dt_list[c] = value[0];
                 command_list[c] = value[1];
                 count_list[c] = value[2];
-                int av_count = (int)(System.Convert.ToInt32(count_list[c]));
+                int av_count = System.Convert.ToInt32(count_list[c]);
                 attr_list[c] = new class_attr_list();
                 attr_list[c].count = av_count;
                 if (av_count > 0)
@@ -98,7 +98,7 @@ namespace PrinoRix {
                         if (value[n] == class_control_constant.MULTI_VAL)
                         {
                             n++;
-                            int mulval_count = (int)(System.Convert.ToInt32(value[n]));
+                            int mulval_count = System.Convert.ToInt32(value[n]);
                             n++;
                             attr_list[c].list[j].multi_val_count = mulval_count;
                             if (mulval_count == 0) row_count++;
@@ -122,7 +122,7 @@ namespace PrinoRix {
                         else if (value[n] == class_control_constant.MULTI_ATTR)
                         {
                             n++;
-                            int mulval_count = (int)(System.Convert.ToInt32(value[n]));
+                            int mulval_count = System.Convert.ToInt32(value[n]);
                             n++;
                             attr_list[c].list[j].multi_attr_count = mulval_count;
                             if (mulval_count > 0)
@@ -205,7 +205,7 @@ namespace PrinoRix {
                 dgv[0, k].Selected = false;
                 dgv[CLM_TIME, k].Value = dt_list[i];
                 dgv[CLM_CMD, k].Value = command_list[i];
-                int av_count = (int)(System.Convert.ToInt32(count_list[i]));
+                int av_count = System.Convert.ToInt32(count_list[i]);
                 if (av_count <= 0) k++;
                 for (int j = 0; j < av_count; j++)
                 {

@@ -554,7 +554,7 @@ namespace PrinoRix
 
       eng_class.start_poll(poll.poll_event);
       poll_class.start_poll();
-      DshSV sv = new DshSV((uint)8193);
+      DshSV sv = new DshSV(8193);
       sv.set_value(5);
       sv.Dispose();
 
