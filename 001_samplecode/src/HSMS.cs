@@ -142,7 +142,7 @@ namespace ZalvaLin
 		public static extern int D_GetItem(ref DSHMSG msg, int icode, ref double data, int size);
 		[System.Runtime.InteropServices.DllImport("dshdr2.dll",
 			EntryPoint = "_D_GetItem@16", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
-		public static extern int D_GetItem(ref DSHMSG msg, int icode, String data, int size);
+		public static extern int D_GetItem(ref DSHMSG msg, int icode, System.Text.StringBuilder data, int size);
 		[System.Runtime.InteropServices.DllImport("dshdr2.dll",
 			EntryPoint = "_D_GetItem@16", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 		public static extern int D_GetItem(ref DSHMSG msg, int icode, ref bool data, int size);

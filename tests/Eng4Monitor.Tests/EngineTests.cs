@@ -19,9 +19,10 @@ namespace Eng4Monitor.Tests
 			sb.Append(" L" + HSMS.D_GetItem(ref msg, HSMS.ICODE_L, IntPtr.Zero, 0));
 			uint u4 = 0;
 			HSMS.D_GetItem(ref msg, HSMS.ICODE_U4, ref u4, 1);
+			StringBuilder a = new StringBuilder(32);
+			HSMS.D_GetItem(ref msg, HSMS.ICODE_A, a, 32);
+			sb.Append(" U4=" + u4 + " A=" + a);
 			byte[] buf = new byte[32];
-			int n = HSMS.D_GetItem(ref msg, HSMS.ICODE_A, buf, 32);
-			sb.Append(" U4=" + u4 + " A=" + Encoding.ASCII.GetString(buf, 0, n));
 			sb.Append(" B=" + HSMS.D_GetItem(ref msg, HSMS.ICODE_B, buf, 32) + ":" + buf[2]);
 			sb.Append(" L" + HSMS.D_GetItem(ref msg, HSMS.ICODE_L, IntPtr.Zero, 0));
 			sb.Append(msg.next == HSMS.ICODE_END ? " END" : " next=" + msg.next);
