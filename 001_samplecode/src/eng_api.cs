@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace ZalvaLin
 {
@@ -1703,7 +1704,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstId@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstId(
 			int    index,
-			string   substid);
+			StringBuilder   substid);
 
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstIdIndex@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstIdIndex(
@@ -1800,7 +1801,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstLotId@8", CharSet = CharSet.Ansi)]		
 		public extern static int EngGetSubstLotId(
 			string	 substid,
-			string   lotid);
+			StringBuilder   lotid);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstLotIdX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstLotIdX(
@@ -1830,7 +1831,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstLocId@8", CharSet = CharSet.Ansi)]		
 		public extern static int EngGetSubstLocId(
 			string	substid,
-			string   location);
+			StringBuilder   location);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstLocIdX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstLocIdX(
@@ -1860,7 +1861,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstSource@8", CharSet = CharSet.Ansi)]		
 		public extern static int EngGetSubstSource(
 			string	substid,
-			string   source);
+			StringBuilder   source);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstSourceX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstSourceX(
@@ -1890,7 +1891,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstDestination@8", CharSet = CharSet.Ansi)]		
 		public extern static int EngGetSubstDestination(
 			string	substid,
-			string   dest);
+			StringBuilder   dest);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstDestinationX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstDestinationX(
@@ -1920,7 +1921,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstBatchLocId@8", CharSet = CharSet.Ansi)]		
 		public extern static int EngGetSubstBatchLocId(
 			string	substid,
-			string  blocid);
+			StringBuilder  blocid);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstBatchLocIdX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstBatchLocIdX(
@@ -1950,7 +1951,7 @@ namespace ZalvaLin
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstPosInBatch@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstPosInBatch(
 			string	substid,
-			string  posid);
+			StringBuilder  posid);
 			
 		[DllImport("MonEngDll.dll", EntryPoint = "_EngGetSubstPosInBatchX@8", CharSet = CharSet.Ansi)]
 		public extern static int EngGetSubstPosInBatchX(
