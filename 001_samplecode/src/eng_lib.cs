@@ -281,7 +281,7 @@ namespace ZalvaLin {
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA@16", CharSet = CharSet.Ansi)]
         public static extern Int32 DshGetTERCMD_PARA(ref TERCMD_INFO info, Int32 pindex, byte[] cp_name, ref Int32 count);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA@16", CharSet = CharSet.Ansi)]
-        public static extern Int32 DshGetTERCMD_PARA(ref TERCMD_INFO info, Int32 pindex, string cp_name, ref Int32 count);
+        public static extern Int32 DshGetTERCMD_PARA(ref TERCMD_INFO info, Int32 pindex, System.Text.StringBuilder cp_name, ref Int32 count);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA_VAL@24", CharSet = CharSet.Ansi)]
         public static extern Int32 DshGetTERCMD_PARA_VAL(ref TERCMD_INFO info, Int32 pindex, Int32 vindex, ref Int32 fmt, ref Int32 asize, byte[] cp_val);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA_VAL@24", CharSet = CharSet.Ansi)]
@@ -289,7 +289,7 @@ namespace ZalvaLin {
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA_EXT@28", CharSet = CharSet.Ansi)]
         public static extern Int32 DshGetTERCMD_PARA_EXT(ref TERCMD_INFO info, Int32 pindex, Int32 pxindex, byte[] cp_name, ref Int32 fmt, ref Int32 asize, byte[] cp_val);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetTERCMD_PARA_EXT@28", CharSet = CharSet.Ansi)]
-        public static extern Int32 DshGetTERCMD_PARA_EXT(ref TERCMD_INFO info, Int32 pindex, Int32 pxindex, string cp_name, ref Int32 fmt, ref Int32 asize, IntPtr cp_val);
+        public static extern Int32 DshGetTERCMD_PARA_EXT(ref TERCMD_INFO info, Int32 pindex, Int32 pxindex, System.Text.StringBuilder cp_name, ref Int32 fmt, ref Int32 asize, IntPtr cp_val);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshGetS3F17ActionObjectIndex@4", CharSet = CharSet.Ansi)]
         public static extern Int32 DshGetS3F17ActionObjectIndex(ref DSHMSG smsg);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshDecodeS3F17@8", CharSet = CharSet.Ansi)]
@@ -451,11 +451,11 @@ namespace ZalvaLin {
         [DllImport("MonEngDll.dll", EntryPoint = "_DshCopyTPORTG_INFO@8", CharSet = CharSet.Ansi)]
         public static extern Int32 DshCopyTPORTG_INFO(ref TPORTG_INFO dinfo, ref TPORTG_INFO sinfo);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshInitTPORTG_INFO@16", CharSet = CharSet.Ansi)]
-        public static extern void DshInitTPORTG_INFO(ref TPORTG_INFO info, byte[] paction, Int32 ptn, Int32 para_count);
+        public static extern void DshInitTPORTG_INFO(ref TPORTG_INFO info, byte[] paction, byte[] group_name, Int32 para_count);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshInitTPORTG_INFO@16", CharSet = CharSet.Ansi)]
         public static extern void DshInitTPORTG_INFO(ref TPORTG_INFO info, string paction, string group_name, Int32 para_count);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshAddTPORTG_INFO@20", CharSet = CharSet.Ansi)]
-        public static extern Int32 DshAddTPORTG_INFO(ref TPORTG_INFO info, byte[] pname, Int32 fmt, Int32 asize, byte pval);
+        public static extern Int32 DshAddTPORTG_INFO(ref TPORTG_INFO info, byte[] pname, Int32 fmt, Int32 asize, byte[] pval);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshAddTPORTG_INFO@20", CharSet = CharSet.Ansi)]
         public static extern Int32 DshAddTPORTG_INFO(ref TPORTG_INFO info, string pname, Int32 fmt, Int32 asize, IntPtr pval);
         [DllImport("MonEngDll.dll", EntryPoint = "_DshDecodeS3F27@8", CharSet = CharSet.Ansi)]
