@@ -291,7 +291,7 @@ public class DshCar : IDisposable
 
     public int set_state(int st)
     {
-        int ret = eng_api.EngSetCarAccessStatus(carid, st);
+        int ret = eng_api.EngSetCarState(carid, st);
         if(ret >= 0){
             state = st;
             return(0);
