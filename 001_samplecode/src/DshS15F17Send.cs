@@ -116,14 +116,14 @@ namespace ZalvaLin
 			if ( end_status >= 0)	// if rpy == 0 || rpy == 8
 			{
 				decode_response( ref einfo, ref save.rsp_info);
-				
-				save.callback( end_status, ref save.rsp_info, save.upara);	// call user callback
-				
-				if ( end_status == 0)
-					eng_lib.DshFreeTRCP_S15F18_INFO( ref einfo);
-
-                Marshal.FreeCoTaskMem( save.erptr);
 			}
+				
+			save.callback( end_status, ref save.rsp_info, save.upara);	// call user callback
+				
+			if ( end_status == 0)
+				eng_lib.DshFreeTRCP_S15F18_INFO( ref einfo);
+
+            Marshal.FreeCoTaskMem( save.erptr);
 			sh.Free();
 			
 			return 0;
