@@ -64,7 +64,7 @@ namespace PrinoRix {
         }
         private int get_hist_list()
         {
-            string[] value = new string[128];
+            string[] value = new string[class_hist.MAX_COLUMN];
 
             row_count = 0;
             hist_count = h_class.get_hist_count(hist_index);
@@ -76,7 +76,7 @@ namespace PrinoRix {
             h_class.lock_hist("class_s2f41_show.get_hist_list");
             for (int c = 0; c < hist_count; c++)
             {
-                int ret = h_class.get_hist_data(hist_index, 0, 128, value);
+                int ret = h_class.get_hist_data(hist_index, 0, class_hist.MAX_COLUMN, value);
                 if (ret < 0) break;
                 dt_list[c] = value[0];
                 command_list[c] = value[1];

@@ -51,6 +51,8 @@ namespace Eng4Monitor.Tests
 				got(2, 41, L(A("START"), L(L(A("LOTID"), A("LOT1")), L(A("SLOTS"), L(U1(1), U1(2))))), 215));
 			got(2, 41, L(A("CMD"), L(L(A("E"), L()), L(A("F"), A("f")))), 215);		// 値が L,0 の CP も 1 行
 			Assert.Equal("f", ObjectMsgTests.cell(p, 215, "属性値"));
+			got(2, 41, L(A("MANY"), L(Enumerable.Range(1, 50).Select(i => L(A("C" + i), A("v" + i))).ToArray())), 215);
+			Assert.Equal("v50", ObjectMsgTests.cell(p, 215, "属性値"));	// 128 項目を超える行も一覧に出る
 			Assert.Equal(new[] { "2", "S5", "2", "F1", "F3", "S6", "0" },
 				got(2, 43, L(L(U1(5), L(U1(1), U1(3))), L(U1(6), L())), 216));
 			Assert.Equal(new[] { "1", "8193", "CONTROL_STATE", "2", "1", "9", "1", "2", "8", "2" },
